@@ -1,0 +1,15 @@
+using System;
+
+namespace MelveNor
+{
+    public partial class McsProgram : IEquatable<McsProgram>
+    {
+        /// <summary>Position filtering 함수에 사용</summary>
+        public double FixedPos => this.fixedPos;
+
+        /// <summary>
+        /// Program Number
+        /// </summary>
+        protected int _progNo { get; set; }
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EMotionControlCS
+{
+    /// <summary>
+    /// Drag Drop Ghost Form
+    /// - <see cref="EMotionDragDropTabControl"/> will auto create instance of this form.
+    /// </summary>
+    public partial class EMotionDragMovingForm : Form
+    {
+        const int WM_NCLBUTTONDOWN = 0x00A1;
+        const int WM_NCLBUTTONUP = 0x00A0;
+        const int WM_LBUTTONDOWN = 0x0201;
+        const int WM_LBUTTONUP = 0x0202;
+        const int WM_EXITSIZEMOVE = 0x0232;
+        const int HTCAPTION = 0x02;
+
+        private EMotionDragDropTabControl ownerTabControl;
+
+        /// <summary>
+        /// Drag Drop Ghost Form
+        /// - <see cref="EMotionDragDropTabControl"/> will auto create instance of this form.
+        /// </summary>
+        /// <param name="text">Display text on this form</param>
+        /// <param name="tabControl">Target tab control</param>
+        public EMotionDragMovingForm(string text, EMotionDragDropTabControl tabControl)
+        {
+            InitializeComponent();
+            this.lbText.Text = text;
+            this.ownerTabControl = tabControl;
+        }
+
+        private void EMotionDragMovingForm_Load(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// When component is show, this function must be called.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void EMotionDragMovingForm_Shown(object sender, EventArgs e)
+        {
+            Point point;
+            Win32API.GetCursorPos(out point);
+            // -10 is offset (pointer hold at text center of ghost form instead of top left point)
+            point.X -= 10;
+            point.Y -= 10;
+            this.Location = point;
+            // Capture is released and a caption click is posted so Windows starts its own move
+            // loop, and this window follows the cursor as if its title bar were dragged.
+            Win32API.ReleaseCapture();
+            Win32API.PostMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // A release in the client area ends the drag: the tab control gets a button-up so it
+            // can handle the drop.
+            if (m.Msg == WM_LBUTTONUP)
+            {
+                Win32API.PostMessage(ownerTabControl.Handle, WM_LBUTTONUP, 0, 0);
+                Close();
+            }
+            base.WndProc(ref m);
+        }
+
+        protected override void DefWndProc(ref Message m)
+        {
+            switch (m.Msg)
+            {
+                // A release during the system move loop arrives as these messages instead of
+                // WM_LBUTTONUP.
+                case WM_NCLBUTTONUP:
+                case WM_EXITSIZEMOVE:
+                    Win32API.PostMessage(ownerTabControl.Handle, WM_LBUTTONUP, 0, 0);
+                    Close();
+                    break;
+            }
+            base.DefWndProc(ref m);
+        }
+    }
+}
