@@ -128,7 +128,7 @@ namespace MelveNor
             int value = 0;
             // Values longer than this 32-character buffer cannot be read in full.
             StringBuilder data = new StringBuilder(32);
-            var filePathName = filePath + "\\" + fileName;
+            var filePathName = System.IO.Path.Combine(filePath, fileName);
 
             if(paramNo == 112)
             {

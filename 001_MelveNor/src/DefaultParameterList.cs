@@ -181,7 +181,7 @@ namespace MelveNor
         public int ReadParameterInfo(string filePath, string fileName)
         {
             DirectoryInfo source = new DirectoryInfo(filePath);
-            FileInfo source2 = new FileInfo(filePath + "\\" + fileName);
+            FileInfo source2 = new FileInfo(Path.Combine(filePath, fileName));
             CultureInfo cultureInfo = Thread.CurrentThread.CurrentUICulture;
             int result = 0;
             // Both tables are cleared before the file is checked, so a missing directory or file
@@ -194,10 +194,10 @@ namespace MelveNor
             }
             if (!source2.Exists)
             {
-                throw new Exception("Can not find file " + filePath + "\\" + fileName);
+                throw new Exception("Can not find file " + Path.Combine(filePath, fileName));
             }
             // Read default parameter list
-            XElement defaultParameterList = XDocument.Load(filePath + "\\" + fileName).Root;
+            XElement defaultParameterList = XDocument.Load(Path.Combine(filePath, fileName)).Root;
             XAttribute xAttribute = defaultParameterList.Attribute("axis");
             int axis = 0;
             if (xAttribute == null)
@@ -377,10 +377,10 @@ namespace MelveNor
         /// <param name="fileName">File name</param>
         public void ReadExtendParameterInfo(string filePath, string fileName)
         {
-            FileInfo fileInfo = new FileInfo(filePath + "\\" + fileName);
+            FileInfo fileInfo = new FileInfo(Path.Combine(filePath, fileName));
             if (fileInfo.Exists)
             {
-                XElement root = XDocument.Load(filePath + "\\" + fileName).Root;
+                XElement root = XDocument.Load(Path.Combine(filePath, fileName)).Root;
                 string text = "Name";
                 if (root != null)
                 {
@@ -493,7 +493,7 @@ namespace MelveNor
                 root.Add(element);
             }
             document.Add(root);
-            document.Save(filePath + "\\" + fileName);
+            document.Save(Path.Combine(filePath, fileName));
             if (isDefault)
                 IsEdited = false;
 
@@ -539,7 +539,7 @@ namespace MelveNor
             }
 
             document.Add(root);
-            document.Save(filePath + "\\" + fileName);
+            document.Save(Path.Combine(filePath, fileName));
             if (isDefault)
                 IsEdited = false;
 
@@ -650,12 +650,12 @@ namespace MelveNor
             {
                 throw new Exception("Path " + filePath + " does not exist");
             }
-            FileInfo info = new FileInfo(filePath + "\\" + fileName);
+            FileInfo info = new FileInfo(Path.Combine(filePath, fileName));
             if (!info.Exists)
             {
                 throw new Exception("Can not find " + info.FullName);
             }
-            XElement defaultParameterList = XDocument.Load(filePath + "\\" + fileName).Root;
+            XElement defaultParameterList = XDocument.Load(Path.Combine(filePath, fileName)).Root;
             XAttribute xAttribute = defaultParameterList.Attribute("axis");
             XAttribute xAttribute2 = defaultParameterList.Attribute("controller");
             XAttribute xAttribute3 = defaultParameterList.Attribute("format");
@@ -666,12 +666,12 @@ namespace MelveNor
             }
             if (xAttribute == null)
             {
-                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", filePath + "\\" + fileName + " doesn't have axis", 3u);
+                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " doesn't have axis", 3u);
                 throw new Exception("Invalid file format");
             }
             if (!int.TryParse(xAttribute.Value, out axis))
             {
-                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", filePath + "\\" + fileName + " invalid axis " + xAttribute.Value, 3u);
+                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " invalid axis " + xAttribute.Value, 3u);
                 throw new Exception("Invalid axis : " + xAttribute.Value);
             }
             // A mismatch is only logged. Reading continues with the current Axis, so extra axes in
@@ -790,12 +790,12 @@ namespace MelveNor
             {
                 fileName = "DefaultParameterData.xml";
             }
-            FileInfo info = new FileInfo(filePath + "\\" + fileName);
+            FileInfo info = new FileInfo(Path.Combine(filePath, fileName));
             if (!info.Exists)
             {
                 throw new Exception("Can not find " + info.FullName);
             }
-            XElement xElement = XDocument.Load(filePath + "\\" + fileName).Root;
+            XElement xElement = XDocument.Load(Path.Combine(filePath, fileName)).Root;
             XAttribute axisAttribute = xElement.Attribute("axis");
             XAttribute xAttribute2 = xElement.Attribute("controller");
             XAttribute formatAttribute = xElement.Attribute("format");
@@ -866,7 +866,7 @@ namespace MelveNor
             {
                 aes.Key = key;
                 aes.IV = iv;
-                using(FileStream fileStream = File.Create(filePath + "\\" + fileName))
+                using(FileStream fileStream = File.Create(Path.Combine(filePath, fileName)))
                 {
                     using(CryptoStream cryptoStream = new CryptoStream(fileStream, aes.CreateEncryptor(), CryptoStreamMode.Write))
                     {
@@ -899,7 +899,7 @@ namespace MelveNor
                 throw new Exception("Path " + filePath + " does not exist");
             }
 
-            FileInfo info = new FileInfo(filePath + "\\" + fileName);
+            FileInfo info = new FileInfo(Path.Combine(filePath, fileName));
             if (!info.Exists)
             {
                 throw new Exception("Can not find " + info.FullName);
@@ -909,7 +909,7 @@ namespace MelveNor
             {
                 aes.Key = key;
                 aes.IV = iv;
-                using(FileStream fileStream = File.OpenRead(filePath + "\\" + fileName))
+                using(FileStream fileStream = File.OpenRead(Path.Combine(filePath, fileName)))
                 {
                     using(CryptoStream cryptoStream = new CryptoStream(fileStream, aes.CreateDecryptor(), CryptoStreamMode.Read))
                     {
@@ -928,7 +928,7 @@ namespace MelveNor
             }
             if (xAttribute2 == null)
             {
-                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", filePath + "\\" + fileName + " doesn't have axis", 3u);
+                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " doesn't have axis", 3u);
                 throw new Exception("Invalid file format");
             }
             if (!int.TryParse(xAttribute2.Value, out axis))
@@ -972,7 +972,7 @@ namespace MelveNor
             {
                 throw new Exception("Path " + filePath + " does not exist");
             }
-            FileInfo info = new FileInfo(filePath + "\\" + fileName);
+            FileInfo info = new FileInfo(Path.Combine(filePath, fileName));
             if (!info.Exists)
             {
                 throw new Exception("Can not find " + info.FullName);
@@ -1013,7 +1013,7 @@ namespace MelveNor
                             }
                             int shift = iniConverter.GetShift(parameter.Mask);
                             StringBuilder strBuild = new StringBuilder(64);
-                            int length = Ini.GetPrivateProfileString(appName,keyName , "0", strBuild, strBuild.Capacity, filePath + "\\" + fileName);
+                            int length = Ini.GetPrivateProfileString(appName,keyName , "0", strBuild, strBuild.Capacity, Path.Combine(filePath, fileName));
                             int val = 0;
                             if (length < 0)
                             {

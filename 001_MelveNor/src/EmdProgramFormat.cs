@@ -44,7 +44,7 @@ namespace MelveNor
             // least one line was rejected. After a 7 the loading goes on, so the accepted lines
             // stay in effect.
             int result = 0;
-            string FileFullName = filePath + @"\" + fileName;
+            string FileFullName = Path.Combine(filePath, fileName);
 
             FileInfo fileInfo = new FileInfo(FileFullName);
             if (!fileInfo.Exists)
@@ -284,7 +284,7 @@ namespace MelveNor
                             {
 
                                 NumberToFormat[commandTypeNumber].FontColor =
-                                    Color.FromArgb(fontColorValue >> 24, (fontColorValue >> 16) & 0xff, (fontColorValue >> 8) & 0xff, fontColorValue & 0x000000ff);
+                                    Color.FromArgb((fontColorValue >> 24) & 0xff, (fontColorValue >> 16) & 0xff, (fontColorValue >> 8) & 0xff, fontColorValue & 0x000000ff);
 
                             }
                             else

@@ -33,6 +33,7 @@ namespace MelveNor
         MCS_COM_TYPE_TCPIP,
         /// <summary>EtherNet Udp  통신</summary>
         MCS_COM_TYPE_UDP,
+        Serial = MCS_COM_TYPE_SERIAL, Ethernet = MCS_COM_TYPE_UDP, Network = MCS_COM_TYPE_UDP,
     }
 
     /// <summary>
@@ -47,7 +48,8 @@ namespace MelveNor
         /// <summary>연결중</summary>
         CONNECTING,
         /// <summary>연결 끊는중</summary>
-        DISCONNECTING
+        DISCONNECTING,
+        Disconnected = DISCONNECTED, Connected = CONNECTED, Seeking = CONNECTING, Disconnecting = DISCONNECTING
     }
 
     /// <summary> Frame Acknoledge 방식 </summary>
@@ -61,6 +63,13 @@ namespace MelveNor
         Ready = 3,
         Normal = 4,
         Complete = 5,
+    }
+
+    /// <summary> Profile 데이타를 읽지 않는 Profile 상태 (ETC 4번 값) </summary>
+    internal enum ProfileModeOnlyStatus
+    {
+        /// <summary> 시작/끝 위치만 기록 </summary>
+        BeginEndPoses = 1,
     }
 
     /// <summary>Plc Program Number</summary>
@@ -81,6 +90,7 @@ namespace MelveNor
     {
         Mc = 0,
         Emd = 1,
+        JobProgram = Emd, Job = Emd,
     }
     /// <summary>
     /// File Error 정의
@@ -169,7 +179,8 @@ namespace MelveNor
         MPG,
         MDI,
         DNC,
-        NULL
+        NULL,
+        Auto = AUTO, Jog = JOG, Step = STEP, Org = ORG, Mpg = MPG, Mdi = MDI, Dnc = DNC
     }
 
     /// <summary> MCS 통신 오류 </summary>
@@ -222,6 +233,28 @@ namespace MelveNor
         /// <summary> 내부 시스템 오류 </summary>
         MCS_PRTC_ERROR_SYSTEM = -1000,
     };
+
+    /// <summary> 통신 Item 처리 결과 (0 = 성공, 그 외는 통신 끊김 처리) </summary>
+    public enum ErrorCode
+    {
+        /// <summary> 오류 없음 </summary>
+        None = (int)McsErrorCode.MCS_PRTC_ERROR_SUCCESS,
+        /// <summary> 컨트롤러 연결 안됨 </summary>
+        ControllerNotConnected = (int)McsErrorCode.MCS_PRTC_ERROR_INIT_NOT,
+        /// <summary> 잘못된 인수 </summary>
+        ArgumentError = (int)McsErrorCode.MCS_PRTC_ERROR_INVALID_PARAMETER,
+        /// <summary> 지원하지 않는 명령 </summary>
+        NoSupportCommand = (int)McsErrorCode.MCS_PRTC_ERROR_LOGIC,
+    }
+
+    /// <summary> Logger.WriteLog 의 logLevel 값 (클수록 상세) </summary>
+    public static class LogMessageType
+    {
+        /// <summary> 오류 </summary>
+        public const uint Error = 1;
+        /// <summary> 경고 </summary>
+        public const uint Warning = 2;
+    }
 
     /// <summary> MCS File Status 정보 </summary>
     public enum McFileStatus
@@ -387,22 +420,6 @@ namespace MelveNor
         /// <summary> //주석 </summary>
         None = -1,
     };
-
-    /// <summary>
-    /// These are public mutable fields: strings start null and indexes start at 0. Every handler
-    /// receives the same instance, so one handler's changes reach later handlers and the raiser.
-    /// </summary>
-    public class EmdCommandFormatEventArgs : EventArgs
-    {
-        public string format;
-        public string arg1;
-        public string arg2;
-        public string value1;
-        public string value2;
-        public int index1;
-        public int index2;
-    };
-    public delegate void EmdCommandFormatEvent(object sender, EmdCommandFormatEventArgs e);
 
     /// <summary> Ini File Accessor </summary>
     public static class Ini

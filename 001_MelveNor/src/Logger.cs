@@ -22,6 +22,23 @@ namespace MelveNor
             public string desc;
         }
 
+        /// <summary> WriteLog 의 logLevel 값 (클수록 상세) </summary>
+        public enum LogLevel : uint
+        {
+            ERROR = 1,
+            WARN = 2,
+        }
+
+        /// <summary> 공통 정의 </summary>
+        public static class Common
+        {
+            /// <summary> 처리 결과 </summary>
+            public enum Result
+            {
+                Success = 0,
+            }
+        }
+
         public static string DirectoryPath { get; set; }
         public static string FileName { get; set; }
 
@@ -38,7 +55,7 @@ namespace MelveNor
         /// </summary>
         static Logger()
         {
-            DirectoryPath = Directory.GetCurrentDirectory() + "\\Log\\" + Assembly.GetExecutingAssembly().GetName().Name;
+            DirectoryPath = Path.Combine(Directory.GetCurrentDirectory(), "Log", Assembly.GetExecutingAssembly().GetName().Name);
             FileName = "";
             LogRefLevel = 0;
             LogDay = 30;
@@ -66,7 +83,7 @@ namespace MelveNor
         /// DirectoryPath\FileName_yyyyMMdd.log when FileName is not empty. I/O errors go to Trace,
         /// not to the caller.
         /// </summary>
-        public static void WriteLog(string summary, string content, uint logLevel)
+        public static void WriteLog(string summary, string content, uint logLevel = 0u)
         {
             if (LogRefLevel < logLevel)
                 return;
@@ -79,11 +96,11 @@ namespace MelveNor
             // caller.
             if (FileName.Equals(""))
             {
-                path = dir + "\\" + DateTime.Today.ToString("yyyyMMdd") + ".log";
+                path = Path.Combine(dir, DateTime.Today.ToString("yyyyMMdd") + ".log");
             }
             else
             {
-                path = dir + "\\" + FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
+                path = Path.Combine(dir, FileName) + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
             }
 
             DirectoryInfo dirInfo = new DirectoryInfo(dir);
@@ -224,7 +241,7 @@ namespace MelveNor
             string strYear = string.Format("{0:D4}", year);
             string strMonth = string.Format("{0:D2}", month);
 
-            DirectoryInfo dirInfo = new DirectoryInfo(DirectoryPath + "\\" + strYear + "\\" + strMonth);
+            DirectoryInfo dirInfo = new DirectoryInfo(Path.Combine(DirectoryPath, strYear, strMonth));
 
             try
             {

@@ -1,4 +1,4 @@
-using McsProtocol;
+using static MelveNor.McsProtocol;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -120,13 +120,13 @@ namespace MelveNor
                     result = communicator.GetEncoderPosition(out values[0], epi[0]);
                     // The first argument selects both the read and the target array. Any index
                     // other than these four reports ArgumentError after the read.
-                    if ((int)MotionIndex.Position == epi[0])
+                    if ((int)McsErrorPositionType.EncoderPosition == epi[0])
                         encoders = communicator._encoderPositions;
-                    else if ((int)MotionIndex.Pulse == epi[0])
+                    else if ((int)McsErrorPositionType.EncoderPulse == epi[0])
                         encoders = communicator._encoderPulse;
-                    else if ((int)MotionIndex.DistanceError == epi[0])
+                    else if ((int)McsErrorPositionType.ErrorDistance == epi[0])
                         encoders = communicator._errorDistance;
-                    else if ((int)MotionIndex.PulseError == epi[0])
+                    else if ((int)McsErrorPositionType.ErrorPulse == epi[0])
                         encoders = communicator._errorPulse;
                     if (encoders != null)
                         Array.Copy(values, encoders, encoders.Length);
@@ -148,43 +148,43 @@ namespace MelveNor
                         break;
                     switch (type)
                     {
-                        case (int)VelocityType.Cmd:
+                        case (int)ApiVelocityType.Command:
                             switch (unit)
                             {
-                                case (int)VelocityUnit.Mmpm:
+                                case (int)ApiVelocityUnit.MmPerMin:
                                     velocity = communicator._cmdVelocityMmPermin;
                                     break;
 
-                                case (int)VelocityUnit.Rpm:
+                                case (int)ApiVelocityUnit.Rpm:
                                     velocity = communicator._cmdVelocityRpm;
                                     break;
 
-                                case (int)VelocityUnit.Mmps:
+                                case (int)ApiVelocityUnit.MmPerSec:
                                     velocity = communicator._cmdVelocityMmPersec;
                                     break;
 
-                                case (int)VelocityUnit.Kpps:
+                                case (int)ApiVelocityUnit.Pps:
                                     velocity = communicator._cmdVelocityKpps;
                                     break;
                             }
                             break;
 
-                        case (int)VelocityType.Encoder:
+                        case (int)ApiVelocityType.Encoder:
                             switch (unit)
                             {
-                                case (int)VelocityUnit.Mmpm:
+                                case (int)ApiVelocityUnit.MmPerMin:
                                     velocity = communicator._encoderVelocityMmPermin;
                                     break;
 
-                                case (int)VelocityUnit.Mmps:
+                                case (int)ApiVelocityUnit.MmPerSec:
                                     velocity = communicator._encoderVelocityMmPersec;
                                     break;
 
-                                case (int)VelocityUnit.Rpm:
+                                case (int)ApiVelocityUnit.Rpm:
                                     velocity = communicator._encoderVelocityRpm;
                                     break;
 
-                                case (int)VelocityUnit.Kpps:
+                                case (int)ApiVelocityUnit.Pps:
                                     velocity = communicator._encoderVelocityKpps;
                                     break;
                             }

@@ -543,6 +543,7 @@ namespace MelveNor
                 returnValue = SetMotionProfileState(axis, samplingTime, stateCommand);
                 if (returnValue == 0)
                 {
+                    ProfileAxis = axis;
                     ProfileSamplingTime = samplingTime;
                     ProfileTaskStatus = McsProfileStatus.Waiting;
                     ProfileCmd = stateCommand;

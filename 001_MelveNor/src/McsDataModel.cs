@@ -98,95 +98,95 @@ namespace MelveNor
         public void UpdateLVariable(int address)
         {
             // Unlike CreateComItem, this only creates the item and does not enqueue it.
-            CreateVariableComItem(ref LVariableComItem, nameof(McsApi.GetLVariableP), address);
+            CreateVariableComItem(ref LVariableComItem, nameof(McsProtocol.GetLVariableP), address);
             LVariableComItem.Address = address;
             McsCommunicator.EnqueueComItem(LVariableComItem);
         }
 
         public void UpdateEVariable(int address)
         {
-            CreateVariableComItem(ref EVariableComItem, nameof(McsApi.GetEVariable), address);
+            CreateVariableComItem(ref EVariableComItem, nameof(McsProtocol.GetEVariable), address);
             EVariableComItem.Address = address;
             McsCommunicator.EnqueueComItem(EVariableComItem);
         }
 
         public void UpdateXyPoints(int xAddress, int yAddress)
         {
-            CreateComItem(ref XyPointComItem, nameof(McsApi.GetXyPoint), xAddress, yAddress);
+            CreateComItem(ref XyPointComItem, nameof(McsProtocol.GetXyPoint), xAddress, yAddress);
         }
 
         public void UpdateIqPoints(int iAddress, int qAddress)
         {
-            CreateComItem(ref IqPointComItem, nameof(McsApi.GetIqPoint), iAddress, qAddress);
+            CreateComItem(ref IqPointComItem, nameof(McsProtocol.GetIqPoint), iAddress, qAddress);
         }
 
         public void UpdateTcfPoints(int fAddress, int tpTcAddress, int cpCcAddress, int tcAddress)
         {
-            CreateComItem(ref TcfComItem, nameof(McsApi.GetTcfPoint), fAddress, tpTcAddress, cpCcAddress, tcAddress);
+            CreateComItem(ref TcfComItem, nameof(McsProtocol.GetTcfPoint), fAddress, tpTcAddress, cpCcAddress, tcAddress);
         }
 
         public void UpdateMPoints(int address)
         {
-            CreateComItem(ref MPointComItem, nameof(McsApi.GetMPoints), address);
+            CreateComItem(ref MPointComItem, nameof(McsProtocol.GetMPoints), address);
         }
 
         public void UpdateDPoints(int address)
         {
-            CreateComItem(ref DPointComItem, nameof(McsApi.GetDPoints), address);
+            CreateComItem(ref DPointComItem, nameof(McsProtocol.GetDPoints), address);
         }
 
         public void UpdateMemory(uint address, uint dataCount)
         {
-            CreateComItem(ref MemoryComItem, nameof(McsApi.GetDataFromSystemMemoryEx), address, dataCount);
+            CreateComItem(ref MemoryComItem, nameof(McsProtocol.GetDataFromSystemMemoryEx), address, dataCount);
         }
 
         public void UpdatePlcRunTime()
         {
-            CreateComItem(ref PlcRuntTimeItem, nameof(McsApi.GetPlcRuntime));
+            CreateComItem(ref PlcRuntTimeItem, nameof(McsProtocol.GetPlcRuntime));
         }
 
         public void UpdateOperationProgramChannel()
         {
-            CreateComItem(ref OperationProgramChannelItem, nameof(McsApi.GetOperationProgramChannel));
+            CreateComItem(ref OperationProgramChannelItem, nameof(McsProtocol.GetOperationProgramChannel));
         }
 
         public void UpdateOperationProgramChannelEx(int channelNo)
         {
-            CreateComItem(ref OperationProgramChannelExItem, nameof(McsApi.GetOperationProgramChannelEx), channelNo);
+            CreateComItem(ref OperationProgramChannelExItem, nameof(McsProtocol.GetOperationProgramChannelEx), channelNo);
         }
 
         public void UpdatePosition()
         {
-            CreateComItem(ref PositionComItem, nameof(McsApi.GetPosition));
+            CreateComItem(ref PositionComItem, nameof(McsProtocol.GetPosition));
         }
         public void UpdateMacPosition()
         {
-            CreateComItem(ref MacPositionComItem, nameof(McsApi.GetMachinePosition));
+            CreateComItem(ref MacPositionComItem, nameof(McsProtocol.GetMachinePosition));
         }
 
         public void UpdateEncoderPosition(McsErrorPositionType positionType)
         {
-            CreateComItem(ref EncoderPositionComItem, nameof(McsApi.GetEncoderPosition), (int)positionType);
+            CreateComItem(ref EncoderPositionComItem, nameof(McsProtocol.GetEncoderPosition), (int)positionType);
         }
 
         public void UpdateDistancePosition()
         {
-            CreateComItem(ref DistacnePositionComItem, nameof(McsApi.GetDistancePosition));
+            CreateComItem(ref DistacnePositionComItem, nameof(McsProtocol.GetDistancePosition));
         }
 
         public void UpdateAuxPosition()
         {
-            CreateComItem(ref AuxPositionComItem, nameof(McsApi.GetAuxPosition));
+            CreateComItem(ref AuxPositionComItem, nameof(McsProtocol.GetAuxPosition));
         }
 
         public void UpdateMaxMoveError()
         {
-            CreateComItem(ref MaxMoveErrorComItem, nameof(McsApi.GetMaxMoveErrorValue));
+            CreateComItem(ref MaxMoveErrorComItem, nameof(McsProtocol.GetMaxMoveErrorValue));
         }
 
         public void UpdateAvgMoveError()
         {
-            CreateComItem(ref AvgMoveErrorComItem, nameof(McsApi.GetAvgMoveErrorValue));
+            CreateComItem(ref AvgMoveErrorComItem, nameof(McsProtocol.GetAvgMoveErrorValue));
         }
 
         /// <summary>
@@ -197,57 +197,57 @@ namespace MelveNor
         {
             // A separate item from EncVelocityComItem lets both requests carry their own
             // arguments.
-            CreateComItem(ref CmdVelocityComItem, nameof(McsApi.GetVelocity), (int)velocityUnit, 0);
+            CreateComItem(ref CmdVelocityComItem, nameof(McsProtocol.GetVelocity), (int)velocityUnit, 0);
         }
 
         public void UpdateEncoderVelocity(ApiVelocityUnit velocityUnit)
         {
-            CreateComItem(ref EncVelocityComItem, nameof(McsApi.GetVelocity), (int)velocityUnit, 1);
+            CreateComItem(ref EncVelocityComItem, nameof(McsProtocol.GetVelocity), (int)velocityUnit, 1);
         }
 
         public void UpdatePowerStatus()
         {
-            CreateComItem(ref PowerStatusComItem, nameof(McsApi.GetPowerStatus));
+            CreateComItem(ref PowerStatusComItem, nameof(McsProtocol.GetPowerStatus));
         }
 
         public void UpdateEtc()
         {
-            CreateComItem(ref EtcComItem, nameof(McsApi.GetETC));
+            CreateComItem(ref EtcComItem, nameof(McsProtocol.GetETC));
         }
 
         public void UpdateAutoModeStatus()
         {
-            CreateComItem(ref AutoModeStatusComItem, nameof(McsApi.GetAutoModeStatus));
+            CreateComItem(ref AutoModeStatusComItem, nameof(McsProtocol.GetAutoModeStatus));
         }
 
         public void UpdateOperationOption()
         {
-            CreateComItem(ref OperationOptionComItem, nameof(McsApi.GetOperationOption));
+            CreateComItem(ref OperationOptionComItem, nameof(McsProtocol.GetOperationOption));
         }
 
         public void UpdateOperationMode()
         {
-            CreateComItem(ref OperationModeComItem, nameof(McsApi.GetOperationMode));
+            CreateComItem(ref OperationModeComItem, nameof(McsProtocol.GetOperationMode));
         }
 
         public void UpdateAxisIo()
         {
-            CreateComItem(ref AxisIoComItem, nameof(McsApi.GetAxisIoData));
+            CreateComItem(ref AxisIoComItem, nameof(McsProtocol.GetAxisIoData));
         }
 
         public void UpdateAnalogInput()
         {
-            CreateComItem(ref AnalogInComItem, nameof(McsApi.GetAnalogInput));
+            CreateComItem(ref AnalogInComItem, nameof(McsProtocol.GetAnalogInput));
         }
 
         public void UpdateAnalogOutput()
         {
-            CreateComItem(ref AnalogOutComItem, nameof(McsApi.GetAnalogOutput));
+            CreateComItem(ref AnalogOutComItem, nameof(McsProtocol.GetAnalogOutput));
         }
 
         public void UpdateSpindle()
         {
-            CreateComItem(ref SpindleComItem, nameof(McsApi.GetSpindle));
+            CreateComItem(ref SpindleComItem, nameof(McsProtocol.GetSpindle));
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace MelveNor
                 // If this read fails its error code is returned and nothing is written.
                 retVal = McsCommunicator.GetDataFromSystemMemory((int)address, out orgData[0]);
 
-                if (retVal == (int)McsApiResult.MCSAPI_RESULT_OK)
+                if (retVal == (int)McsErrorCode.MCS_PRTC_ERROR_SUCCESS)
                 {
                     // Offsets 0 and 1 select the low half, 2 and 3 the high half. Example: word
                     // 0x12345678, data 0xABCD at offset 2 gives 0xABCD5678.

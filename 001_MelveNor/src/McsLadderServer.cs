@@ -15,9 +15,9 @@ namespace MelveNor
     public class McsLadderServer : McsMessageServer, IDisposable
     {
         #region Protected Field
-        protected Process LadderIdeProcess;
+        public Process LadderIdeProcess;
         protected McsCommunicator McsCommunicator;
-        protected string LadderIdePath = @"D:\Source\Workspaces\RenvoFen\BelviZo\bin\Release\SelneDex.exe";
+        public string LadderIdePath = @"D:\Source\Workspaces\RenvoFen\BelviZo\bin\Release\SelneDex.exe";
         #endregion protected Field
 
         #region Property
@@ -82,7 +82,7 @@ namespace MelveNor
 
         public int StartCommunication(string projPath, string projName, string deviceName, string plcFilePath)
         {
-            int result = (int)McsProtocolResult.MCSAPI_RESULT_OK;
+            int result = (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS;
             string methodClass = nameof(McsLadderServer);
             string methodName = nameof(StartCommunication);
             ProjectPath = projPath;
@@ -93,7 +93,7 @@ namespace MelveNor
             if (!IsInit)
             {
                 result = McsServerCreate();
-                if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+                if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
                 {
                     Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to create server Error code : {result}", 2u);
                     return result;
@@ -105,42 +105,42 @@ namespace MelveNor
             IsInit = true;
 
             result = McsServerSetEventHandlerReadProgram(DelegateReadProgram);
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to register call back read program Error code : {result}", 2u);
                 StopCommunication();
                 return result;
             }
             result = McsServerSetEventHandlerWriteProgram(DelegateWriteProgram);
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to register call back write program Error code : {result}", 2u);
                 StopCommunication();
                 return result;
             }
             result = McsServerSetEventHandlerEditProgram(DelegateEditProgram);
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to register call back edit program Error code : {result}", 2u);
                 StopCommunication();
                 return result;
             }
             result = McsServerSetEventHandlerReadPoint(DelegateReadPoint);
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to register call back read point Error code : {result}", 2u);
                 StopCommunication();
                 return result;
             }
             result = McsServerSetEventHandlerWritePoint(DelegateWritePoint);
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to register call back write point Error code : {result}", 2u);
                 StopCommunication();
                 return result;
             }
             result = McsServerSetEventHandlerEnablePlcMonitor(DelegateEnablePlcMonitor);
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to register call back enable plc monitor Error code : {result}", 2u);
                 StopCommunication();
@@ -149,7 +149,7 @@ namespace MelveNor
 
             // Lengths are byte counts in the system default code page, not character counts.
             result = McsServerStart(ProjectName, System.Text.Encoding.Default.GetByteCount(ProjectName), DeviceName, System.Text.Encoding.Default.GetByteCount(DeviceName), ExtraServerName, System.Text.Encoding.Default.GetByteCount(ExtraServerName));
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to start server Error code : {result}", 2u);
                 return result;
@@ -161,7 +161,7 @@ namespace MelveNor
 
         public int StopCommunication()
         {
-            int result = (int)McsProtocolResult.MCSAPI_RESULT_OK;
+            int result = (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS;
             string methodClass = nameof(McsLadderServer);
             string methodName = nameof(StopCommunication);
 
@@ -170,7 +170,7 @@ namespace MelveNor
             if (IsRunning)
             {
                 result = McsServerStop();
-                if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+                if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
                 {
                     Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to stop server Error code : {result}", 2u);
                     return result;
@@ -181,7 +181,7 @@ namespace MelveNor
             if (IsInit)
             {
                 result = McsServerClose();
-                if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+                if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
                 {
                     Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to close server Error code : {result}", 2u);
                     return result;
@@ -200,7 +200,7 @@ namespace MelveNor
             string methodClass = nameof(McsLadderServer);
             string methodName = nameof(Dispose);
             int result = StopCommunication();
-            if (result != (int)McsProtocolResult.MCSAPI_RESULT_OK)
+            if (result != (int)McsMessageServer.EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SUCCESS)
             {
                 Logger.WriteLog($"{methodClass}.{methodName}", $"Failed to stop server Error code : {result}", 2u);
             }
@@ -221,10 +221,10 @@ namespace MelveNor
             string ext = ".plc";
             string tempPath = string.Empty;
             int tempNum = 0;
-            tempPath = PlcDirectoryPath + "\\" + tempName + ext;
+            tempPath = Path.Combine(PlcDirectoryPath, tempName) + ext;
             while (File.Exists(tempPath))
             {
-                tempPath = PlcDirectoryPath + "\\" + tempName + "(" + tempNum + ")" + ext;
+                tempPath = Path.Combine(PlcDirectoryPath, tempName) + "(" + tempNum + ")" + ext;
                 tempNum++;
             }
 

@@ -6,10 +6,5 @@ namespace MelveNor
     {
         /// <summary>Position filtering 함수에 사용</summary>
         public double FixedPos => this.fixedPos;
-
-        /// <summary>
-        /// Program Number
-        /// </summary>
-        protected int _progNo { get; set; }
     }
 }

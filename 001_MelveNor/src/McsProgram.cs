@@ -7,7 +7,7 @@ using System.Xml.Linq;
 
 namespace MelveNor
 {
-    public abstract class McsProgram : IComparable<McsProgram>, INotifyPropertyChanged
+    public abstract partial class McsProgram : IComparable<McsProgram>, INotifyPropertyChanged
     {
         /// <summary>
         /// Static, so changing it affects every program.
@@ -100,10 +100,10 @@ namespace MelveNor
 
         public void RenumberProgram(string filePath, bool isController, int number, bool isXml = true)
         {
-            FileInfo file = new FileInfo(filePath + "\\" + FileName);
+            FileInfo file = new FileInfo(Path.Combine(filePath, FileName));
             // The new name keeps the current extension, e.g. FileName "12.xml" renumbered to 5
             // becomes "5.xml".
-            FileInfo newFile = new FileInfo(filePath + "\\" + number.ToString() + file.Extension);
+            FileInfo newFile = new FileInfo(Path.Combine(filePath, number.ToString() + file.Extension));
             // If the target number already has a file, this only logs and returns, so ProgNo stays
             // unchanged.
             if (newFile.Exists)
@@ -116,7 +116,7 @@ namespace MelveNor
             ProgNo = number;
             if (file.Exists)
             {
-                file.MoveTo(string.Format("{0}\\{1}{2}", filePath, number, file.Extension));
+                file.MoveTo(Path.Combine(filePath, string.Format("{0}{1}", number, file.Extension)));
             }
         }
 

@@ -124,7 +124,7 @@ namespace MelveNor
                 }
 
                 DirectoryInfo projSetInfo = new DirectoryInfo(this.ProjProgramPath);
-                FileInfo projSetFile = new FileInfo(this.ProjProgramPath + "\\" + ProgramInfoFileName);
+                FileInfo projSetFile = new FileInfo(Path.Combine(this.ProjProgramPath, ProgramInfoFileName));
 
                 if (!projSetInfo.Exists || !projSetFile.Exists)
                 {
@@ -135,7 +135,7 @@ namespace MelveNor
                     // Expected shape: root ProgramInfo, an OperationProgramNumber element, and
                     // Program elements carrying a No attribute with the comment as text. A missing
                     // OperationProgramNumber leaves OperationProgramNo null.
-                    XDocument doc = XDocument.Load(ProjProgramPath + "\\" + ProgramInfoFileName);
+                    XDocument doc = XDocument.Load(Path.Combine(ProjProgramPath, ProgramInfoFileName));
 
                     IEnumerable<XElement> programElements = doc.Descendants(xNamespace + "Program");
                     XElement operationProg = doc.Root.Element(xNamespace + "OperationProgramNumber");
@@ -177,7 +177,7 @@ namespace MelveNor
 
             this.ProgramList.Clear();
             // load from controller
-            if (this.McsCommunicator != null && this.McsCommunicator.Connection != CommType.None)
+            if (this.McsCommunicator != null && this.McsCommunicator.Connection != McsComStatus.DISCONNECTED)
             {
                 // Taken from the controller before any program is built, so every EmdProgram gets
                 // the controller's axis count.
@@ -349,7 +349,7 @@ namespace MelveNor
             infoElement.Add(programs);
             xDoc.Add(infoElement);
             // Overwrites any existing ProgramListInfo.xml.
-            xDoc.Save(ProjProgramPath + "\\" + this.ProgramInfoFileName);
+            xDoc.Save(Path.Combine(ProjProgramPath, this.ProgramInfoFileName));
             return retVal;
         }
 
@@ -379,7 +379,7 @@ namespace MelveNor
             }
 
             DirectoryInfo projSetInfo = new DirectoryInfo(ProjProgramPath);
-            FileInfo projSetFile = new FileInfo(ProjProgramPath + "\\" + ProgramInforEncryptFileName);
+            FileInfo projSetFile = new FileInfo(Path.Combine(ProjProgramPath, ProgramInforEncryptFileName));
 
             if (!projSetInfo.Exists || !projSetFile.Exists)
             {
@@ -474,7 +474,7 @@ namespace MelveNor
                 rijndaelCrypto.Mode = CipherMode.CBC;
                 // File.Create truncates an existing file. The CryptoStream is disposed before the
                 // file stream, which writes the final padded block.
-                using (var fileStream = File.Create(ProjProgramPath + "\\" + ProgramInforEncryptFileName))
+                using (var fileStream = File.Create(Path.Combine(ProjProgramPath, ProgramInforEncryptFileName)))
                 using (CryptoStream cryptoStream = new CryptoStream(fileStream, rijndaelCrypto.CreateEncryptor(rijndaelCrypto.Key, rijndaelCrypto.IV), CryptoStreamMode.Write))
                 {
                     xDoc.Save(cryptoStream);
@@ -487,11 +487,11 @@ namespace MelveNor
         /// </summary>
         public void ReadPrograms()
         {
-            // PLC files are named from PlcFileNames plus ".txt". Emd uses prog.FileName in Job;
+            // PLC files are named from PlcFileNames in upper case (as the Comment setter names them) plus ".txt". Emd uses prog.FileName in Job;
             // others use "{No}.txt" in Mc.
             foreach (var prog in PlcPrograms)
             {
-                prog.ReadProgram(this.PlcWorkspacePath, PlcFileNames[prog.ProgNo] + ".txt", true);
+                prog.ReadProgram(this.PlcWorkspacePath, PlcFileNames[prog.ProgNo].ToUpper() + ".txt", true);
             }
 
             foreach (var prog in ProgramList)
@@ -558,7 +558,7 @@ namespace MelveNor
                         Directory.CreateDirectory(this.JobWorkspacePath);
                     }
 
-                    FileInfo file = new FileInfo(this.JobWorkspacePath + "\\" + add.FileName);
+                    FileInfo file = new FileInfo(Path.Combine(this.JobWorkspacePath, add.FileName));
 
                     // An existing file is kept, so the new entry may point at older contents.
                     if (!file.Exists)
@@ -578,7 +578,7 @@ namespace MelveNor
                     Directory.CreateDirectory(this.McWorkspacePath);
                 }
 
-                FileInfo file = new FileInfo(this.McWorkspacePath + "\\" + add.FileName);
+                FileInfo file = new FileInfo(Path.Combine(this.McWorkspacePath, add.FileName));
                 add.Date = DateTime.Now.ToString(McsProgram.DateFormat);
                 if (!file.Exists)
                 {
@@ -617,12 +617,12 @@ namespace MelveNor
                 filePath = this.JobWorkspacePath;
             }
 
-            file = new FileInfo(filePath + "\\" + srcProg.FileName);
+            file = new FileInfo(Path.Combine(filePath, srcProg.FileName));
             if (file.Exists)
             {
                 // Copying before AddProgram means AddProgram finds the file present and does not
                 // replace it with a blank one.
-                file.CopyTo(filePath + "\\" + targetFileName, true);
+                file.CopyTo(Path.Combine(filePath, targetFileName), true);
             }
 
             var enumerator = this.ProgramList.Where(x => x.ProgNo == targetProgNo);
@@ -827,7 +827,7 @@ namespace MelveNor
 
             foreach (var prog in this.PlcPrograms)
             {
-                string plcTextName = this.PlcFileNames[prog.ProgNo] + ".txt";
+                string plcTextName = this.PlcFileNames[prog.ProgNo].ToUpper() + ".txt";
                 string plcEncrTextName = this.PlcFileNames[prog.ProgNo] + ".encrtxt";
 
                 if (File.Exists(Path.Combine(PlcWorkspacePath, plcTextName)))

@@ -22,9 +22,9 @@ namespace MelveNor
             }
             set
             {
-                // Writes are silently dropped unless the state is NOT_CONNECTED, so the transport
+                // Writes are silently dropped unless the state is DISCONNECTED, so the transport
                 // cannot change under an open link and no error is reported.
-                if (this.Connection == McsComStatus.NOT_CONNECTED)
+                if (this.Connection == McsComStatus.DISCONNECTED)
                 {
                     _comType = value;
                 }
@@ -42,8 +42,8 @@ namespace MelveNor
             }
             set
             {
-                // Same rule as ComType: the port number can only change while NOT_CONNECTED.
-                if (this.Connection == McsComStatus.NOT_CONNECTED)
+                // Same rule as ComType: the port number can only change while DISCONNECTED.
+                if (this.Connection == McsComStatus.DISCONNECTED)
                 {
                     _comPortNo = value;
                 }
@@ -52,7 +52,7 @@ namespace MelveNor
 
         /// <summary>
         /// Serial line speed. Like the other link settings, it is only writable while
-        /// NOT_CONNECTED.
+        /// DISCONNECTED.
         /// </summary>
         public uint Baudrate
         {
@@ -63,7 +63,7 @@ namespace MelveNor
             set
             {
                 // Ignored while connected, with no error raised.
-                if (this.Connection == McsComStatus.NOT_CONNECTED)
+                if (this.Connection == McsComStatus.DISCONNECTED)
                 {
                     _baudrate = value;
                 }
@@ -136,7 +136,7 @@ namespace MelveNor
                 }
 
                 // These go through the guarded setters, so they are stored only while Connection
-                // is still NOT_CONNECTED at this point. They are assigned whether or not the init
+                // is still DISCONNECTED at this point. They are assigned whether or not the init
                 // succeeded.
                 this.ComPortNo = comPortNo;
                 this.Baudrate = baudrate;
@@ -224,9 +224,9 @@ namespace MelveNor
         {
             int ret = 0;
 
-            // Only NOT_CONNECTED is refused with -1; any other state still calls the native
+            // Only DISCONNECTED is refused with -1; any other state still calls the native
             // teardown.
-            if (this.Connection == McsComStatus.NOT_CONNECTED)
+            if (this.Connection == McsComStatus.DISCONNECTED)
             {
                 return -1;
             }

@@ -558,7 +558,7 @@ namespace MelveNor
             {
                 lock (_comLock)
                 {
-                    retVal = mcsGetDataFromVirtualTable(address, dataCount, out data, false);
+                    retVal = mcsGetDataFromVirtualTable(address, dataCount, out data, isWord);
                 }
 
                 if (retVal != 0)

@@ -18,7 +18,7 @@ namespace MelveNor
         /// A serial link is marked by storing 256 in IpV4[3]. An IPv4 octet stops at 255, so this
         /// value never matches a real network ID.
         /// </summary>
-        private readonly int SERIALID = 256;
+        private const int SERIALID = 256;
         private readonly object _comLock = new object();
 
         /// <summary>
@@ -205,6 +205,7 @@ namespace MelveNor
             Xy = 100,
             Iq = 101,
             Tcf = 102,
+            LVariable = L, EVariable = E,
         }
         public enum ProgramStatus : int
         {
@@ -220,6 +221,7 @@ namespace MelveNor
             /// 프로그램 동작 중 정지 상태
             /// </summary>
             Pause = 2,
+            Run = Running,
         }
 
         /// <summary>

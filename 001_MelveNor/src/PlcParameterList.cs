@@ -207,11 +207,11 @@ namespace MelveNor
 
             foreach (var portNodeItem in portGroup)
             {
-                // Children whose names do not start with "Com" are skipped and clear the success
-                // flag.
+                // Children whose names do not start with "Com" are skipped; all but the Attribute
+                // element read above clear the success flag.
                 if (!portNodeItem.Name.LocalName.StartsWith("Com"))
                 {
-                    isReadSuccess = false;
+                    isReadSuccess &= portNodeItem.Name.LocalName == "Attribute";
                     continue;
                 }
 
@@ -334,7 +334,7 @@ namespace MelveNor
         public bool ReadParameterInfo(string filePath, string fileName)
         {
             DirectoryInfo dirInfo = new DirectoryInfo(filePath);
-            FileInfo fileInfo = new FileInfo(filePath + "\\" + fileName);
+            FileInfo fileInfo = new FileInfo(Path.Combine(filePath, fileName));
 
             // attribute 정보를 읽어오고 둘을 참조하여 com port를 설정함
             // read com attribute
@@ -349,10 +349,10 @@ namespace MelveNor
             if (!fileInfo.Exists)
             {
                 isReadSuccess = false;
-                throw new Exception("Can not find file " + filePath + "\\" + fileName);
+                throw new Exception("Can not find file " + Path.Combine(filePath, fileName));
             }
 
-            var baseNode = XDocument.Load(filePath + "\\" + fileName);
+            var baseNode = XDocument.Load(Path.Combine(filePath, fileName));
             var rootNode = baseNode.Root;
 
             if (rootNode == null)
@@ -764,7 +764,7 @@ namespace MelveNor
             rootNode.Add(masterTable);
 
             bodyNode.Add(rootNode);
-            bodyNode.Save(filePath + "\\" + fileName);
+            bodyNode.Save(Path.Combine(filePath, fileName));
 
             // Only a save to the default file name clears the edit flag. Saving under a name the
             // caller gives leaves the unsaved-change state as it was.
@@ -794,7 +794,7 @@ namespace MelveNor
 
             // XDocument.Load throws if the file is absent or is not well-formed XML, and nothing
             // in this method catches it.
-            var bodyNode = XDocument.Load(filePath + "\\" + fileName);
+            var bodyNode = XDocument.Load(Path.Combine(filePath, fileName));
             var rootNode = bodyNode.Root;
             XElement scanNode;
             XElement parentNode;

@@ -72,7 +72,7 @@ namespace MelveNor
         public int ReadParameterInfo(string filePath, string fileName)
         {
             DirectoryInfo directoryInfo = new System.IO.DirectoryInfo(filePath);
-            System.IO.FileInfo fileInfo = new FileInfo(filePath + "\\" + fileName);
+            System.IO.FileInfo fileInfo = new FileInfo(Path.Combine(filePath, fileName));
 
             // The return value is the last parameter number that lacked Max, Min or len, or 0 if
             // every entry had all three.
@@ -86,11 +86,11 @@ namespace MelveNor
 
             if (!fileInfo.Exists)
             {
-                throw new Exception("Can not find file " + filePath + "\\" + fileName);
+                throw new Exception("Can not find file " + Path.Combine(filePath, fileName));
             }
 
 
-            XElement root = XDocument.Load(filePath + "\\" + fileName).Root;
+            XElement root = XDocument.Load(Path.Combine(filePath, fileName)).Root;
 
             XAttribute axisAttr = root.Attribute("axis");
             XAttribute startAttr = root.Attribute("start");
@@ -390,7 +390,7 @@ namespace MelveNor
             }
 
             doc.Add(root);
-            doc.Save(filePath + "\\" + fileName);
+            doc.Save(Path.Combine(filePath, fileName));
 
             if (isData)
             {
@@ -438,7 +438,7 @@ namespace MelveNor
 
         public void ReadParameterFromIni(string filePath, string fileName)
         {
-            System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + "\\" + fileName);
+            System.IO.FileInfo fileInfo = new System.IO.FileInfo(Path.Combine(filePath, fileName));
             string section = "0";
             int value = 0;
             // The exclusive end address: 800+100 covers P800..P899.
@@ -447,7 +447,7 @@ namespace MelveNor
 
             if (!fileInfo.Exists)
             {
-                throw new Exception(filePath + "\\" + fileName + " does not exist");
+                throw new Exception(Path.Combine(filePath, fileName) + " does not exist");
             }
 
             for(int p = this.StartAddress; p< lastParam; p++)
@@ -487,14 +487,14 @@ namespace MelveNor
                 throw new Exception("Path " + filePath + " does not exist");
             }
 
-            System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + @"\" + fileName);
+            System.IO.FileInfo fileInfo = new System.IO.FileInfo(Path.Combine(filePath, fileName));
 
             if (!fileInfo.Exists)
             {
                 throw new Exception("Can not find " + fileInfo.FullName);
             }
 
-            XElement root = XDocument.Load(filePath + @"\" + fileName).Root;
+            XElement root = XDocument.Load(Path.Combine(filePath, fileName)).Root;
 
             XAttribute axisAttrubute = root.Attribute("axis");
 
@@ -682,7 +682,7 @@ namespace MelveNor
                 throw new Exception("Path " + filePath + " does not exist");
             }
 
-            System.IO.FileInfo fileInfo = new System.IO.FileInfo(filePath + @"\" + fileName);
+            System.IO.FileInfo fileInfo = new System.IO.FileInfo(Path.Combine(filePath, fileName));
 
             if (!fileInfo.Exists)
             {

@@ -31,7 +31,7 @@ namespace MelveNor
         public int ReadParameterInfo(string filePath, string fileName)
         {
             DirectoryInfo directory = new DirectoryInfo(filePath);
-            FileInfo paraFile = new FileInfo(filePath + "\\" + fileName);
+            FileInfo paraFile = new FileInfo(Path.Combine(filePath, fileName));
             int emergencyStopParaNo = 0;
             if (!directory.Exists)
             {
@@ -40,10 +40,10 @@ namespace MelveNor
 
             if (!paraFile.Exists)
             {
-                throw new Exception("Can not find file " + filePath + "\\" + fileName);
+                throw new Exception("Can not find file " + Path.Combine(filePath, fileName));
             }
 
-            XElement root = XDocument.Load((filePath + "\\" + fileName)).Root;
+            XElement root = XDocument.Load((Path.Combine(filePath, fileName))).Root;
 
             XAttribute lenAttribute = root.Attribute("len");
             XAttribute startAttribute = root.Attribute("start");
@@ -127,13 +127,13 @@ namespace MelveNor
                 {
                     if (int.TryParse(numberAttribute.Value, out parameterNo))
                     {
-                        if (lenAttribute == null)
+                        if (parameterLenAttribute == null)
                         {
                             len = parameterLen;
                             emergencyStopParaNo = parameterNo;
                             Logger.WriteLog("StringParameterList read parameter info", "P" + numberAttribute.Value + " does not have len", 2);
                         }
-                        else if (!int.TryParse(lenAttribute.Value, out len))
+                        else if (!int.TryParse(parameterLenAttribute.Value, out len))
                         {
                             len = parameterLen;
 
@@ -189,7 +189,7 @@ namespace MelveNor
                 root.Add(paraElement);
             }
             doc.Add(root);
-            doc.Save(filePath + "\\" + fileName);
+            doc.Save(Path.Combine(filePath, fileName));
 
 
             if (resetIsEditEd)
@@ -232,7 +232,7 @@ namespace MelveNor
         public void ReadParameterFromXml(string filePath, string fileName)
         {
             DirectoryInfo directory = new DirectoryInfo(filePath);
-            FileInfo paraFile = new FileInfo(filePath + "\\" + fileName);
+            FileInfo paraFile = new FileInfo(Path.Combine(filePath, fileName));
 
             if (!directory.Exists)
             {
@@ -244,7 +244,7 @@ namespace MelveNor
                 throw new Exception("Can not find " + paraFile.FullName);
             }
 
-            XElement root = XDocument.Load((filePath + "\\" + fileName)).Root;
+            XElement root = XDocument.Load((Path.Combine(filePath, fileName))).Root;
             // Every child must carry a no attribute, because its Value is read unchecked. A
             // non-numeric one is logged and skipped. Numbers outside the block are logged and
             // dropped by Values.
@@ -265,14 +265,14 @@ namespace MelveNor
 
         public void ReadParameterFromIni(string filePath, string fileName)
         {
-            FileInfo paraFile = new FileInfo(filePath + "\\" + fileName);
+            FileInfo paraFile = new FileInfo(Path.Combine(filePath, fileName));
             string defaultValue = "Defau";
             int lastAddr = StartAddress + Count;
             StringBuilder outputBuilder;
 
             if (!paraFile.Exists)
             {
-                throw new Exception(filePath + "\\" + fileName + " does not exist");
+                throw new Exception(Path.Combine(filePath, fileName) + " does not exist");
             }
 
             // Reads one section per parameter, e.g. [String Para905]. A failed lookup is logged,
@@ -339,7 +339,7 @@ namespace MelveNor
         public void ReadParameterFromEncrXml(string filePath, string fileName, byte[] key, byte[] iv)
         {
             DirectoryInfo directory = new DirectoryInfo(filePath);
-            FileInfo paraFile = new FileInfo(filePath + "\\" + fileName);
+            FileInfo paraFile = new FileInfo(Path.Combine(filePath, fileName));
             XDocument doc;
 
             if (!directory.Exists)

@@ -177,7 +177,7 @@ namespace MelveNor
         public override void WriteProgram(string filePath, string fileName, bool updateAttr = false)
         {
             string fileExt = Path.GetExtension(fileName);
-            string fileFullName = filePath + "\\" + fileName;
+            string fileFullName = Path.Combine(filePath, fileName);
             // The extension match is case-sensitive, so ".TXT" throws.
             if (fileExt.Equals(".txt") || fileExt.Equals(".plc") || fileExt.Equals(".mc"))
             {
@@ -244,7 +244,7 @@ namespace MelveNor
         public override void ReadProgram(string filePath, string fileName, bool updateAttr)
         {
             string fileExt = Path.GetExtension(fileName);
-            string fileFullName = filePath + "\\" + fileName;
+            string fileFullName = Path.Combine(filePath, fileName);
 
             if (fileExt.Equals(".txt") || fileExt.Equals(".plc") || fileExt.Equals(".mc"))
             {
@@ -330,7 +330,7 @@ namespace MelveNor
             }
             // The path uses ProgNo, not FileName, so it targets "<ProgNo>.txt" even when FileName
             // is built from Comment.
-            FileInfo file = new FileInfo(string.Format("{0}\\{1}.txt", filePath, this.ProgNo));
+            FileInfo file = new FileInfo(Path.Combine(filePath, string.Format("{0}.txt", this.ProgNo)));
             if (file.Exists)
             {
                 file.Delete();

@@ -166,7 +166,7 @@ namespace ValmeVan
             // Built from the working directory at construction time, not from the executable's
             // folder, so the result depends on where the process was started.
             get; protected set;
-        } = Directory.GetCurrentDirectory() + "\\Config\\" + Assembly.GetExecutingAssembly().GetName().Name + "\\";
+        } = Path.Combine(Directory.GetCurrentDirectory(), "Config", Assembly.GetExecutingAssembly().GetName().Name) + Path.DirectorySeparatorChar;
         /// <summary>
         /// <para>기본값 : ProductInfo.xml</para>
         /// <para>값 변경시 UpdateProductFromFile(DefaultConfigFilePath, InfoFileName);를 사용하실 수 있습니다.</para>

@@ -58,21 +58,21 @@ namespace ValmeVan
         public static string WorkspacePath
         {
             get; set;
-        } = Directory.GetCurrentDirectory() + "\\Workspace\\" + Assembly.GetExecutingAssembly().GetName().Name + "\\";
+        } = Path.Combine(Directory.GetCurrentDirectory(), "Workspace", Assembly.GetExecutingAssembly().GetName().Name) + Path.DirectorySeparatorChar;
         /// <summary>
         /// 프로젝트 설정 경로<br/>
         /// </summary>
         public static string ConfigPath
         {
             get; set;
-        } = Directory.GetCurrentDirectory() + "\\Config\\" + Assembly.GetExecutingAssembly().GetName().Name + "\\";
+        } = Path.Combine(Directory.GetCurrentDirectory(), "Config", Assembly.GetExecutingAssembly().GetName().Name) + Path.DirectorySeparatorChar;
         /// <summary>
         /// 프로젝트 로그 경로<br/>
         /// </summary>
         public static string LogPath
         {
             get; set;
-        } = Directory.GetCurrentDirectory() + "\\Log\\" + Assembly.GetExecutingAssembly().GetName().Name + "\\";
+        } = Path.Combine(Directory.GetCurrentDirectory(), "Log", Assembly.GetExecutingAssembly().GetName().Name) + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// 환경 설정 파일 읽어들일 때 명령줄의 외부 여부에 따른 파싱 함수
@@ -138,9 +138,9 @@ namespace ValmeVan
                         ProjectDirectory = Directory.GetCurrentDirectory();
                     }
 
-                    // Appends a backslash only when the last character is not one. "C:\Proj" has
-                    // length 7 and its last backslash at 2, so it gets one; "C:\Proj\" does not.
-                    if (ProjectDirectory.Length - 1 > ProjectDirectory.LastIndexOf("\\")) ProjectDirectory = ProjectDirectory + "\\";
+                    // Appends a separator only when the last character is not one. "/x/Proj" has
+                    // length 7 and its last separator at 2, so it gets one; "/x/Proj/" does not.
+                    if (ProjectDirectory.Length - 1 > ProjectDirectory.LastIndexOf(Path.DirectorySeparatorChar)) ProjectDirectory = ProjectDirectory + Path.DirectorySeparatorChar;
                 }
                 else
                 {
@@ -155,19 +155,19 @@ namespace ValmeVan
                     {
                         if (!new DirectoryInfo(LogPath).Exists)
                         {
-                            LogPath = ProjectDirectory + "\\Log\\" + AppName + "\\";
+                            LogPath = Path.Combine(ProjectDirectory, "Log", AppName) + Path.DirectorySeparatorChar;
                         }
                     }
                     catch (Exception)
                     {
-                        LogPath = ProjectDirectory + "\\Log\\" + AppName + "\\";
+                        LogPath = Path.Combine(ProjectDirectory, "Log", AppName) + Path.DirectorySeparatorChar;
                     }
 
-                    if (LogPath.Length - 1 > LogPath.LastIndexOf("\\")) LogPath = LogPath + "\\";
+                    if (LogPath.Length - 1 > LogPath.LastIndexOf(Path.DirectorySeparatorChar)) LogPath = LogPath + Path.DirectorySeparatorChar;
                 }
                 else
                 {
-                    LogPath = ProjectDirectory + "\\Log\\" + AppName + "\\";
+                    LogPath = Path.Combine(ProjectDirectory, "Log", AppName) + Path.DirectorySeparatorChar;
                 }
 
                 if (ConfigPath.Length > 0)
@@ -176,19 +176,19 @@ namespace ValmeVan
                     {
                         if (!new DirectoryInfo(ConfigPath).Exists)
                         {
-                            ConfigPath = ProjectDirectory + "\\Config\\" + AppName + "\\";
+                            ConfigPath = Path.Combine(ProjectDirectory, "Config", AppName) + Path.DirectorySeparatorChar;
                         }
                     }
                     catch (Exception)
                     {
-                        ConfigPath = ProjectDirectory + "\\Config\\" + AppName + "\\";
+                        ConfigPath = Path.Combine(ProjectDirectory, "Config", AppName) + Path.DirectorySeparatorChar;
                     }
 
-                    if (ConfigPath.Length - 1 > ConfigPath.LastIndexOf("\\")) ConfigPath = ConfigPath + "\\";
+                    if (ConfigPath.Length - 1 > ConfigPath.LastIndexOf(Path.DirectorySeparatorChar)) ConfigPath = ConfigPath + Path.DirectorySeparatorChar;
                 }
                 else
                 {
-                    ConfigPath = ProjectDirectory + "\\Config\\" + AppName + "\\";
+                    ConfigPath = Path.Combine(ProjectDirectory, "Config", AppName) + Path.DirectorySeparatorChar;
                 }
 
                 if (WorkspacePath.Length > 0)
@@ -197,19 +197,19 @@ namespace ValmeVan
                     {
                         if (!new DirectoryInfo(WorkspacePath).Exists)
                         {
-                            WorkspacePath = ProjectDirectory + "\\Workspace\\" + AppName + "\\";
+                            WorkspacePath = Path.Combine(ProjectDirectory, "Workspace", AppName) + Path.DirectorySeparatorChar;
                         }
                     }
                     catch (Exception)
                     {
-                        WorkspacePath = ProjectDirectory + "\\Workspace\\" + AppName + "\\";
+                        WorkspacePath = Path.Combine(ProjectDirectory, "Workspace", AppName) + Path.DirectorySeparatorChar;
                     }
 
-                    if (WorkspacePath.Length - 1 > WorkspacePath.LastIndexOf("\\")) WorkspacePath = WorkspacePath + "\\";
+                    if (WorkspacePath.Length - 1 > WorkspacePath.LastIndexOf(Path.DirectorySeparatorChar)) WorkspacePath = WorkspacePath + Path.DirectorySeparatorChar;
                 }
                 else
                 {
-                    WorkspacePath = ProjectDirectory + "\\Workspace\\" + AppName + "\\";
+                    WorkspacePath = Path.Combine(ProjectDirectory, "Workspace", AppName) + Path.DirectorySeparatorChar;
                 }
             }
         }

@@ -64,7 +64,7 @@ namespace ValmeVan
         /// allocates one block per slot and reads each back with PtrToStructure.
         /// </summary>
         [DllImport("EMotionProjectManager.dll", CallingConvention = CallingConvention.Cdecl)]
-        protected static extern int eProjGetDeviceList(out int count, [In, Out, MarshalAs(UnmanagedType.LPArray)] String[] deviceName, IntPtr[] deviceInfo, IntPtr[] deviceInterface);
+        protected static extern int eProjGetDeviceList(out int count, IntPtr[] deviceName, IntPtr[] deviceInfo, IntPtr[] deviceInterface);
         [DllImport("EMotionProjectManager.dll", CallingConvention = CallingConvention.Cdecl)]
         protected static extern int eProjGetDatabasePath(StringBuilder databasePath, int bufferSize);
         [DllImport("EMotionProjectManager.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -92,7 +92,7 @@ namespace ValmeVan
         /// per slot.
         /// </summary>
         [DllImport("EMotionProjectManager.dll", CallingConvention = CallingConvention.Cdecl)]
-        protected static extern int eProjGetAccountList(out int count, [In, Out, MarshalAs(UnmanagedType.LPArray)] String[] accountName, IntPtr[] accountInfo);
+        protected static extern int eProjGetAccountList(out int count, IntPtr[] accountName, IntPtr[] accountInfo);
 
         #endregion
 
@@ -131,6 +131,7 @@ namespace ValmeVan
         public enum eProjApiErrorCode
         {
             Success = 0,
+            NoError = Success,
             NotInit = (eProjApiErrorCode.Success + 1),
             AlreadyInit = (eProjApiErrorCode.NotInit + 1),
             FailedInit = (eProjApiErrorCode.AlreadyInit + 1),
@@ -240,6 +241,29 @@ namespace ValmeVan
             Serial = 0x00000002,
             TCP = 0x00000005,
             UDP = 0x00000006
+        }
+
+        /// <summary>
+        /// The interface choices under the names McsProject switches on; serial and USB go to the
+        /// serial link, TCP and UDP to the network link. Can has no native value.
+        /// </summary>
+        public enum InterfaceType
+        {
+            Usb = eProjInterfaceType.USB,
+            Rs232C = eProjInterfaceType.Serial,
+            Ethernet = eProjInterfaceType.TCP,
+            WirelessLan = eProjInterfaceType.UDP,
+            Can = -1
+        }
+
+        /// <summary>
+        /// The interface values the communication page writes into eDeviceInterface.interfaceType:
+        /// Serial is eProjInterfaceType.Serial and Gem (shown as "UDP") is eProjInterfaceType.UDP.
+        /// </summary>
+        public static class eInterFaceType
+        {
+            public const int Serial = (int)eProjInterfaceType.Serial;
+            public const int Gem = (int)eProjInterfaceType.UDP;
         }
 
         public enum eProjAccountAccessLevel
@@ -606,6 +630,7 @@ namespace ValmeVan
             int result = 0;
             //initialize object
             StringBuilder stringBuilder = new StringBuilder();
+            IntPtr[] iTempName = new IntPtr[arrSize];
             IntPtr[] iTempInfo = new IntPtr[arrSize];
             IntPtr[] iTempInterface = new IntPtr[arrSize];
 
@@ -617,9 +642,10 @@ namespace ValmeVan
             // empty arrays.
             for (int i = 0; i < arrSize; i++)
             {
-                // Every name slot starts as LMDB_MINIUM_DATA_SIZE (64) null characters, so each
-                // string handed to the native call for a slot is 64 characters long.
-                deviceName[i] = stringBuilder.ToString();
+                // Every name slot is a native buffer of LMDB_MINIUM_DATA_SIZE (64) null characters
+                // plus a terminator that the native call writes into; Mono does not copy an
+                // [In, Out] string array back, so the names are read from these buffers.
+                iTempName[i] = Marshal.StringToHGlobalAnsi(stringBuilder.ToString());
                 // Marshal.SizeOf on a struct instance gives its unmanaged layout size: 208 bytes
                 // for eDeviceInfo and 332 for eDeviceInterface. Each slot is one block for one
                 // record. AllocHGlobal does not zero the memory.
@@ -630,7 +656,7 @@ namespace ValmeVan
             {
                 // count comes from the native side. Only the catch block below forces it to 0, so
                 // after a non-zero native code it holds whatever the native call wrote.
-                result = eProjGetDeviceList(out count, deviceName, iTempInfo, iTempInterface);
+                result = eProjGetDeviceList(out count, iTempName, iTempInfo, iTempInterface);
                 if (result != (int)eProjApiErrorCode.Success)
                 {
                     Logger.WriteLog("ProjectWizard.GetDeviceList", "Failed to get device list. error code : " + result, 1);
@@ -642,6 +668,7 @@ namespace ValmeVan
                     // which is why the blocks can be freed afterwards.
                     for (int i = 0; (i < deviceInfo.Length) && (i < arrSize); i++)
                     {
+                        deviceName[i] = Marshal.PtrToStringAnsi(iTempName[i]);
                         deviceInfo[i] = (eDeviceInfo)Marshal.PtrToStructure(iTempInfo[i], typeof(eDeviceInfo));
                         deviceInterface[i] = (eDeviceInterface)Marshal.PtrToStructure(iTempInterface[i], typeof(eDeviceInterface));
                     }
@@ -660,6 +687,7 @@ namespace ValmeVan
             // success path, the native-failure path and the caught-exception path alike.
             for (int i = 0; i < arrSize; i++)
             {
+                Marshal.FreeHGlobal(iTempName[i]);
                 Marshal.FreeHGlobal(iTempInfo[i]);
                 Marshal.FreeHGlobal(iTempInterface[i]);
             }
@@ -909,6 +937,7 @@ namespace ValmeVan
             int result = 0;
             //initialize object
             StringBuilder stringBuilder = new StringBuilder();
+            IntPtr[] iTempName = new IntPtr[arrSize];
             IntPtr[] iTempInfo = new IntPtr[arrSize];
 
             stringBuilder.Append('\0', LMDB_MINIUM_DATA_SIZE);
@@ -917,14 +946,15 @@ namespace ValmeVan
             // before the try. Each block is 172 bytes, the marshalled size of eAccountInfo.
             for (int i = 0; i < arrSize; i++)
             {
-                accountName[i] = stringBuilder.ToString();
+                // Name buffers as in GetDeviceList.
+                iTempName[i] = Marshal.StringToHGlobalAnsi(stringBuilder.ToString());
                 iTempInfo[i] = Marshal.AllocHGlobal(Marshal.SizeOf(accountInfo[i]));
             }
             try
             {
                 // As in GetDeviceList, count is forced to 0 only when marshalling throws.
                 // Otherwise it is what the native call wrote.
-                result = eProjGetAccountList(out count, accountName, iTempInfo);
+                result = eProjGetAccountList(out count, iTempName, iTempInfo);
                 if (result != (int)eProjApiErrorCode.Success)
                 {
                     Logger.WriteLog("ProjectWizard.GetAccountList", "Failed to get account list. error code : " + result, 1);
@@ -935,6 +965,7 @@ namespace ValmeVan
                     // and only after Success.
                     for (int i = 0; i < accountInfo.Length && i < arrSize; i++)
                     {
+                        accountName[i] = Marshal.PtrToStringAnsi(iTempName[i]);
                         accountInfo[i] = (eAccountInfo)Marshal.PtrToStructure(iTempInfo[i], typeof(eAccountInfo));
                     }
                 }
@@ -950,6 +981,7 @@ namespace ValmeVan
             // taken.
             for (int i = 0; i < arrSize; i++)
             {
+                Marshal.FreeHGlobal(iTempName[i]);
                 Marshal.FreeHGlobal(iTempInfo[i]);
             }
             return result;

@@ -41,7 +41,7 @@ namespace ValmeVan
         static Logger()
         {
             threadLoopKeepLogFlag = false;
-            DirectoryPath = Directory.GetCurrentDirectory() + "\\Log\\" + Assembly.GetExecutingAssembly().GetName().Name; //dir name
+            DirectoryPath = Path.Combine(Directory.GetCurrentDirectory(), "Log", Assembly.GetExecutingAssembly().GetName().Name); //dir name
             FileName = "";                         //file name
 
             LogRefLevel = 4;                       //Log Level
@@ -66,8 +66,8 @@ namespace ValmeVan
             // One file per day, for example 20xxMMdd.log, or FileName_20xxMMdd.log when FileName
             // is set.
             string FilePath = FileName.Equals("") ?
-                DirPath + "\\" + DateTime.Today.ToString("yyyyMMdd") + ".log" :                         //File path
-                DirPath + "\\" + FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log";         //File path
+                Path.Combine(DirPath, DateTime.Today.ToString("yyyyMMdd") + ".log") :                         //File path
+                Path.Combine(DirPath, FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log");         //File path
 
             DirectoryInfo resDirInfo = new DirectoryInfo(DirPath);   //Directory Info
             FileInfo resFileInfo = new FileInfo(FilePath);           //File Info            

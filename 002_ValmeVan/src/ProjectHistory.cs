@@ -31,7 +31,7 @@ namespace ValmeVan
         /// <summary>
         /// History file lives under Config\&lt;assembly name&gt; in the current working directory.
         /// </summary>
-        private string _historyPath = System.Environment.CurrentDirectory + "\\Config\\" + Assembly.GetExecutingAssembly().GetName().Name;
+        private string _historyPath = Path.Combine(System.Environment.CurrentDirectory, "Config", Assembly.GetExecutingAssembly().GetName().Name);
         private string _historyFileName = "ProjectHistory.xml";
 
         /// <summary>
@@ -54,14 +54,14 @@ namespace ValmeVan
         /// </summary>
         public bool ReadHistory()
         {
-            var resFileInfo = new FileInfo(_historyPath + "\\" + _historyFileName);
+            var resFileInfo = new FileInfo(Path.Combine(_historyPath, _historyFileName));
             bool bResult = true;
 
             try
             {
                 if (resFileInfo.Exists)
                 {
-                    XDocument xDoc = XDocument.Load(_historyPath + "\\" + _historyFileName);
+                    XDocument xDoc = XDocument.Load(Path.Combine(_historyPath, _historyFileName));
                     IEnumerable<ProjectLog> projectList = from data in xDoc.Descendants(xNamespace + "Project")
                                                           select new ProjectLog
                                                           {
@@ -74,7 +74,7 @@ namespace ValmeVan
                     foreach (var project in projectList)
                     {
                         // Entries whose .eproj file no longer exists are dropped.
-                        if (new FileInfo(project.path + "\\" + project.name + ".eproj").Exists)
+                        if (new FileInfo(Path.Combine(project.path, project.name + ".eproj")).Exists)
                         {
                             _projectListHistory.Add(project);
                         }
@@ -111,7 +111,7 @@ namespace ValmeVan
                                                  new XElement(xNamespace + "date", history.date));
             xParent.Add(projects);
             xDoc.Add(xParent);
-            xDoc.Save(_historyPath + "\\" + _historyFileName);
+            xDoc.Save(Path.Combine(_historyPath, _historyFileName));
         }
 
         /// <summary>
@@ -139,9 +139,18 @@ namespace ValmeVan
                 _projectListHistory = projectList;
             }
 
-            _projectListHistory.Add(projectLog);
+            // Put first, so the stable sort keeps it ahead of entries dated the same minute.
+            _projectListHistory.Insert(0, projectLog);
 
             _projectListHistory = _projectListHistory.OrderByDescending((projLog) => { return projLog.date; }).ToList();
+        }
+
+        /// <summary>
+        /// Removes the entry of the project (the recent list's Delete); WriteHistory stores the change.
+        /// </summary>
+        public void RemoveHistory(string projName, string projPath)
+        {
+            _projectListHistory.RemoveAll((projLog) => projLog.name.Equals(projName) && projLog.path.Equals(projPath));
         }
     }
 }

@@ -7,7 +7,7 @@ namespace ValmeVan
     /// Project manager that tracks whether a project is open, its devices keyed by device name, and
     /// the recent-project history.
     /// </summary>
-    public class ValmeVan : ElraTraProjectManager
+    public class ValmeVan : EMotionProjectManager
     {
         public Dictionary<string, ElraTraDevice> Devices { get; } = new Dictionary<string, ElraTraDevice>();
         protected ProjectHistory ProjectHistory = new ProjectHistory();
@@ -89,8 +89,8 @@ namespace ValmeVan
         }
         #endregion
         #region Open/Close Project Function
-        public string ProjectFileName { get { return ElraTraProjectCommon.ProjectName; } set { ElraTraProjectCommon.ProjectName = value; } }
-        public string ProjectFilePath { get { return ElraTraProjectCommon.ProjectDirectory; } set { ElraTraProjectCommon.ProjectDirectory = value; } }
+        public string ProjectFileName { get { return EMotionProjectCommon.ProjectName; } set { EMotionProjectCommon.ProjectName = value; } }
+        public string ProjectFilePath { get { return EMotionProjectCommon.ProjectDirectory; } set { EMotionProjectCommon.ProjectDirectory = value; } }
         public bool IsOpen { get; protected set; } = false;
         public int AccountCount { get; protected set; } = 0;
         /// <summary>

@@ -140,20 +140,20 @@ namespace LorneRel
         /// </summary>
         public void LoadProject()
         {
-            string configPath = EMotionProjectCommon.ConfigPath + "\\Parameter";
+            string configPath = Path.Combine(EMotionProjectCommon.ConfigPath, "Parameter");
             string defaultParamFileName = "DefaultParameter.xml";
             string defaultParamExtFileName = "DefaultParameterExt.xml";
             string extendedParamFileName = "ExtendedParameter.xml";
             string stringParamFileName = "StringParameter.xml";            
             string plcParamFileName = "PlcParameter.xml";
             // Any program type other than MC loads as Job.
-            if (McsProject.ProgramList.ProgramType == McsProgramType.MC)
+            if (McsProject.ProgramList.ProgramType == McsProgramType.Mc)
             {
-                ProgramList = new McsProgramList(McsProgramType.MC, AxisCount, McsCommunicator);
+                ProgramList = new McsProgramList(McsProgramType.Mc, AxisCount, McsCommunicator);
             }
             else
             {
-                ProgramList = new McsProgramList(McsProgramType.Job, AxisCount,  McsCommunicator);
+                ProgramList = new McsProgramList(McsProgramType.Emd, AxisCount,  McsCommunicator);
             }
             ProgramList.ProjProgramPath = McsProject.ProgramWorkSpacePath;
             try
@@ -309,7 +309,7 @@ namespace LorneRel
         {
             // Does nothing unless the connection is active and IsOperationNo is set. StartRead and
             // StartWrite count one step for it either way.
-            if (McsCommunicator.Connection == McsComStatus.CommuiActivated && IsOperationNo)
+            if (McsCommunicator.Connection == McsComStatus.CONNECTED && IsOperationNo)
             {
                 int progNo = 0;
                 if (int.TryParse(ProgramList.OperationProgramNo, out progNo))
@@ -344,7 +344,7 @@ namespace LorneRel
 
         public void ReadOperationProgramNo()
         {
-            if (McsCommunicator.Connection == McsComStatus.CommuiActivated && IsOperationNo)
+            if (McsCommunicator.Connection == McsComStatus.CONNECTED && IsOperationNo)
             {
                 // The controller's current program number replaces the workspace value and is
                 // saved at once with the program list info.
@@ -433,7 +433,7 @@ namespace LorneRel
                     {
                         // Job and MC programs are saved under different workspace folders, chosen
                         // by the project's program type.
-                        if (McsProject.ProgramList.ProgramType == McsProgramType.Job)
+                        if (McsProject.ProgramList.ProgramType == McsProgramType.Emd)
                         {
                             swProgram.WriteProgram(McsProject.JobProgramWorkspacePath, swProgram.FileName);
                         }
@@ -451,7 +451,7 @@ namespace LorneRel
                     // comment, then read and saved.
                     ProgramList.AddProgram(item.ProgramNumber, comment);
                     ProgramList[item.ProgramNumber].ReadProgram(McsCommunicator);
-                    if (McsProject.ProgramList.ProgramType == McsProgramType.Job)
+                    if (McsProject.ProgramList.ProgramType == McsProgramType.Emd)
                     {
                         ProgramList[item.ProgramNumber].WriteProgram(McsProject.JobProgramWorkspacePath, ProgramList[item.ProgramNumber].FileName);
                     }
@@ -479,7 +479,7 @@ namespace LorneRel
                 // Initialisation runs only when no program in the controller's list reports an
                 // error status; an empty list also gives a count of 0. If it fails, nothing is
                 // written and ProgramRwQueue keeps all its items.
-                if (McsCommunicator.ProgramList.ProgramList.Count(x => x.McStatus != McFileStatus.NoError) == 0)
+                if (McsCommunicator.ProgramList.ProgramList.Count(x => x.McStatus != McFileStatus.Normal) == 0)
                 {
                     response = McsCommunicator.InitProgram();
                     if (response != (int)McReturn.McSucceed)
@@ -507,19 +507,19 @@ namespace LorneRel
                 {
                     // A program whose controller entry is in an error or open state is not
                     // written. Its McStatus value is stored as the error code.
-                    if (ctrlProgram.McStatus != McFileStatus.NoError)
+                    if (ctrlProgram.McStatus != McFileStatus.Normal)
                     {
                         FailedRwItem failItem = new FailedRwItem();
                         switch(ctrlProgram.McStatus)
                         {
-                            case McFileStatus.ErrorCOM:
+                            case McFileStatus.ErCom:
                                 failItem.Contents = $"Program {ctrlProgram.ProgNo} is Error Com status";
                                 break;
-                            case McFileStatus.ErrorStep:
+                            case McFileStatus.ErStep:
                                 failItem.Contents = $"Program {ctrlProgram.ProgNo} is Error Step status";
                                 break;
-                            case McFileStatus.InUseOpen:
-                            case McFileStatus.InUseOpenBackground:
+                            case McFileStatus.Locked:
+                            case McFileStatus.Locked1:
                                 failItem.Contents = $"Program {ctrlProgram.ProgNo} is locked";
                                 break;
                             default:
@@ -632,7 +632,7 @@ namespace LorneRel
                 if (McsCommunicator.ProgramList.GetProgram(item.ProgramNumber, ref ctrlProgram))
                 {
                     // Open programs are not deleted; the McStatus value becomes the error code.
-                    if (ctrlProgram.McStatus == McFileStatus.InUseOpen || ctrlProgram.McStatus == McFileStatus.InUseOpenBackground)
+                    if (ctrlProgram.McStatus == McFileStatus.Locked || ctrlProgram.McStatus == McFileStatus.Locked1)
                     {
                         FailedRwItem failedRwItem;
                         failedRwItem.Contents = $"Delete Program {ctrlProgram.ProgNo} is locked";
@@ -708,7 +708,7 @@ namespace LorneRel
             while (PlcRwQueue.Count > 0)
             {
                 ControllerRwItem item = PlcRwQueue.Dequeue();
-                if (McsCommunicator.Connection == McsComStatus.CommuiActivated)
+                if (McsCommunicator.Connection == McsComStatus.CONNECTED)
                 {
                     // If the project list has no entry for the number, the name part of the text
                     // is empty.
@@ -1178,7 +1178,7 @@ namespace LorneRel
             {
                 CurrentStatus = "Read Plc Watch Dog";
 
-                response = McsCommunicator.GetPlcWatchDog(ref watchDog[0]);
+                response = McsCommunicator.GetPlcWatchDog(out watchDog[0]);
                 if (response == (int)McReturn.McSucceed)
                 {
                     if (isScanWatchDog)
@@ -1229,7 +1229,7 @@ namespace LorneRel
                 CurrentStatus = "Write Watch Dog";
                 // The current pair is read first, so a slot that is not selected goes back to the
                 // controller unchanged.
-                response = McsCommunicator.GetPlcWatchDog(ref watchDog[0]);
+                response = McsCommunicator.GetPlcWatchDog(out watchDog[0]);
                 if (response == (int)McReturn.McSucceed)
                 {
                     if (isScanWatchDog)
@@ -1241,7 +1241,7 @@ namespace LorneRel
                         watchDog[1] = PlcParameterList.ScanWatchDog;
                     }
 
-                    response = McsCommunicator.SetPlcWatchDog(ref watchDog[0]);
+                    response = McsCommunicator.SetPlcWatchDog(out watchDog[0]);
                     if (response == (int)McReturn.McSucceed)
                     {
                         if (isScanWatchDog)

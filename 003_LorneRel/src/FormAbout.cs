@@ -169,7 +169,7 @@ namespace LorneRel
 		{
 			// The license path is built from the current directory, not from the executable's
 			// folder.
-			using (FormShowText formShowText = new FormShowText("Metro modern UI", System.Environment.CurrentDirectory + "\\License\\LorneRel\\MetroModernUI.txt"))
+			using (FormShowText formShowText = new FormShowText("Metro modern UI", Path.Combine(System.Environment.CurrentDirectory, "License", "LorneRel", "MetroModernUI.txt")))
 			{
 				formShowText.ShowDialog();
 			}
@@ -177,7 +177,7 @@ namespace LorneRel
 
 		private void metroButtonDockPanel_Click(object sender, EventArgs e)
 		{
-			using (FormShowText formShowText = new FormShowText("Dock Panel Suite", System.Environment.CurrentDirectory + "\\License\\LorneRel\\dockpanelsuite.txt"))
+			using (FormShowText formShowText = new FormShowText("Dock Panel Suite", Path.Combine(System.Environment.CurrentDirectory, "License", "LorneRel", "dockpanelsuite.txt")))
 			{
 				formShowText.ShowDialog();
 			}

@@ -104,7 +104,7 @@ namespace LorneRel
             // many it filled.
             int result = this.McsProject.ProjectWizard.GetAccountList(iAccountCount, out OutFilledCount, strIds, accountInfos);
 
-            if (result != (int)ErrorCode.None)
+            if (result != (int)eProjApiErrorCode.Success)
             {
                 throw new Exception("Failed to get accounts list Error code : " + result.ToString());
             }
@@ -185,7 +185,7 @@ namespace LorneRel
                         // its arrays from it.
                         this.McsProject.ProjectWizard.UpdateAccountCount();
 
-                        if (result == (int)ErrorCode.None)
+                        if (result == (int)eProjApiErrorCode.Success)
                         {
                             MessageBox.Show(this, "Complete", ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                             this.GetAccountList();
@@ -216,7 +216,7 @@ namespace LorneRel
                 int iCount = this.McsProject.ProjectWizard.AccountCount;
                 int Result = this.McsProject.ProjectWizard.RemoveAllAccounts();
 
-                if (Result != (int)ErrorCode.None)
+                if (Result != (int)eProjApiErrorCode.Success)
                 {
                     throw new Exception("Failed to remove account Error code : " + Result.ToString());
                 }

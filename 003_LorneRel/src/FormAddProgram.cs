@@ -54,7 +54,7 @@ namespace LorneRel
                 return;
             }
 
-            if (progNum < 0 || progNum > 100)
+            if (progNum < 0 || progNum > 99)
             {
                 MessageBox.Show(ExtraString.ProgramNumberOutOfRange, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -3,15 +3,13 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
-using System.Windows;
 using System.Windows.Forms;
 
 using EMotionMcsProjectWizard;
-using ValmeVan.EMotionProjectManager;
+using static ValmeVan.EMotionProjectManager;
 
 using ValmeVan;
 using LorneRel.Controls;
-using LorneRel.McsViewer;
 using MetroFramework.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 

@@ -141,7 +141,7 @@ namespace LorneRel
                         // gets its colours fully replaced.
                         switch (info.Use)
                         {
-                            case DefaultParameterList.DefaultParamerEnable.ApplyHwReset:
+                            case DefaultParameterList.DefaultParamerEnable.ApplyAfterPowerReset:
                                 gridDefaultParameter.Rows[rowItr].Cells[colItr].Style.BackColor = ColorApplyAfterHwReset;
                                 gridDefaultParameter.Rows[rowItr].Cells[colItr].Style.ForeColor = Color.White;
                                 break;
@@ -568,16 +568,16 @@ namespace LorneRel
                     {
                         switch (ParameterList.CheckFileValidation(Path.GetDirectoryName(openFileDialog.FileName), Path.GetFileName(openFileDialog.FileName), McsProject.ProductInfo.Id))
                         {
-                            case McsFileFormatErrorCode.XmlAxisInfoMisMatchError:
+                            case McsFileFormatErrorCode.McsFileAxisMismatch:
                                 result = MessageBox.Show(this, ExtraString.LoadFileAxisMimatchQuestion, ExtraString.WarningTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                                 break;
-                            case McsFileFormatErrorCode.XmlControllerInfoMismatchError:
+                            case McsFileFormatErrorCode.McsFileControllerMismatch:
                                 result = MessageBox.Show(this, ExtraString.LoadFileControllerMismatchQuestion, ExtraString.WarningTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                                 break;
-                            case McsFileFormatErrorCode.XmlDeprecatedInfoError:
+                            case McsFileFormatErrorCode.McsFileObsolete:
                                 result = MessageBox.Show(this, ExtraString.LoadFileObsoleteQuestion, ExtraString.WarningTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
                                 break;
-                            case McsFileFormatErrorCode.XmlExceedRangeSizeError:
+                            case McsFileFormatErrorCode.McsFileInvalidFormat:
                                 // A range-size error only informs the user, and the file is never
                                 // loaded.
                                 result = MessageBox.Show(this, ExtraString.LoadFileInvalidFormat, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);

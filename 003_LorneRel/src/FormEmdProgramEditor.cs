@@ -1,4 +1,3 @@
-using EMotionDrive;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -123,8 +122,7 @@ namespace LorneRel
         #region - Program write / read -
         public void ApplyTheme()
         {
-            ThemeBase theme = new VS2015DarkTheme();
-            toolStripExtender.SetStyle(toolStripMenu, VisualStudioToolStripExtender.VsVersion.Vs2015, theme);
+            toolStripExtender.SetStyle(toolStripMenu, VisualStudioToolStripExtender.VsVersion.Vs2015, DockPanel?.Theme);
         }
         /// <summary>
         /// this function select line number in datagird view
@@ -345,7 +343,7 @@ namespace LorneRel
                 MelveNor.McsProgram serveProgram = null;
                 // The comment is taken from the project's program with the same number, so a
                 // rename there shows here on the next timer tick.
-                if (McsProject.ProgramList.GetProgram(this.ProgramNo, out serveProgram))
+                if (McsProject.ProgramList.GetProgram(this.ProgramNo, ref serveProgram))
                 {
                     // 찾았다면, 에딧프로그램이 같은 주석을 갖도록 만든다.
                     EmdProgram.Comment = serveProgram.Comment;
@@ -1035,7 +1033,7 @@ namespace LorneRel
         private void teachingAbsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Teaching reads live positions, so a connection is required.
-            if (!this.McsCommunicator.IsConnected)
+            if (!this.McsCommunicator.Connection == MelveNor.McsComStatus.CONNECTED)
             {
                 MessageBox.Show(ExtraString.Disconnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -1043,9 +1041,9 @@ namespace LorneRel
             // posArray is passed as a reference to its first element, so the call fills the
             // 32-entry array in place.
             int[] posArray = new int[32];
-            int result = this.McsCommunicator.GetPosition(ref posArray[0]);
-            // Any result other than FMM_OK is reported with its code, and nothing is taught.
-            if (result != EMotionDrive.EziMOTIONPlusR.FMM_OK)
+            int result = this.McsCommunicator.GetPosition(out posArray[0]);
+            // Any result other than 0 is reported with its code, and nothing is taught.
+            if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.ErrorCode, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -1057,14 +1055,14 @@ namespace LorneRel
 
         private void teachingMacToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!this.McsCommunicator.IsConnected)
+            if (!this.McsCommunicator.Connection == MelveNor.McsComStatus.CONNECTED)
             {
                 MessageBox.Show(ExtraString.Disconnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             int[] posArray = new int[32];
-            int result = this.McsCommunicator.GetMachinePosition(ref posArray[0]);
-            if (result != EMotionDrive.EziMOTIONPlusR.FMM_OK)
+            int result = this.McsCommunicator.GetMachinePosition(out posArray[0]);
+            if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.ErrorCode, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

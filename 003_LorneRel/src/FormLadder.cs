@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 using LorneRel.Controls;
-using EMotionLibraryCS.CommonEditorClass;
 
 namespace LorneRel
 {

@@ -918,7 +918,8 @@ namespace LorneRel
             // 
             // imageListConnect
             // 
-            this.imageListConnect.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListConnect.ImageStream")));
+            this.imageListConnect.Images.Add(global::LorneRel.Properties.Resources.connected1);
+            this.imageListConnect.Images.Add(global::LorneRel.Properties.Resources.Connected);
             this.imageListConnect.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListConnect.Images.SetKeyName(0, "connected1.png");
             this.imageListConnect.Images.SetKeyName(1, "Connected.png");

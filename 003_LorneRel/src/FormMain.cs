@@ -1,4 +1,3 @@
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -53,7 +52,6 @@ namespace LorneRel
         protected FormAxisIo AxisIoWindow;
 
         protected FormChannel ChannelWindow;
-        protected FormProjectAbout ProjectAboutWindow;
         
         /// <summary>
         /// Fixed slots for three windows of each kind. The menu handlers use indexes 0 to 2.
@@ -76,14 +74,14 @@ namespace LorneRel
         /// Built from the working directory, not the executable folder. A working directory of
         /// C:\Tools gives C:\Tools\Config\ followed by the assembly name.
         /// </summary>
-        public string ExeConfigPath { get; } = Environment.CurrentDirectory + "\\Config\\" + Assembly.GetExecutingAssembly().GetName().Name;
+        public string ExeConfigPath { get; } = Path.Combine(Environment.CurrentDirectory, "Config", Assembly.GetExecutingAssembly().GetName().Name);
         public string PreferenceFileName { get; } = "Preference.xml";
         public string ClassName = "FormMain";
         /// <summary>
         /// The wizard config and images are also resolved against the working directory.
         /// </summary>
-        string _wizardConfigPath = Environment.CurrentDirectory + "\\Config\\EMotionMcsProjectWizard\\";
-        string _wizardImagePath = Environment.CurrentDirectory + "\\Image\\EMotionMcsProjectWizard\\Product\\";
+        string _wizardConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard") + Path.DirectorySeparatorChar;
+        string _wizardImagePath = Path.Combine(Environment.CurrentDirectory, "Image", "EMotionMcsProjectWizard", "Product") + Path.DirectorySeparatorChar;
         string _McsProductFileName = "Standalone_Motion_Controller.xml";
         #region click check fields
         /// <summary>
@@ -184,8 +182,8 @@ namespace LorneRel
             InitMcsProject();
             McsDataModel = new McsDataModel(McsCommunicator);
             // The manuals list lives under Config\LorneRel in the working directory.
-            ManualList = new McsManualList(Path.Combine(Environment.CurrentDirectory, "Config\\LorneRel"));
-            Logger.DirectoryPath = Environment.CurrentDirectory + "\\Log\\" + Assembly.GetExecutingAssembly().GetName().Name;
+            ManualList = new McsManualList(Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel"));
+            Logger.DirectoryPath = Path.Combine(Environment.CurrentDirectory, "Log", Assembly.GetExecutingAssembly().GetName().Name);
             // A failed manuals load is reported and logged, but startup continues.
             try
             {
@@ -263,8 +261,8 @@ namespace LorneRel
             if(McsCommunicator.OsVersionMinor!= McsProject.DeviceInfo.productId.subType)
             {
                 var pInfo = McsProject.DeviceInfo;
-                pInfo.productId.mainType = (byte)ValmeVan.EMotionProduct.ProductCategory.Controller;
-                pInfo.productId.middleType = (byte)ValmeVan.EMotionProduct.ControllerProductType.Generic;
+                pInfo.productId.mainType = (byte)ValmeVan.eProjProductMainId.Controller;
+                pInfo.productId.middleType = (byte)ValmeVan.eProjMotionControllerMiddleId.StandAlone;
                 // Only the low byte is kept; for example, 0x1A3 becomes 0xA3. The rebuilt product
                 // id is used only to look up the connected controller's title for the warning.
                 pInfo.productId.subType = (byte)(McsCommunicator.OsVersionMinor & 0xff);
@@ -416,8 +414,8 @@ namespace LorneRel
         }
         void ApplyTheme()
         {
+            Theme.Extender.FloatWindowFactory = new CustomFloatWindowFactory();
             dockPanelMain.Theme = Theme;
-            Theme.ColorPalette.CommandBarMenuDefault.CheckColor = Color.White;
             _ = Theme.ColorPalette.MainWindowStatusBarDefault.Background;
             stripUiExtender.SetStyle(menuMain, VisualStudioToolStripExtender.VsVersion.Vs2015, Theme);
             stripUiExtender.SetStyle(toolStripMenu, VisualStudioToolStripExtender.VsVersion.Vs2015, Theme);
@@ -683,7 +681,7 @@ namespace LorneRel
                 // built during the load works on the newly opened project.
                 FormManager.McsProject = McsProject;
                 FormManager.McsCommunicator = McsCommunicator;
-                string finallPath = Path.Combine(McsProject.WorkspacePath,"Windows\\DockStatus.xml");
+                string finallPath = Path.Combine(McsProject.WorkspacePath, "Windows", "DockStatus.xml");
                 dockPanelMain.LoadFromXml(finallPath,FormManager.DockContentDeserializer);
             }
             catch (Exception e)
@@ -767,6 +765,8 @@ namespace LorneRel
         {
             CloseVariableWindow();
             ControlPanelWindow?.Close();
+            AllPositionWindow?.Close();
+            AxisIoWindow?.Close();
             DefaultParameterWindow?.Close();
             ExtendedParameterWindow?.Close();
             StringParameterWindow?.Close();
@@ -780,7 +780,7 @@ namespace LorneRel
         public int SaveEditedData()
         {
             int result = 0;
-            ProgramList.WriteProgramListInfo();
+            result = ProgramList.WriteProgramListInfo();
             if(result!=0)
             {
                 MessageBox.Show(ExtraString.ProgramSaveFail, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -826,9 +826,9 @@ namespace LorneRel
             }
             // The control panel is updated only when it exists and is neither disposed nor
             // disposing.
-            if (!(ControlPanelWindow?.IsDisposed??true)&&! (ControlPanelWindow?.Disposing ?? true))
+            if (!(FormManager.ControlPanelWindow?.IsDisposed??true)&&! (FormManager.ControlPanelWindow?.Disposing ?? true))
             {
-                ControlPanelWindow.UpdateProgramText();
+                FormManager.ControlPanelWindow.UpdateProgramText();
             }
         }
         public void UpdateProgramComboBox()
@@ -1495,12 +1495,12 @@ namespace LorneRel
                 {
                     // The dock layout and window info are written before the save prompt, so they
                     // are stored even when the user then cancels closing.
-                    DirectoryInfo workspaceInfo = new DirectoryInfo(EMotionProjectCommon.WorkspacePath+"\\Windows\\");
+                    DirectoryInfo workspaceInfo = new DirectoryInfo(Path.Combine(EMotionProjectCommon.WorkspacePath, "Windows"));
                     if(!workspaceInfo.Exists)
                     {
                         workspaceInfo.Create();
                     }
-                    dockPanelMain.SaveAsXml(workspaceInfo.FullName+"DockStatus.xml");
+                    dockPanelMain.SaveAsXml(Path.Combine(workspaceInfo.FullName, "DockStatus.xml"));
                     FormManager.WriteWindowsInfo(workspaceInfo.FullName);
                     // Cancel in the save prompt keeps the application open; Yes and No both let it
                     // close.
@@ -1551,6 +1551,8 @@ namespace LorneRel
                         // project.
                         FormManager.CloseAllWindows();
                         McsProject.CloseProject();
+                        try
+                        {
                         int tryOpenResult = McsProject.CreateProject(formCreateProject.CreateProjectPath, formCreateProject.CreateProjectName, DeviceName,formCreateProject.SelectedProduct, formCreateProject.SelectedDeviceInfo,formCreateProject.SelectedDeviceInterface);
                         if (tryOpenResult != 0)
                         {
@@ -1568,6 +1570,13 @@ namespace LorneRel
                             }
                             McsProject.StartLadderServer();
                             ApplyProjectToUI();
+                        }
+                        }
+                        catch (OperationCanceledException ex)
+                        {
+                            // The product choice was cancelled: the partly opened project is closed, as in FormMain_Shown.
+                            McsProject.CloseProject();
+                            MessageBox.Show(ExtraString.Cancel + "\n " + ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
 
                     }
@@ -1593,6 +1602,8 @@ namespace LorneRel
                         McsProject.CloseProject();
                     }
                     
+                    try
+                    {
                     tryOpenResult = McsProject.OpenProject(Path.GetDirectoryName(openFileDialog.FileName), Path.GetFileNameWithoutExtension(openFileDialog.FileName), DeviceName);
                     if(tryOpenResult == 52)
                     {
@@ -1614,6 +1625,13 @@ namespace LorneRel
                     {
                         ApplyProjectToUI();
                         McsProject.StartLadderServer();
+                    }
+                    }
+                    catch (OperationCanceledException ex)
+                    {
+                        // The product choice was cancelled: the partly opened project is closed, as in FormMain_Shown.
+                        McsProject.CloseProject();
+                        MessageBox.Show(ExtraString.Cancel + "\n " + ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     // Covers a failed open after the old project was already closed: the title and
                     // windows are reset.
@@ -2452,7 +2470,7 @@ namespace LorneRel
                 {
                     // The menu item Name holds the manual file name set in InitHelpMenu, looked up
                     // under Manual\McsManager in the working directory.
-                    string filePath = Path.Combine(Environment.CurrentDirectory, "Manual\\McsManager\\" + item.Name);
+                    string filePath = Path.Combine(Environment.CurrentDirectory, "Manual", "McsManager", item.Name);
                     if(File.Exists(filePath))
                     {
                         Process.Start("explorer.exe", filePath);

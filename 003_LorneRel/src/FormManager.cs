@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Net.Sockets;
@@ -10,7 +11,6 @@ using MelveNor;
 using LorneRel;
 using EMotionMcsProjectWizard;
 using ValmeVan;
-using MetroFramework;
 
 using WeifenLuo.WinFormsUI.Docking;
 
@@ -30,8 +30,8 @@ namespace LorneRel
         /// Paths are fixed from the working directory when the singleton is built. With a working
         /// directory of C:\App this gives C:\App\Config\EMotionMcsProjectWizard\.
         /// </summary>
-        private string _wizardConfigPath = Environment.CurrentDirectory + ("\\Config\\EMotionMcsProjectWizard\\");
-        private string _wizardImagePath = Environment.CurrentDirectory + ("\\Image\\EMotionMcsProjectWizard\\Product\\");
+        private string _wizardConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard") + Path.DirectorySeparatorChar;
+        private string _wizardImagePath = Path.Combine(Environment.CurrentDirectory, "Image", "EMotionMcsProjectWizard", "Product") + Path.DirectorySeparatorChar;
         private string _McsProductFileName = "Standalone_Motion_Controller.xml";
 
         public EventHandler<ProgramChangeEventArgs> Program_saved;
@@ -575,8 +575,8 @@ namespace LorneRel
 
         /// <summary>
         /// Editors close first, through CloseAllProgramEditor, then the channel program windows and
-        /// the single-instance windows. The memory explorers and communication monitor are not
-        /// closed here.
+        /// the single-instance windows, the memory explorers, the communication monitor and the
+        /// verify result.
         /// </summary>
         public void CloseAllWindows()
         {
@@ -595,6 +595,12 @@ namespace LorneRel
             ProfileWindow?.Close();
             LogView?.Close();
             ChannelsWindow?.Close();
+            foreach (Form form in MemoryExplorers)
+            {
+                form?.Close();
+            }
+            ComportMonitor?.Close();
+            FormVerifyResult?.Close();
         }
         /// <summary>
         /// IsEdited is cleared before Close, so editors close with no pending edits flagged and the
@@ -621,6 +627,7 @@ namespace LorneRel
                 }
             }
             EditorWindowList.Clear();
+            PlcEditors.Clear();
         }
 
         /// <summary>
@@ -727,7 +734,7 @@ namespace LorneRel
             // 마지막에 문제가 생겼다고 저장하면서 접근 할 경우 에러가 발생할 수 있으니 Disposed 되었으면 접근하지 않도록 해야함.
             for (int i = 0; i < EditorWindowList.Count; i++)
             {
-                if(!IsFormDead(EditorWindowList[i]))
+                if(!IsFormDead(EditorWindowList[i] as Form))
                 {
                     EditorWindowList[i].WriteProgram();
                 }

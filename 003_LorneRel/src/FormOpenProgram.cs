@@ -66,8 +66,8 @@ namespace LorneRel
             }
 
             // The duplicate check uses the tree model, which only the two-argument constructor
-            // assigns.
-            if (_treeModel.Contains(txtNumber))
+            // assigns; opening a file into a program's editor (one-argument constructor) has none.
+            if (_treeModel?.Contains(txtNumber) == true)
             {
                 MessageBox.Show(
                     string.Format(ExtraString.ProgramAlreadyExist, txtNumber.ToString()),
@@ -127,7 +127,7 @@ namespace LorneRel
         private void FormOpenProgram_Load(object sender, EventArgs e)
         {
             // Other program types keep the file filter from the form's resources.
-            if (McsProject.ProgramList.ProgramType == MelveNor.McsProgramType.Script)
+            if (McsProject.ProgramList.ProgramType == MelveNor.McsProgramType.Mc)
                 openFileDialog.Filter = "txt file|*.txt|MC file|*.mc";
         }
     }

@@ -911,7 +911,7 @@ namespace LorneRel
             // 
             // imageListDirection
             // 
-            this.imageListDirection.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListDirection.ImageStream")));
+            this.imageListDirection.Images.Add(global::LorneRel.Properties.Resources.Upload_16x16);
             this.imageListDirection.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListDirection.Images.SetKeyName(0, "Stock Index Up_32x32.png");
             // 

@@ -90,13 +90,13 @@ namespace LorneRel
 
 
         /// <summary>
-        /// Toolbar and context menu styling follows the dock panel only for VS2015 themes.
+        /// Toolbar and context menu styling follows the dock panel when it has a theme.
         /// Otherwise the default look stays.
         /// </summary>
         public void UpdateTheme()
         {
             if (this.DockPanel != null)
-                if (this.DockPanel.Theme is WeifenLuo.WinFormsUI.ThemeVS2015.VS2015ThemeBase)
+                if (this.DockPanel.Theme != null)
                 {
                     this.toolStripExtender.SetStyle(this.toolStripMenu,
                             WeifenLuo.WinFormsUI.Docking.VisualStudioToolStripExtender.VsVersion.Vs2015,
@@ -434,7 +434,7 @@ namespace LorneRel
         }
 
         /// <summary>
-        /// The file filter depends on the list's program type. TEXT lists offer xml and xls, others
+        /// The file filter depends on the list's program type. Emd (job) lists offer xml and xls, others
         /// offer txt and mc.
         /// </summary>
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
@@ -444,7 +444,7 @@ namespace LorneRel
 
 
 
-            if (ProgramList.ProgramType == McsProgramType.TEXT)
+            if (ProgramList.ProgramType == McsProgramType.Emd)
             {
                 saveFileDialog.Filter = @"xml |*.xml|Excel sheets|*.xls";
             }
@@ -460,7 +460,7 @@ namespace LorneRel
                 var dirName = Path.GetDirectoryName(saveFileDialog.FileName);
                 var filename = Path.GetFileName(saveFileDialog.FileName);
 
-                if (ProgramList.ProgramType == McsProgramType.TEXT )
+                if (ProgramList.ProgramType == McsProgramType.Emd )
                 {
                     // Both xml and xls go through the same WriteProgram call. Any other extension
                     // is rejected with a message and nothing is written.
@@ -556,7 +556,7 @@ namespace LorneRel
                 if (dr == DialogResult.OK)
                 {
                     ProgramList.AddProgram(f.ProgramNo, f.ProgramComment);
-                    ProgramList.GetProgram(f.ProgramNo, out program);
+                    ProgramList.GetProgram(f.ProgramNo, ref program);
 
                     if (program != null)
                     {
@@ -582,7 +582,7 @@ namespace LorneRel
                 if (dr == DialogResult.OK)
                 {
                     ProgramList.AddProgram(f.ProgramNo, f.ProgramComment);
-                    ProgramList.GetProgram(f.ProgramNo, out program);
+                    ProgramList.GetProgram(f.ProgramNo, ref program);
 
                     if (program != null)
                     {
@@ -613,7 +613,7 @@ namespace LorneRel
                     McsProgram program = null;
 
                     this.ProgramList.AddProgram(openDialog.ProgramNo, openDialog.ProgramComment);
-                    this.ProgramList.GetProgram(openDialog.ProgramNo, out program);
+                    this.ProgramList.GetProgram(openDialog.ProgramNo, ref program);
 
                     // A null result from GetProgram means the add failed. The method returns
                     // before any file is read.
@@ -633,9 +633,9 @@ namespace LorneRel
                     var dirName = openDialog.FilePath;
                     var filename = openDialog.FileName;
 
-                    // TEXT programs go to the job workspace, others to the MC program workspace of
+                    // Emd (job) programs go to the job workspace, others to the MC program workspace of
                     // the project.
-                    if (ProgramList.ProgramType ==  McsProgramType.TEXT)
+                    if (ProgramList.ProgramType ==  McsProgramType.Emd)
                     {
                         program.ReadProgram(dirName, filename, true);
                         program.WriteProgram(ProgramList.JobWorkspacePath, program.FileName, false);
@@ -673,7 +673,7 @@ namespace LorneRel
                     McsProgram program = null;
                     // If the target number already exists, the user must confirm. Cancel leaves
                     // both programs untouched.
-                    if (ProgramList.GetProgram(inputNumberDlg.InputNo, out program))
+                    if (ProgramList.GetProgram(inputNumberDlg.InputNo, ref program))
                     {
                         //if the index is already exist, would you allow the overwrite of the progrma?
                         if (MessageBox.Show(string.Format(ExtraString.ProgramOverwrite, inputNumberDlg.InputNo.ToString()), ExtraString.MessageTitleResult, System.Windows.Forms.MessageBoxButtons.OKCancel,

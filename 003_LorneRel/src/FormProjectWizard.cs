@@ -79,6 +79,7 @@ namespace LorneRel
             this._mcsSelectProjectControl.OpenProject_Click += this.TabOpenProject_OpenProjectClicked;
             this._mcsSelectProjectControl.RecentProject_DoublcClick += this.TabOpenProject_RecentProjectDoubleClicked;
             this._mcsSelectProjectControl.CreateProject_Click += this.TabOpenProject_CreateButtonClicked;
+            this._mcsSelectProjectControl.DeleteProject_Click += this.TabOpenProject_DeleteProjectClicked;
             this._mcsSelectProjectControl.Dock = DockStyle.Fill;
         }
 
@@ -152,6 +153,17 @@ namespace LorneRel
             this.ProjectFullName = Path.Combine(e.ProjectPath, e.ProjectName);
             this.ProjectDialogResult = eProjWizardDialogResult.Open;
             this.DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Removes the entry from the project history and stores the history; the project folder is
+        /// kept.
+        /// </summary>
+        private void TabOpenProject_DeleteProjectClicked(object sender, McsProjectEventArgs e)
+        {
+            var projectHistory = this._mcsProject.ProjectWizard.GetProjectHistory();
+            projectHistory.RemoveHistory(e.ProjectName, e.ProjectPath);
+            projectHistory.WriteHistory();
         }
 
         private void TabOpenProject_CreateButtonClicked(object sender, EventArgs e)

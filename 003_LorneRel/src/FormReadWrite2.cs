@@ -1,5 +1,4 @@
 using MelveNor;
-using EMotionMcsProjectWizard;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -105,7 +104,7 @@ namespace LorneRel
             string status = string.Empty;
             if (this.tabMain.SelectedIndex != 2)
             {
-                if (this.ReadWrite.RunStatus != ControllerReadWrite.OperationStatus.NonOperation && this.ReadWrite.RunStatus != ControllerReadWrite.OperationStatus.Complete)
+                if (this.ReadWrite.RunStatus != ControllerReadWrite.OperationStatus.Idle && this.ReadWrite.RunStatus != ControllerReadWrite.OperationStatus.Complete)
                 {
                     if (this.ReadWrite.EntireSteps != 0)
                     {
@@ -376,7 +375,7 @@ namespace LorneRel
                             McsProgram program = null;
                             if (McsCommunicator.ProgramList.GetProgram(node.ProgramNo, ref program))
                             {
-                                if (program.McStatus == McFileStatus.Locked || program.McStatus == McFileStatus.Undeletable)
+                                if (program.McStatus == McFileStatus.Locked || program.McStatus == McFileStatus.Locked1)
                                 {
                                     LockProgramList.Add(program);
                                 }
@@ -726,7 +725,7 @@ namespace LorneRel
                 // Red means the program is not Ready on this side. Lime means it is Ready but
                 // compareList has no program with that number. Otherwise the tree's default colour
                 // is kept.
-                if (program.McStatus != McFileStatus.Ready)
+                if (program.McStatus != McFileStatus.Normal)
                 {
                     pgmNode.ForeColor = Color.Red;
                 }
@@ -1541,7 +1540,7 @@ namespace LorneRel
                 case 0: // Read                
                 case 2: // Verify                       
                     passwordType = McsPassword.McsPasswordType.Read;
-                    if (cPassword.ReadLock == McsPassword.McsPasswordStatus.Lock)
+                    if (cPassword.ReadLock == McsPassword.McsPasswordStatus.Locked)
                     {
                         isLocked = true;
                     }
@@ -1549,7 +1548,7 @@ namespace LorneRel
                 case 1: // Write      
                 case 4: // Delete                    
                     passwordType = McsPassword.McsPasswordType.Write;
-                    if (cPassword.WriteLock == McsPassword.McsPasswordStatus.Lock)
+                    if (cPassword.WriteLock == McsPassword.McsPasswordStatus.Locked)
                     {
                         isLocked = true;
                     }

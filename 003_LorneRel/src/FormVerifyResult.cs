@@ -1,4 +1,4 @@
-using ControllerVerify;
+using static LorneRel.ControllerVerify;
 using System;
 using System.Collections.Generic;
 using System.Data;

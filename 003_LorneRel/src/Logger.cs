@@ -8,6 +8,48 @@ using System.Windows.Forms;
 namespace LorneRel
 {
     /// <summary>
+    /// Log levels for Logger.WriteLog and Logger.LogRefLevel. A message is written when its level
+    /// is at most LogRefLevel, so INFO lets fatal errors, warnings and errors through.
+    /// </summary>
+    public enum LogLevel : uint
+    {
+        FATAL = 1,
+        WARNING = 2,
+        ERROR = 3,
+        INFO = 4,
+        DEBUG = 5,
+    }
+
+    /// <summary>
+    /// Level names passed to Logger.WriteLog without a cast.
+    /// </summary>
+    public static class LogType
+    {
+        public const uint Error = (uint)LogLevel.ERROR;
+        public const uint ERROR = (uint)LogLevel.ERROR;
+        public const uint Warning = (uint)LogLevel.WARNING;
+    }
+
+    /// <summary>
+    /// Level names passed to Logger.WriteLog without a cast.
+    /// </summary>
+    public static class EnumLogMessageType
+    {
+        public const uint Error = (uint)LogLevel.ERROR;
+        public const uint Warning = (uint)LogLevel.WARNING;
+    }
+
+    /// <summary>
+    /// Level names passed to Logger.WriteLog without a cast.
+    /// </summary>
+    public static class MessageLevel
+    {
+        public const uint Error = (uint)LogLevel.ERROR;
+        public const uint Warning = (uint)LogLevel.WARNING;
+        public const uint Debug = (uint)LogLevel.DEBUG;
+    }
+
+    /// <summary>
     /// Static file logger. Messages go to one file per day in DirectoryPath, and the latest entries
     /// are also queued in memory for GetLogHistory.
     /// </summary>
@@ -22,6 +64,22 @@ namespace LorneRel
             public string desc;
         }
         #endregion // Structure
+
+        #region // Level names
+        public const uint LogTypeError = (uint)LogLevel.ERROR;
+        public const uint LogTypeWarn = (uint)LogLevel.WARNING;
+
+        public static class ResultLevel
+        {
+            public const uint Fatal = (uint)LogLevel.FATAL;
+            public const uint Error = (uint)LogLevel.ERROR;
+        }
+
+        public static class LogMessageType
+        {
+            public const uint ERROR = (uint)LogLevel.ERROR;
+        }
+        #endregion // Level names
 
         #region // Public Property
         public static string DirectoryPath { get; set; }
@@ -50,7 +108,7 @@ namespace LorneRel
 
             // Defaults: a Log folder under the current directory, no name prefix, only level 0
             // written, and files older than 30 days removed.
-            DirectoryPath = Directory.GetCurrentDirectory() + "\\Log";
+            DirectoryPath = Path.Combine(Directory.GetCurrentDirectory(), "Log");
             FileName = "";
             LogRefLevel = 0;
             LogDay = 30;
@@ -68,7 +126,7 @@ namespace LorneRel
         #endregion // Private Method
 
         #region // Public Method(Log)
-        static public void WriteLog(string summary, string content, UInt32 logLevel)
+        static public void WriteLog(string summary, string content, UInt32 logLevel = (uint)LogLevel.ERROR)
         {
             // Lower numbers pass. With LogRefLevel 3, levels 0 to 3 are written and level 4 is
             // dropped.
@@ -87,11 +145,11 @@ namespace LorneRel
             // new file starts each day.
             if (FileName.Equals(""))
             {
-                FileTotalName = LogDir + "\\" + DateTime.Today.ToString("yyyyMMdd") + ".log";
+                FileTotalName = Path.Combine(LogDir, DateTime.Today.ToString("yyyyMMdd") + ".log");
             }
             else
             {
-                FileTotalName = LogDir + "\\" + FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log";
+                FileTotalName = Path.Combine(LogDir, FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log");
             }
 
             DirectoryInfo dir = new DirectoryInfo(LogDir);

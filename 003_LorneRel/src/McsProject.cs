@@ -170,15 +170,15 @@ namespace LorneRel
             set => _subProduct = value;
         }
 
-        public string SubIdDirectory = @"Device\";
+        public string SubIdDirectory = "Device";
         public string SubIdFileName = "deviceInfo";
 
         public string ProductName => _product.Title;
 
-        public string OriginProgramConfigFileFullName => OriginProgramConfigPath + @"\" + ProgConfigFileName;
+        public string OriginProgramConfigFileFullName => Path.Combine(OriginProgramConfigPath, ProgConfigFileName);
 
-        public string OriginProgramConfigPath => OriginConfigPath + @"\Program";
-        public string OriginParameterConfigPath => OriginConfigPath + @"\Parameter\" + ProductName;
+        public string OriginProgramConfigPath => Path.Combine(OriginConfigPath, "Program");
+        public string OriginParameterConfigPath => Path.Combine(OriginConfigPath, "Parameter", ProductName);
         public string ConfigPath
         {
             get => EMotionProjectCommon.ConfigPath;
@@ -189,14 +189,14 @@ namespace LorneRel
 
         public string ProgramConfigPath => Path.Combine(ConfigPath, @"Program");
 
-        public string DefaultParameterConfigFileFullName => ParameterConfigPath + @"\" + DefaultParameterConfigFileName;
+        public string DefaultParameterConfigFileFullName => Path.Combine(ParameterConfigPath, DefaultParameterConfigFileName);
 
         public string DefaultParameterExtConfigFileFullName =>
-            ParameterConfigPath + @"\" + DefaultParameterExtConfigFileName;
+            Path.Combine(ParameterConfigPath, DefaultParameterExtConfigFileName);
 
-        public string ExtendedParameterConfigFileFullName => ParameterConfigPath + @"\" + ExtendedParameterConfigFileName;
-        public string StringParameterConfigFileFullName => ParameterConfigPath + @"\" + StringParameterConfigFileName;
-        public string PlcParameterConfigFileFullName => ParameterConfigPath + @"\" + PlcParameterConfigFileName;
+        public string ExtendedParameterConfigFileFullName => Path.Combine(ParameterConfigPath, ExtendedParameterConfigFileName);
+        public string StringParameterConfigFileFullName => Path.Combine(ParameterConfigPath, StringParameterConfigFileName);
+        public string PlcParameterConfigFileFullName => Path.Combine(ParameterConfigPath, PlcParameterConfigFileName);
 
         public string WorkspacePath
         {
@@ -204,10 +204,10 @@ namespace LorneRel
             private set => EMotionProjectCommon.WorkspacePath = value;
         }
 
-        public string ProgramWorkSpacePath => Path.Combine(WorkspacePath, @"Program\");
-        public string JobProgramWorkspacePath => Path.Combine(ProgramWorkSpacePath, @"Job\");
-        public string McProgramWorkspacePath => Path.Combine(ProgramWorkSpacePath, @"Mc\");
-        public string PlcProgramWorkspacePath => Path.Combine(ProgramWorkSpacePath, @"Plc\");
+        public string ProgramWorkSpacePath => Path.Combine(WorkspacePath, "Program");
+        public string JobProgramWorkspacePath => Path.Combine(ProgramWorkSpacePath, "Job");
+        public string McProgramWorkspacePath => Path.Combine(ProgramWorkSpacePath, "Mc");
+        public string PlcProgramWorkspacePath => Path.Combine(ProgramWorkSpacePath, "Plc");
 
         public string ParameterWorkspacePath => Path.Combine(WorkspacePath, @"Parameter");
         public string DefaultParameterDataFileFullName => Path.Combine(ParameterWorkspacePath, DefaultParameterDataFileName);
@@ -220,19 +220,19 @@ namespace LorneRel
         public string ProgramConfigFileFullName => Path.Combine(ProgramConfigPath, ProgConfigFileName);
         
         public string OriginDefaultParameterConfigFileFullName =>
-            OriginParameterConfigPath + @"\" + DefaultParameterConfigFileName;
+            Path.Combine(OriginParameterConfigPath, DefaultParameterConfigFileName);
 
         public string OriginDefaultParameterExtConfigFileFullName =>
-            OriginParameterConfigPath + @"\" + DefaultParameterExtConfigFileName;
+            Path.Combine(OriginParameterConfigPath, DefaultParameterExtConfigFileName);
 
         public string OriginExtendedParameterConfigFileFullName =>
-            OriginParameterConfigPath + @"\" + ExtendedParameterConfigFileName;
+            Path.Combine(OriginParameterConfigPath, ExtendedParameterConfigFileName);
 
         public string OriginStringParameterConfigFileFullName =>
-            OriginParameterConfigPath + @"\" + StringParameterConfigFileName;
+            Path.Combine(OriginParameterConfigPath, StringParameterConfigFileName);
 
         public string OriginPlcParameterConfigFileFullName =>
-            OriginParameterConfigPath + @"\" + PlcParameterConfigFileName;
+            Path.Combine(OriginParameterConfigPath, PlcParameterConfigFileName);
 
         public string DefaultParameterInitDataFileFullName => Path.Combine(OriginParameterConfigPath, DefaultParameterInitDataFileName);
         public string ExtendedParameterInitDataFileFullName => Path.Combine(OriginParameterConfigPath, ExtendParameterInitDataFileName);
@@ -302,11 +302,11 @@ namespace LorneRel
         {
             if (string.IsNullOrEmpty(DeviceInfo.fileName))
             {
-                ProgramList = new McsProgramList(McsProgramType.Plc, DeviceInfo.axisCount, McsCommunicator);
+                ProgramList = new McsProgramList(McsProgramType.Mc, DeviceInfo.axisCount, McsCommunicator);
             }
             else
             {
-                ProgramList = new McsProgramList(McsProgramType.Mc, DeviceInfo.axisCount, McsCommunicator);
+                ProgramList = new McsProgramList(McsProgramType.Emd, DeviceInfo.axisCount, McsCommunicator);
             }
 
             ProgramList.ProjProgramPath = ProgramWorkSpacePath;
@@ -515,7 +515,7 @@ namespace LorneRel
 
             try
             {
-                subProduct.Serialize(ProjectWizard.Devices[deviceName].WorkspacePath + @"\" + SubIdDirectory, SubIdFileName,
+                subProduct.Serialize(Path.Combine(ProjectWizard.Devices[deviceName].WorkspacePath, SubIdDirectory), SubIdFileName,
                     _subProductFilekey);
             }
             catch (Exception e)
@@ -825,13 +825,17 @@ namespace LorneRel
             }
 
             ValmeVan.EMotionProjectManager.eAccountInfo accountInfo = default;
-            ret = ProjectWizard.GetAccountInfo(id, ref accountInfo);
+            ret = ProjectWizard.GetAccountInfo(id, out accountInfo);
             if (ret == 0)
             {
                 string passwordStr = DecryptPassword(accountInfo.password).TrimEnd('\0');
                 if (!password.Equals(passwordStr))
                 {
                     ret = 5941;
+                }
+                else
+                {
+                    Account = new EMotionMcsProjectWizard.McsAccount() { Id = id, AccountInfo = accountInfo };
                 }
             }
             else
@@ -873,8 +877,8 @@ namespace LorneRel
                 DeviceName = deviceName;
                 ConfigPath = ProjectWizard.Devices[deviceName].ConfigPath;
                 WorkspacePath = ProjectWizard.Devices[deviceName].WorkspacePath;
-                MelveNor.Logger.DirectoryPath = $"{ProjectWizard.Devices[deviceName].LogPath}\\MelveNor";
-                Logger.DirectoryPath = $"{ProjectWizard.Devices[deviceName].LogPath}\\LorneRel";
+                MelveNor.Logger.DirectoryPath = Path.Combine(ProjectWizard.Devices[deviceName].LogPath, "MelveNor");
+                Logger.DirectoryPath = Path.Combine(ProjectWizard.Devices[deviceName].LogPath, "LorneRel");
                 MelveNor.Logger.LogRefLevel = 5;
                 Logger.LogRefLevel = 5;
                 McsCommunicator.LogPath = new System.Text.StringBuilder(ProjectWizard.Devices[deviceName].LogPath);
@@ -893,8 +897,8 @@ namespace LorneRel
             string tag = "CloseProject";
             try
             {
-                if (McsCommunicator.Connection == MelveNor.McsComStatus.Online ||
-                    McsCommunicator.Connection == MelveNor.McsComStatus.Monitor)
+                if (McsCommunicator.Connection == MelveNor.McsComStatus.CONNECTED ||
+                    McsCommunicator.Connection == MelveNor.McsComStatus.CONNECTING)
                 {
                     McsCommunicator.StopCommunication();
                 }
@@ -966,9 +970,6 @@ namespace LorneRel
                     McsCommunicator.Interval = DeviceInterface.ethernetComInterval;
                     McsCommunicator.TimeOut = (uint)DeviceInterface.ethernetRecvTimeout;
                     break;
-                case (int)EMotionProjectManager.InterfaceType.Can:
-                    McsCommunicator.ComType = MelveNor.McsComType.CANOpen;
-                    break;
             }
 
             McsCommunicator.ComPortNo = (ushort)DeviceInterface.serialComPort;
@@ -986,7 +987,7 @@ namespace LorneRel
             string tag = "ReadProgramListInfo";
             try
             {
-                ret = ProgramList.ReadProgramListInfo(isCheckProductType: false, PlcFileValues: SubProduct.PlcFiles.Select(x=>(x.No, x.Name)).ToArray(), ProgramList.AxisCount);
+                ret = ProgramList.ReadProgramListInfo(false, SubProduct.PlcFiles.Select(x=>(x.No, x.Name)).ToArray(), ProgramList.AxisCount);
                 if (ret != 0)
                 {
                     ret = 304;
@@ -1066,14 +1067,14 @@ namespace LorneRel
                     return ret;
                 }
 
-                if (PlcParameterList.ReadParameterInfo(ParameterConfigPath, PlcParameterConfigFileName))
+                if (!PlcParameterList.ReadParameterInfo(ParameterConfigPath, PlcParameterConfigFileName))
                 {
                     Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read plc parameter info file : {ret}", 3);
                     ret = 304;
                     return ret;
                 }
 
-                ret = ProgramList.ReadProgramListInfo(isCheckProductType: false, PlcFileValues: SubProduct.PlcFiles.Select(x=>(x.No, x.Name)).ToArray(), axisCount: DeviceInfo.axisCount);
+                ret = ProgramList.ReadProgramListInfo(false, SubProduct.PlcFiles.Select(x=>(x.No, x.Name)).ToArray(), axisCount: DeviceInfo.axisCount);
                 if (ret == -101)
                 {
                     Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list info file : {ret}", 3);
@@ -1093,7 +1094,7 @@ namespace LorneRel
                     return ret;
                 }
 
-                if (ProgramList.ProgramType == MelveNor.McsProgramType.Mc)
+                if (ProgramList.ProgramType == MelveNor.McsProgramType.Emd)
                 {
                     ret = MelveNor.EmdProgram.ProgramFormat.ReadRtxFile(ProgConfigFileName, ProgramConfigPath);
                     if (ret != 0)
@@ -1184,30 +1185,30 @@ namespace LorneRel
 
         public void EncryptDefaultParameter()
         {
-            EncryptFile(ParameterWorkspacePath + @"\" + DefaultParameterDataFileName,
-                ParameterWorkspacePath + @"\" + DefaultParameterEncryptDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + DefaultParameterDataFileName);
+            EncryptFile(Path.Combine(ParameterWorkspacePath, DefaultParameterDataFileName),
+                Path.Combine(ParameterWorkspacePath, DefaultParameterEncryptDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, DefaultParameterDataFileName));
         }
 
         public void EncryptExtendedparameter()
         {
-            EncryptFile(ParameterWorkspacePath + @"\" + ExtendedParameterDataFileName,
-                ParameterWorkspacePath + @"\" + ExtendedParameterEncryptDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + ExtendedParameterDataFileName);
+            EncryptFile(Path.Combine(ParameterWorkspacePath, ExtendedParameterDataFileName),
+                Path.Combine(ParameterWorkspacePath, ExtendedParameterEncryptDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, ExtendedParameterDataFileName));
         }
 
         public void EncryptStringparameter()
         {
-            EncryptFile(ParameterWorkspacePath + @"\" + StringParameterDataFileName,
-                ParameterWorkspacePath + @"\" + StringParameterEncryptDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + StringParameterDataFileName);
+            EncryptFile(Path.Combine(ParameterWorkspacePath, StringParameterDataFileName),
+                Path.Combine(ParameterWorkspacePath, StringParameterEncryptDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, StringParameterDataFileName));
         }
 
         public void EncryptPlcparameter()
         {
-            EncryptFile(ParameterWorkspacePath + @"\" + PlcParameterDataFileName,
-                ParameterWorkspacePath + @"\" + PlcParameterEncryptDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + PlcParameterDataFileName);
+            EncryptFile(Path.Combine(ParameterWorkspacePath, PlcParameterDataFileName),
+                Path.Combine(ParameterWorkspacePath, PlcParameterEncryptDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, PlcParameterDataFileName));
         }
 
         public void EncryptPrograms()
@@ -1269,30 +1270,30 @@ namespace LorneRel
 
         public void DecryptDefaultParameter()
         {
-            DecryptFile(ParameterWorkspacePath + @"\" + DefaultParameterEncryptDataFileName,
-                ParameterWorkspacePath + @"\" + DefaultParameterDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + DefaultParameterEncryptDataFileName);
+            DecryptFile(Path.Combine(ParameterWorkspacePath, DefaultParameterEncryptDataFileName),
+                Path.Combine(ParameterWorkspacePath, DefaultParameterDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, DefaultParameterEncryptDataFileName));
         }
 
         public void DecryptExtendedParameter()
         {
-            DecryptFile(ParameterWorkspacePath + @"\" + ExtendedParameterEncryptDataFileName,
-                ParameterWorkspacePath + @"\" + ExtendedParameterDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + ExtendedParameterEncryptDataFileName);
+            DecryptFile(Path.Combine(ParameterWorkspacePath, ExtendedParameterEncryptDataFileName),
+                Path.Combine(ParameterWorkspacePath, ExtendedParameterDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, ExtendedParameterEncryptDataFileName));
         }
 
         public void DecryptStringParameter()
         {
-            DecryptFile(ParameterWorkspacePath + @"\" + StringParameterEncryptDataFileName,
-                ParameterWorkspacePath + @"\" + StringParameterDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + StringParameterEncryptDataFileName);
+            DecryptFile(Path.Combine(ParameterWorkspacePath, StringParameterEncryptDataFileName),
+                Path.Combine(ParameterWorkspacePath, StringParameterDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, StringParameterEncryptDataFileName));
         }
 
         public void DecryptPlcParameter()
         {
-            DecryptFile(ParameterWorkspacePath + @"\" + PlcParameterEncryptDataFileName,
-                ParameterWorkspacePath + @"\" + PlcParameterDataFileName);
-            File.Delete(ParameterWorkspacePath + @"\" + PlcParameterEncryptDataFileName);
+            DecryptFile(Path.Combine(ParameterWorkspacePath, PlcParameterEncryptDataFileName),
+                Path.Combine(ParameterWorkspacePath, PlcParameterDataFileName));
+            File.Delete(Path.Combine(ParameterWorkspacePath, PlcParameterEncryptDataFileName));
         }
 
         public void DecryptPrograms()
@@ -1408,13 +1409,13 @@ namespace LorneRel
                     {
                         if (programFile.Name.Equals(plcName.No + ".txt"))
                         {
-                            programFile.MoveTo(PlcProgramWorkspacePath + @"\" + plcName.Name.ToUpper() + ".txt");
+                            programFile.MoveTo(Path.Combine(PlcProgramWorkspacePath, plcName.Name.ToUpper() + ".txt"));
                         }
                     }
                 }
             }
 
-            if (ProgramList.ProgramType == MelveNor.McsProgramType.Mc)
+            if (ProgramList.ProgramType == MelveNor.McsProgramType.Emd)
             {
                 programDirName = JobProgramWorkspacePath;
                 extention = ".xml";
@@ -1435,7 +1436,7 @@ namespace LorneRel
                     {
                         if (programFile.Name.Equals($"{progName.ProgNo}{extention}"))
                         {
-                            programFile.MoveTo($"{programDirName}\\{progName.ProgNo}{extention}");
+                            programFile.MoveTo(Path.Combine(programDirName, $"{progName.ProgNo}{extention}"));
                         }
                     }
                 }
@@ -1448,10 +1449,10 @@ namespace LorneRel
             int ret = 0;
             try
             {
-                if (DefaultParameterList.CheckFileValidation(fileDirectory:ParameterWorkspacePath, paramFilePath: null, devId: ProductInfo.Id) == MelveNor.McsFileFormatErrorCode.OldVersion)
+                if (DefaultParameterList.CheckFileValidation(ParameterWorkspacePath, null, ProductInfo.Id) == MelveNor.McsFileFormatErrorCode.McsFileObsolete)
                 {
-                    DefaultParameterList.ReadParameters(fileDirectory:ParameterWorkspacePath, paramFilePath: null, devId: ProductInfo.Id);
-                    DefaultParameterList.WriteParameters(fileDirectory:ParameterWorkspacePath, paramFilePath: null, devId: ProductInfo.Id);
+                    DefaultParameterList.ReadParameters(ParameterWorkspacePath, null, ProductInfo.Id);
+                    DefaultParameterList.WriteParameters(ParameterWorkspacePath, null, ProductInfo.Id);
                 }
             }
             catch (Exception e)
@@ -1491,7 +1492,7 @@ namespace LorneRel
             bool overwrite = false;
             McsProgramVersion originVersion = new McsProgramVersion();
 
-            if(ProgramList.ProgramType != MelveNor.McsProgramType.Mc)
+            if(ProgramList.ProgramType != MelveNor.McsProgramType.Emd)
             {
                 return ret;
             }

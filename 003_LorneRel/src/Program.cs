@@ -22,7 +22,7 @@ namespace LorneRel
 			// The default is set first, so any name this call assigns replaces it.
 			EMotionProjectCommon.ParseCommandLine(args);
 
-			string exePath = Directory.GetCurrentDirectory() + "\\ValmeVan.exe";
+			string exePath = Path.Combine(Directory.GetCurrentDirectory(), "ValmeVan.exe");
 
 			// Stays empty unless the app runs as external. When set, it is also the mutex name
 			// that allows one window per device.
@@ -31,7 +31,7 @@ namespace LorneRel
 			if (EMotionProjectCommon.IsExternal)
 			{
 				caption = "LORNEREL - " + EMotionProjectCommon.DeviceName;
-				Logger.DirectoryPath = EMotionProjectCommon.ProjectDirectory + EMotionProjectCommon.DeviceName + @"\Log\" + Assembly.GetExecutingAssembly().GetName().Name;
+				Logger.DirectoryPath = Path.Combine(EMotionProjectCommon.ProjectDirectory, EMotionProjectCommon.DeviceName, "Log", Assembly.GetExecutingAssembly().GetName().Name);
 			}
 			else
             {

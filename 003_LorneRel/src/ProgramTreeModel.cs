@@ -176,7 +176,7 @@ namespace LorneRel
 		public event EventHandler<TreeModelEventArgs> NodesRemoved;
 		public event EventHandler<TreePathEventArgs> StructureChanged;
 		
-		private string _imagePath = Environment.CurrentDirectory + @"\Image\LorneRel";
+		private string _imagePath = System.IO.Path.Combine(Environment.CurrentDirectory, "Image", "LorneRel");
 		private string _folderImageName = @"Folder_16x16.png";
 		private string _progImageName = @"Document_12x12.png";
 
@@ -219,7 +219,7 @@ namespace LorneRel
         {
 			if (_folderImage == null)
             {
-				_folderImage = Image.FromFile(_imagePath + @"\" + _folderImageName);
+				_folderImage = Image.FromFile(System.IO.Path.Combine(_imagePath, _folderImageName));
 			}
 			return _folderImage;
         }
@@ -228,7 +228,7 @@ namespace LorneRel
         {
 			if (_progImage == null)
             {
-				_progImage = Image.FromFile(_imagePath + @"\" + _progImageName);
+				_progImage = Image.FromFile(System.IO.Path.Combine(_imagePath, _progImageName));
 
 			}
 			return _progImage;

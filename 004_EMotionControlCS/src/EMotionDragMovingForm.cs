@@ -43,16 +43,20 @@ namespace EMotionControlCS
         /// <param name="e"></param>
         private void EMotionDragMovingForm_Shown(object sender, EventArgs e)
         {
-            Point point;
-            Win32API.GetCursorPos(out point);
+            Point point = Cursor.Position;
             // -10 is offset (pointer hold at text center of ghost form instead of top left point)
             point.X -= 10;
             point.Y -= 10;
             this.Location = point;
-            // Capture is released and a caption click is posted so Windows starts its own move
-            // loop, and this window follows the cursor as if its title bar were dragged.
-            Win32API.ReleaseCapture();
-            Win32API.PostMessage(this.Handle, WM_NCLBUTTONDOWN, HTCAPTION, 0);
+            // The capture moves from the tab control to this window, so it follows the cursor
+            // (OnMouseMove) and gets the release.
+            Capture = true;
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            this.Location = new Point(Cursor.Position.X - 10, Cursor.Position.Y - 10);
         }
 
         protected override void WndProc(ref Message m)
@@ -61,8 +65,8 @@ namespace EMotionControlCS
             // can handle the drop.
             if (m.Msg == WM_LBUTTONUP)
             {
-                Win32API.PostMessage(ownerTabControl.Handle, WM_LBUTTONUP, 0, 0);
-                Close();
+                ownerTabControl.BeginInvoke(new Action(ownerTabControl.EndDrag));
+                BeginInvoke(new Action(Close));
             }
             base.WndProc(ref m);
         }

@@ -480,9 +480,6 @@ namespace EMotionControlCS
             // style is enabled.
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
 
-            InitializeComponent();
-            this.BackColor = Color.Transparent;
-
             // Create Graph Object
             _listGraph = new ArrayList(); // Create Graph Object
             _mtxDisplay = new Mutex(); // Create Mutex
@@ -490,6 +487,10 @@ namespace EMotionControlCS
             // call SetScreen to match the real size.
             _gdiBuffer = new GDIBuffer(this.ClientRectangle.Width, this.ClientRectangle.Height);
             _gdiBackupBuffer = new GDIBuffer(this.ClientRectangle.Width, this.ClientRectangle.Height);
+            // The buffers and lists must exist first: InitializeComponent hooks Resize, and the
+            // auto scaling in its ResumeLayout can already raise it.
+            InitializeComponent();
+            this.BackColor = Color.Transparent;
 
             // Set Default Variables
             Grid = true;

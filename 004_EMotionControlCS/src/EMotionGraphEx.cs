@@ -822,8 +822,6 @@ namespace EMotionControlCS
             // Must be set before BackColor becomes Transparent, because Windows Forms rejects a
             // transparent BackColor without this style.
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
-            InitializeComponent();
-            this.BackColor = Color.Transparent;
 
             _listGraph = new ArrayList();
             _mtxDisplay = new Mutex();
@@ -832,9 +830,14 @@ namespace EMotionControlCS
             // SetScreen.
             _gdiBuffer = new GDIBuffer(ClientRectangle.Width, ClientRectangle.Height);
             _gdiBackupBuffer = new GDIBuffer(ClientRectangle.Width, ClientRectangle.Height);
+            // The buffers and lists must exist first: InitializeComponent hooks Resize, and the
+            // auto scaling in its ResumeLayout can already raise it.
+            InitializeComponent();
+            this.BackColor = Color.Transparent;
 
-            // These setters run before Init, so _isInitControl is false. They only store values
-            // and interval steps, with no drawing.
+            // Unless auto scaling has already resized the control (Resize runs Init), these
+            // setters run before Init, so they only store values and interval steps, with no
+            // drawing.
             this.Grid = true;
 
             this.XMinValue = 0;

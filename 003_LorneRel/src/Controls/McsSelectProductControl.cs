@@ -221,11 +221,11 @@ namespace LorneRel.Controls
                 {
                     return ProductImages[fileName];
                 }
-                else if (File.Exists(filePath + "\\" + fileName))
+                else if (File.Exists(Path.Combine(filePath, fileName)))
                 {
                     // Image.FromFile keeps the file open until the image is disposed, and cached
                     // images are disposed only in the finalizer.
-                    var image = Image.FromFile(filePath + "\\" + fileName);
+                    var image = Image.FromFile(Path.Combine(filePath, fileName));
                     ProductImages[fileName] = image;
                     return image;
                 }

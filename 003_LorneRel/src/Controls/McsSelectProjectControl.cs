@@ -82,6 +82,7 @@ namespace LorneRel.Controls
             ProjectName = selectedItem.Name;
             ProjectPath = selectedItem.Path;
             DeleteProject_Click?.Invoke(this, new McsProjectEventArgs(ProjectName, ProjectPath));
+            _treeModel.DeleteNode(selectedItem);
         }
 
         private void treeRecentProj_DoubleClick(object sender, EventArgs e)
@@ -439,7 +440,7 @@ namespace LorneRel.Controls
                 index++;
             }
 
-            for (int i = 0; i < ProjHistoryList.Count; i++)
+            for (int i = ProjHistoryList.Count - 1; i >= 0; i--)
             {
                 if (ProjHistoryList[i].name.Equals(item.Name) && ProjHistoryList[i].path.Equals(item.Path))
                     ProjHistoryList.RemoveAt(i);

@@ -1,0 +1,21 @@
+using System;
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+namespace EMotionControlCS
+{
+    /// <summary>
+    /// user32 functions used by the drag-out tabs on Windows.
+    /// </summary>
+    public static class Win32API
+    {
+        [DllImport("user32.dll")]
+        public static extern bool GetCursorPos(out Point lpPoint);
+
+        [DllImport("user32.dll")]
+        public static extern bool ReleaseCapture();
+
+        [DllImport("user32.dll")]
+        public static extern bool PostMessage(IntPtr hWnd, int msg, int wParam, int lParam);
+    }
+}

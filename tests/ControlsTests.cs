@@ -1,0 +1,92 @@
+using System.Drawing;
+using System.Windows.Forms;
+using EMotionControlCS;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The graphs of 004 draw what they are given (the track graph window's job rests on them).
+	/// A 500x300 graph with the default ranges (X 0..1000, Y 0..100) has its plot from x = 15,
+	/// 470 x 285 pixels: 0.47 px per X unit, 2.85 px per Y unit, Y upwards.
+	/// </summary>
+	public class ControlsTests
+	{
+		static readonly Color LineColor = Color.Yellow;
+
+		static Point Pixel(int x, int y) { return new Point(15 + (int)(x * 0.47), (int)(285 - y * 2.85)); }
+
+		static Bitmap Snapshot(Control control)
+		{
+			Bitmap bitmap = new Bitmap(control.Width, control.Height);
+			control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, control.Size));
+			return bitmap;
+		}
+
+		/// <summary>The line colour is at the point or one pixel beside it.</summary>
+		static void AssertLineAt(Bitmap bitmap, int x, int y)
+		{
+			Point p = Pixel(x, y);
+			bool found = false;
+			for (int dx = -1; dx <= 1; dx++)
+				for (int dy = -1; dy <= 1; dy++)
+					found |= bitmap.GetPixel(p.X + dx, p.Y + dy).ToArgb() == LineColor.ToArgb();
+			Assert.True(found, "no line at (" + x + ", " + y + ") = pixel " + p);
+		}
+
+		[Fact]
+		public void GraphExDrawsTheGivenPoints()
+		{
+			using (EMotionGraphEx graph = new EMotionGraphEx { Size = new Size(500, 300) })
+			{
+				graph.AddGraph(0, LineColor);
+				graph.Init();
+				graph.SetGraph(0, 3, new[] { 100, 500, 900 }, new[] { 20, 80, 30 });
+				using (Bitmap bitmap = Snapshot(graph))
+				{
+					AssertLineAt(bitmap, 100, 20);
+					AssertLineAt(bitmap, 500, 80);
+					AssertLineAt(bitmap, 900, 30);
+				}
+			}
+		}
+
+		[Fact]
+		public void GraphDrawsTheGivenPoints()
+		{
+			using (EMotionGraph graph = new EMotionGraph { Size = new Size(500, 300) })
+			{
+				graph.AddGraph(0, LineColor);
+				graph.Init();
+				graph.SetGraph(0, 3, new[] { 100, 500, 900 }, new[] { 20, 80, 30 });
+				using (Bitmap bitmap = Snapshot(graph))
+				{
+					AssertLineAt(bitmap, 100, 20);
+					AssertLineAt(bitmap, 500, 80);
+					AssertLineAt(bitmap, 900, 30);
+				}
+			}
+		}
+
+		[Fact]
+		public void TrackModeKeepsTheEarlierTrace()
+		{
+			using (EMotionGraphEx graph = new EMotionGraphEx { Size = new Size(500, 300) })
+			{
+				graph.AddGraph(0, LineColor);
+				graph.TrackMode = true;
+				graph.Init();
+				graph.SetDefaultData(0, 0, 10);
+				graph.SetTrace(0, 200, 60);
+				graph.SetTrace(0, 400, 20);
+				graph.SetTrace(0, 600, 80);
+				graph.SetTrace(0, 800, 40);
+				using (Bitmap bitmap = Snapshot(graph))
+				{
+					AssertLineAt(bitmap, 100, 35);	// middle of the first segment
+					AssertLineAt(bitmap, 700, 60);	// middle of the last one
+				}
+			}
+		}
+	}
+}
