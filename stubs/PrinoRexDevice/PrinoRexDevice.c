@@ -649,12 +649,12 @@ int mcsResetOperation(int32_t ch)
 int mcsStartAutoOperation(int32_t ch)
 {
 	NEED_OPEN;
-	if (ch < 0 || ch >= CHANNELS) return E_PARAM;
+	if (ch < 0 || ch > CHANNELS) return E_PARAM;                  /* channel number 1..n, 0 = the first */
 	if (run_state == 2) { run_state = 1; advance(); return OK; }   /* resume */
 	if (run_state == 1) return OK;
 	const char *text = mode == 5 ? mdi : (get_prog(op_prog) ? prog[op_prog].text : NULL);
 	if (!text) return E_DIR;
-	free(run_text); run_pos = run_text = strdup(text); run_line = 0; run_prog = mode == 5 ? 0 : op_prog; run_ch = ch; run_state = 1;
+	free(run_text); run_pos = run_text = strdup(text); run_line = 0; run_prog = mode == 5 ? 0 : op_prog; run_ch = ch ? ch - 1 : 0; run_state = 1;
 	advance();
 	return OK;
 }
