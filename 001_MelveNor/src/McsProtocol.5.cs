@@ -206,6 +206,8 @@ namespace MelveNor
             Iq = 101,
             Tcf = 102,
             LVariable = L, EVariable = E,
+            Tc = T, TP = TimerPreset, TV = TimerValue, CP = CounterPreset, CV = CounterValue,
+            McsInputPoint = X, McsOutputPoint = Y, McsInternalPoint = I, McsQuickPoint = Q, McsMemoryPoint = M, McsDataPoint = D, McsFilePoint = F, McsTimeCounterPoint = T, MsCSxTimeCounterPoint = C, McsTimerPreset = TimerPreset, McsTimerValue = TimerValue, McsCounterPreset = CounterPreset, McsCounterValue = CounterValue,
         }
         public enum ProgramStatus : int
         {

@@ -37,9 +37,9 @@ namespace LorneRel
             // Physical Address
             for (int nHistory = 0; nHistory < this.Data.Length; nHistory++)
             {
-                if (this.McsCommunicator.Connection == McsComStatus.MCS_ACTIVATED)
+                if (this.McsCommunicator.Connection == McsComStatus.Connected)
                 {
-                    int tmpRet = this.McsCommunicator.GetAlarmHistory(nHistory, ref dummy[0]);
+                    int tmpRet = this.McsCommunicator.GetAlarmHistory(nHistory, out dummy[0]);
 
                     if (tmpRet != (int)MelveNor.ErrorCode.None)
                         iRet = tmpRet;
@@ -62,7 +62,7 @@ namespace LorneRel
 
             for (int nHistory = 0; nHistory < this.Data.Length; nHistory++)
             {
-                if (this.McsCommunicator.Connection == McsComStatus.MCS_ACTIVATED)
+                if (this.McsCommunicator.Connection == McsComStatus.Connected)
                 {
                     int tmpRet = this.McsCommunicator.InitAlarmHistory(nHistory);
 

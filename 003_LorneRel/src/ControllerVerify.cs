@@ -308,8 +308,8 @@ namespace LorneRel
 				}
 			}
 			/// <summary>
-			/// Text programs load from the MC program workspace, not the job workspace used for EMD
-			/// programs.
+			/// Text programs load from the MC program workspace (PLC programs from the PLC one), not
+			/// the job workspace used for EMD programs.
 			/// </summary>
 			protected void VerifyProgram(TextProgram project, TextProgram controller, VerifyResult result, McsProject mcsProject, McsCommunicator mcsCommunicator)
 			{
@@ -323,7 +323,7 @@ namespace LorneRel
 						result.ResultText = ExtraString.Mismatch;
 						return;
 					}
-					project.ReadProgram(mcsProject.McProgramWorkspacePath, project.FileName, false);
+					project.ReadProgram(project.IsPlc ? mcsProject.PlcProgramWorkspacePath : mcsProject.McProgramWorkspacePath, project.FileName, false);
 					// CRLF is folded to LF on both sides so that a difference in line endings
 					// alone is not reported as a mismatch. The loaded program objects keep the
 					// normalized text.
@@ -484,9 +484,9 @@ namespace LorneRel
 				int[] values = new int[this.DefaultParameterList.Axis]; ;
 				int ret = 0;
 				verifyResult.ResultText = ExtraString.Match;
-				if (this.McsCommunicator.Connection == McsComStatus.Connected)
+				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
-					ret = this.McsCommunicator.ReadParameters((uint)paramNo, ref values[0]);
+					ret = this.McsCommunicator.ReadParameters((uint)paramNo, out values[0]);
 					// 0 means the read succeeded. Any other code is shown in the ComError text.
 					if (ret == 0)
 					{
@@ -594,9 +594,9 @@ namespace LorneRel
 				int ret = 0;
 				verifyResult.ResultText = ExtraString.Match;
 
-				if (this.McsCommunicator.Connection == McsComStatus.Connected)
+				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
-					ret = this.McsCommunicator.ReadParameters((uint)paramNo, ref values[0]);
+					ret = this.McsCommunicator.ReadParameters((uint)paramNo, out values[0]);
 					if (ret == 0)
 					{
 						// Extended parameters are compared for every unit, with no single-value
@@ -701,7 +701,7 @@ namespace LorneRel
 				// buffer size. Setting Length to 128 pads it with '\0' characters.
 				StringBuilder readString = new StringBuilder(256);
 				readString.Length = 128;
-				if (this.McsCommunicator.Connection == McsComStatus.Connected)
+				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
 					ret = this.McsCommunicator.ReadStringParametersA((uint)paramNo, readString, readString.Capacity);
 					if (ret == 0)
@@ -822,11 +822,11 @@ namespace LorneRel
 					attribute = this.PlcParameterList.EthernetPortAttribute;
 					portIndex = portNo - this.PlcParameterList.SerialComPorts.Length;
 				}
-				if (this.McsCommunicator.Connection == McsComStatus.Connected)
+				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
 					// The controller read takes the combined port number, while portIndex
 					// addresses the project's own array.
-					ret = this.McsCommunicator.GetPlcComChannel(ref values[0], isMulti, portNo);
+					ret = this.McsCommunicator.GetPlcComChannel(out values[0], isMulti, portNo);
 					if (ret == 0)
 					{
 						// Each attribute pairs a slot in values with a setting name. Every pair is
@@ -946,13 +946,13 @@ namespace LorneRel
 					portIndex = portNo - this.PlcParameterList.SerialComPorts.Length;
 					isEthernet = true;
 				}
-				if (this.McsCommunicator.Connection == McsComStatus.Connected)
+				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
 					int protocol = 0;
 					int entype = 0;
 					int ip = 0;
 					int enport = 0;
-					ret = this.McsCommunicator.GetPlcMasterTable2(tableNo, ref isRead, ref apply, ref nodeAddr, ref length, ref remotePoint, ref localPoint, portNo, isMulti, isEthernet, ref protocol, ref ip, ref enport, ref entype);
+					ret = this.McsCommunicator.GetPlcMasterTable2(tableNo, out isRead, out apply, out nodeAddr, out length, ref remotePoint, ref localPoint, portNo, isMulti, isEthernet, out protocol, out ip, out enport, out entype);
 					if (ret == 0)
 					{
 						// Ethernet tables also compare IP address, port, type and protocol. Serial
@@ -1069,9 +1069,9 @@ namespace LorneRel
 				// which one this item compares.
 				int[] values = new int[8];
 				verifyResult.ResultText = ExtraString.Match;
-				if (this.McsCommunicator.Connection == McsComStatus.Connected)
+				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
-					ret = this.McsCommunicator.GetPlcWatchDog(ref values[0]);
+					ret = this.McsCommunicator.GetPlcWatchDog(out values[0]);
 					if (ret == 0)
 					{
 						if (this.IsInt == true)

@@ -55,7 +55,7 @@ namespace LorneRel
         /// </summary>
         private void InitGridRow()
         {
-            if (McsCommunicator.Connection == McsComStatus.Open)
+            if (McsCommunicator.Connection == McsComStatus.Connected)
             {
                 //Check Row Count
                 while (gridAxisIo.RowCount != McsCommunicator.EnabledAxisCount)
@@ -87,7 +87,7 @@ namespace LorneRel
         /// </summary>
         private void gridAxisIo_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            if (McsCommunicator.Connection == McsComStatus.Open)
+            if (McsCommunicator.Connection == McsComStatus.Connected)
             {
                 switch (e.ColumnIndex)
                 {

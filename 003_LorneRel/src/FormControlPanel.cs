@@ -16,7 +16,7 @@ namespace LorneRel
 {
   public class FormControlPanel : DockContent, IMcsPositionView
   {
-    private MelveNor.McsOperationMode _mode = MelveNor.McsOperationMode.NullMode;
+    private MelveNor.McsOperationMode _mode = MelveNor.McsOperationMode.NULL;
     /// <summary>
     /// -1 makes the first auto tick treat the channel and program as changed.
     /// </summary>
@@ -100,7 +100,7 @@ namespace LorneRel
     /// </summary>
     public void InitJogGrid()
     {
-      if (this.McsCommunicator.Connection == McsComStatus.NONE_COMMUNICATION)
+      if (this.McsCommunicator.Connection == McsComStatus.Disconnected)
         return;
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridJog.RowCount)
       {
@@ -123,7 +123,7 @@ namespace LorneRel
     /// </summary>
     public void InitStepGrid()
     {
-      if (this.McsCommunicator.Connection == McsComStatus.NONE_COMMUNICATION)
+      if (this.McsCommunicator.Connection == McsComStatus.Disconnected)
         return;
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridStep.RowCount)
       {
@@ -149,7 +149,7 @@ namespace LorneRel
 
     public void InitOriginGrid()
     {
-      if (this.McsCommunicator.Connection == McsComStatus.NONE_COMMUNICATION)
+      if (this.McsCommunicator.Connection == McsComStatus.Disconnected)
         return;
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridOrigin.RowCount)
       {
@@ -173,7 +173,7 @@ namespace LorneRel
     public void InitMpgGrid()
     {
       DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell) null;
-      if (this.McsCommunicator.Connection == McsComStatus.NONE_COMMUNICATION)
+      if (this.McsCommunicator.Connection == McsComStatus.Disconnected)
         return;
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridMpg.RowCount)
       {
@@ -278,7 +278,7 @@ namespace LorneRel
     /// </summary>
     public void UpdateGridMonitor()
     {
-      if (this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator.Connection != McsComStatus.Connected)
         return;
       int[] positions = this.McsCommunicator.Positions;
       if (this.McsCommunicator.EnabledAxisCount != this.gridMonitor.RowCount)
@@ -309,13 +309,13 @@ namespace LorneRel
         }
       }
       string str1 = "mm/min";
-      if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.VEL_UNIT_MM_SEC)
+      if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.MmPerSec)
         str1 = "mm/sec";
-      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.VEL_UNIT_INCH_MIN)
+      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.InchPerMm)
         str1 = "inch/min";
-      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.VEL_UNIT_REV_MIN)
+      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.RevPerMin)
         str1 = "rev/min";
-      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.VEL_UNIT_PULSE_SEC)
+      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.PulsePerSec)
         str1 = "pulse/sec";
       // Scales the raw velocity by the display unit: 1 divides by 10 and shows one decimal, 2
       // divides by 100 and shows two decimals, any other value is shown raw. Example: 12345 with
@@ -328,14 +328,14 @@ namespace LorneRel
       this.UpdateOverrideOption(this.trackBarRapidOverride, this.labelRapidOverridePercent, this._isScrollingRapidOverride, this.McsCommunicator.RapidOverride);
       this.UpdateRapidModeOption((MetroFramework.Controls.MetroCheckBox) this.checkBoxRapidMove, this._isChangingRapidMove);
       // Image 1 is shown while emergency is active and image 0 otherwise.
-      if (this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE && this.McsCommunicator.Emergency)
+      if (this.McsCommunicator.Connection == McsComStatus.Connected && this.McsCommunicator.Emergency)
       {
         this._currentEmgImg = this.emgImgList.Images[1];
         this.toolStripButtonEmergency.Image = this._currentEmgImg;
       }
       else
       {
-        if (this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE && this.McsCommunicator.Emergency)
+        if (this.McsCommunicator.Connection == McsComStatus.Connected && this.McsCommunicator.Emergency)
           return;
         this._currentEmgImg = this.emgImgList.Images[0];
         this.toolStripButtonEmergency.Image = this._currentEmgImg;
@@ -348,7 +348,7 @@ namespace LorneRel
     /// </summary>
     public void UpdateRunOption()
     {
-      if (this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         if (this.checkBoxSingleBlock.Checked != this.McsCommunicator.SingleBlock)
           this.checkBoxSingleBlock.Checked = this.McsCommunicator.SingleBlock;
@@ -364,7 +364,7 @@ namespace LorneRel
       }
       else
       {
-        if (this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE && this.McsCommunicator.Emergency)
+        if (this.McsCommunicator.Connection == McsComStatus.Connected && this.McsCommunicator.Emergency)
           return;
         if (this.checkBoxSingleBlock.Checked)
           this.checkBoxSingleBlock.Checked = false;
@@ -390,7 +390,7 @@ namespace LorneRel
       // the pointer.
       if (isScrolling)
         return;
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         if (!isScrolling && trackBar.Value != overrideValue)
         {
@@ -419,7 +419,7 @@ namespace LorneRel
     /// </summary>
     public void UpdateRapidModeOption(MetroFramework.Controls.MetroCheckBox checkBox, bool isChanging)
     {
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE || isChanging || this.McsCommunicator.RapidMode == checkBox.Checked)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected || isChanging || this.McsCommunicator.RapidMode == checkBox.Checked)
         return;
       checkBox.Checked = this.McsCommunicator.RapidMode;
     }
@@ -435,32 +435,32 @@ namespace LorneRel
       this._mode = this.McsCommunicator.OperationMode;
       switch (this.McsCommunicator.OperationMode)
       {
-        case MelveNor.McsOperationMode.AutoMode:
+        case MelveNor.McsOperationMode.Auto:
           // Entering auto mode refreshes the channel list and focuses the program list before the
           // tab changes.
           this.UpdateProgramList();
           this.listBoxProgram.Focus();
           this.metroTabControlOperation.SelectedIndex = 0;
           break;
-        case MelveNor.McsOperationMode.JogMode:
+        case MelveNor.McsOperationMode.Jog:
           this.metroTabControlOperation.SelectedIndex = 1;
           break;
-        case MelveNor.McsOperationMode.StepMode:
+        case MelveNor.McsOperationMode.Step:
           this.metroTabControlOperation.SelectedIndex = 2;
           break;
-        case MelveNor.McsOperationMode.OriginMode:
+        case MelveNor.McsOperationMode.Org:
           this.metroTabControlOperation.SelectedIndex = 3;
           break;
-        case MelveNor.McsOperationMode.MpgMode:
+        case MelveNor.McsOperationMode.Mpg:
           this.metroTabControlOperation.SelectedIndex = 4;
           break;
-        case MelveNor.McsOperationMode.MdiMode:
+        case MelveNor.McsOperationMode.Mdi:
           this.metroTabControlOperation.SelectedIndex = 5;
           break;
-        case MelveNor.McsOperationMode.DncMode:
+        case MelveNor.McsOperationMode.Dnc:
           this.metroTabControlOperation.SelectedIndex = 6;
           break;
-        case MelveNor.McsOperationMode.NullMode:
+        case MelveNor.McsOperationMode.NULL:
           this.metroTabControlOperation.SelectedIndex = 7;
           break;
       }
@@ -504,7 +504,7 @@ namespace LorneRel
       int fileNumber = this.McsCommunicator.Channel[selectedIndex].FileNumber;
       this.listBoxProgram.Items.Clear();
       MelveNor.McsProgram mcsProgram = (MelveNor.McsProgram) null;
-      if (this.McsProgramList.ProgramType == McsProgramType.EMD_PROGRAM)
+      if (this.McsProgramList.ProgramType == McsProgramType.Emd)
       {
         mcsProgram = (MelveNor.McsProgram) new MelveNor.EmdProgram(fileNumber, this.McsProgramList.AxisCount);
         mcsProgram.ReadProgram(this.McsProgramList.JobWorkspacePath, mcsProgram.FileName, false);
@@ -536,7 +536,7 @@ namespace LorneRel
     public void InitFileWatch(string fileName)
     {
       string path;
-      if (this.McsProgramList.ProgramType == McsProgramType.EMD_PROGRAM)
+      if (this.McsProgramList.ProgramType == McsProgramType.Emd)
         path = this.McsProgramList.JobWorkspacePath;
       else
         path = this.McsProgramList.McWorkspacePath;
@@ -620,7 +620,7 @@ namespace LorneRel
 
     private void trackBarFeedOverride_Scroll(object sender, EventArgs e)
     {
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
         return;
       // SetOverride gets a reference to the first of two values, feed override then rapid
       // override. Both are always sent, so the override not being changed is re-sent from the
@@ -631,21 +631,21 @@ namespace LorneRel
         this.trackBarFeedOverride.Value,
         this.McsCommunicator.RapidOverride
       };
-      if (this.McsCommunicator.SetOverride(ref override1[0]) == 0)
+      if (this.McsCommunicator.SetOverride(out override1[0]) == 0)
         return;
       Logger.WriteLog("Control Panel", "Failed to set override");
     }
 
     private void buttonInit_Click(object sender, EventArgs e)
     {
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         int[] override1 = new int[2]
         {
           100,
           this.McsCommunicator.RapidOverride
         };
-        if (this.McsCommunicator.SetOverride(ref override1[0]) == 0)
+        if (this.McsCommunicator.SetOverride(out override1[0]) == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to set override");
       }
@@ -673,28 +673,28 @@ namespace LorneRel
 
     private void trackBarRapidOverride_Scroll(object sender, EventArgs e)
     {
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
         return;
       int[] override1 = new int[2]
       {
         this.McsCommunicator.FeedOverride,
         this.trackBarRapidOverride.Value
       };
-      if (this.McsCommunicator.SetOverride(ref override1[0]) == 0)
+      if (this.McsCommunicator.SetOverride(out override1[0]) == 0)
         return;
       Logger.WriteLog("Control Panel", "Failed to set override");
     }
 
     private void buttonInitRapid_Click(object sender, EventArgs e)
     {
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         int[] override1 = new int[2]
         {
           this.McsCommunicator.FeedOverride,
           100
         };
-        if (this.McsCommunicator.SetOverride(ref override1[0]) == 0)
+        if (this.McsCommunicator.SetOverride(out override1[0]) == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to set override");
       }
@@ -725,7 +725,7 @@ namespace LorneRel
     private void checkBoxRapidMove_Click(object sender, EventArgs e)
     {
       int status = 0;
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         // Rebuilds the whole option word from the controller's current flags so the other options
         // are sent back unchanged. The bits are single block 1, dry run 2, block skip 4, machine
@@ -765,7 +765,7 @@ namespace LorneRel
     /// </summary>
     private void toolStripButtonReset_Click(object sender, EventArgs e)
     {
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         if (this.McsCommunicator.ResetAndUpdateStatus() != 0)
         {
@@ -794,56 +794,56 @@ namespace LorneRel
       switch (e.TabPageIndex)
       {
         case 0:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.AutoMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Auto)
           {
             flag = true;
             break;
           }
           break;
         case 1:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.JogMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Jog)
           {
             flag = true;
             break;
           }
           break;
         case 2:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.StepMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Step)
           {
             flag = true;
             break;
           }
           break;
         case 3:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.OriginMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Org)
           {
             flag = true;
             break;
           }
           break;
         case 4:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.MpgMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Mpg)
           {
             flag = true;
             break;
           }
           break;
         case 5:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.MdiMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Mdi)
           {
             flag = true;
             break;
           }
           break;
         case 6:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.DncMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Dnc)
           {
             flag = true;
             break;
           }
           break;
         case 7:
-          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.NullMode)
+          if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.NULL)
           {
             flag = true;
             break;
@@ -852,7 +852,7 @@ namespace LorneRel
       }
       if (flag)
         return;
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         // The mode is captured before the switch so a failed change can ask the controller to
         // return to it.
@@ -863,7 +863,7 @@ namespace LorneRel
         switch (this.metroTabControlOperation.SelectedIndex)
         {
           case 0:
-            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.AutoMode)
+            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Auto)
             {
               status = this.McsCommunicator.SetOperationMode(0U);
               if (status != 0)
@@ -877,7 +877,7 @@ namespace LorneRel
             }
             break;
           case 1:
-            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.JogMode)
+            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Jog)
             {
               status = this.McsCommunicator.SetOperationMode(1U);
               if (status != 0)
@@ -891,7 +891,7 @@ namespace LorneRel
             }
             break;
           case 2:
-            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.StepMode)
+            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Step)
             {
               status = this.McsCommunicator.SetOperationMode(2U);
               if (status != 0)
@@ -905,7 +905,7 @@ namespace LorneRel
             }
             break;
           case 3:
-            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.OriginMode)
+            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Org)
             {
               status = this.McsCommunicator.SetOperationMode(3U);
               if (status != 0)
@@ -919,7 +919,7 @@ namespace LorneRel
             }
             break;
           case 4:
-            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.MpgMode)
+            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Mpg)
             {
               status = this.McsCommunicator.SetOperationMode(4U);
               if (status != 0)
@@ -935,12 +935,12 @@ namespace LorneRel
           case 5:
             // The MDI tab cannot be entered for EMD-type program lists; the selection is cancelled
             // before any mode command is sent.
-            if (this.McsProgramList.ProgramType == McsProgramType.EMD_PROGRAM)
+            if (this.McsProgramList.ProgramType == McsProgramType.Emd)
             {
               e.Cancel = true;
               return;
             }
-            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.MdiMode)
+            if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Mdi)
             {
               status = this.McsCommunicator.SetOperationMode(5U);
               if (status != 0)
@@ -994,7 +994,7 @@ namespace LorneRel
 
     private void timerAuto_Tick(object sender, EventArgs e)
     {
-      if (this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator.Connection != McsComStatus.Connected)
         return;
       McsProtocol.ProgramStatus autoModeStatus = this.McsCommunicator.AutoModeStatus;
       this.McsDataModel.UpdateOperationProgramChannel();
@@ -1025,7 +1025,7 @@ namespace LorneRel
       int index1 = fileStep >= this.listBoxProgram.Items.Count ? this.listBoxProgram.Items.Count - 1 : fileStep;
       if (this.listBoxProgram.SelectedIndex != index1 && this.listBoxProgram.Items.Count > 0)
         this.listBoxProgram.SelectedIndex = index1;
-      if (this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE && this.toolStripComboBoxChannelNumber.Items.Count > 1)
+      if (this.McsCommunicator.Connection != McsComStatus.Connected && this.toolStripComboBoxChannelNumber.Items.Count > 1)
       {
         this.toolStripComboBoxChannelNumber.Items.Clear();
         this.toolStripComboBoxChannelNumber.Items.Add((object) "1");
@@ -1033,7 +1033,7 @@ namespace LorneRel
       }
       // The channel list is rebuilt whenever its size differs from the controller's channel count,
       // and the selection goes back to the first channel.
-      if (this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE || this.toolStripComboBoxChannelNumber.Items.Count == this.McsCommunicator.Channel.Count<Channel>())
+      if (this.McsCommunicator.Connection != McsComStatus.Connected || this.toolStripComboBoxChannelNumber.Items.Count == this.McsCommunicator.Channel.Count<Channel>())
         return;
       this.toolStripComboBoxChannelNumber.Items.Clear();
       for (int index2 = 0; index2 < this.McsCommunicator.Channel.Count<Channel>(); ++index2)
@@ -1050,7 +1050,7 @@ namespace LorneRel
       object sender,
       EventArgs e)
     {
-      if (this.McsCommunicator.AutoModeStatus == McsProtocol.ProgramStatus.STATUS_READY)
+      if (this.McsCommunicator.AutoModeStatus == McsProtocol.ProgramStatus.Stop)
         this._updateProgram = true;
       this._curChannelNo = this.toolStripComboBoxChannelNumber.SelectedIndex;
     }
@@ -1059,7 +1059,7 @@ namespace LorneRel
     {
       int error = 0;
       int result = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1083,7 +1083,7 @@ namespace LorneRel
     private void toolStripButtonAutoModeStop_Click(object sender, EventArgs e)
     {
       int error = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1113,7 +1113,7 @@ namespace LorneRel
     private void metroGridJog_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
     {
       int status = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1189,7 +1189,7 @@ namespace LorneRel
       int num1 = 0;
       int val = 0;
       int num2 = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num3 = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1250,7 +1250,7 @@ namespace LorneRel
     private void metroGridOrigin_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
     {
       int status = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1285,7 +1285,7 @@ namespace LorneRel
     private void toolStripButtonOriginStartAll_Click(object sender, EventArgs e)
     {
       int error = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num1 = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1370,7 +1370,7 @@ namespace LorneRel
     {
       int status = 0;
       int num = 1;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
         return;
       // The ratio item is converted from its text. A non-numeric item makes Convert.ToInt32 throw.
       num = Convert.ToInt32(this.toolStripComboBoxMpgRatio.SelectedItem);
@@ -1398,7 +1398,7 @@ namespace LorneRel
     /// </summary>
     private void timerMdi_Tick(object sender, EventArgs e)
     {
-      if (this.McsCommunicator.AutoModeStatus != McsProtocol.ProgramStatus.STATUS_READY)
+      if (this.McsCommunicator.AutoModeStatus != McsProtocol.ProgramStatus.Stop)
       {
         this.richTextBoxMdiProgram.ReadOnly = true;
         // _operationAutoLineNo is also written by timerAuto_Tick, with the auto program's
@@ -1445,7 +1445,7 @@ namespace LorneRel
     {
       int error1 = 0;
       int error2 = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1473,7 +1473,7 @@ namespace LorneRel
     private void toolStripButtonMdiModeStop_Click(object sender, EventArgs e)
     {
       int error = 0;
-      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
@@ -1494,7 +1494,7 @@ namespace LorneRel
     /// </summary>
     private void checkBoxRunOption_Click(object sender, EventArgs e)
     {
-      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.COMMUNICATION_ALIVE)
+      if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         if (sender == this.checkBoxSingleBlock)
         {
@@ -2377,7 +2377,15 @@ namespace LorneRel
       this.timerOrigin.Tick += new EventHandler(this.timerOrigin_Tick);
       this.timerMpg.Tick += new EventHandler(this.timerMpg_Tick);
       this.timerMdi.Tick += new EventHandler(this.timerMdi_Tick);
-      this.emgImgList.ImageStream = (ImageListStreamer) resources.GetObject("emgImgList.ImageStream");
+      this.emgImgList.ColorDepth = ColorDepth.Depth32Bit;
+      this.emgImgList.ImageSize = new Size(32, 32);
+      this.emgImgList.Images.AddRange(new Image[4]
+      {
+        (Image) resources.GetObject("emgImgList.Images"),
+        (Image) resources.GetObject("emgImgList.Images1"),
+        (Image) resources.GetObject("emgImgList.Images2"),
+        (Image) resources.GetObject("emgImgList.Images3")
+      });
       this.emgImgList.TransparentColor = Color.Transparent;
       this.emgImgList.Images.SetKeyName(0, "emergency-stop-button-50_off.png");
       this.emgImgList.Images.SetKeyName(1, "emergency-stop-button-50_on.png");

@@ -436,8 +436,9 @@ namespace LorneRel
 
         private void gridDefaultParameter_Scroll(object sender, ScrollEventArgs e)
         {
-            // The first row's cells are repainted and any edit is ended when the grid scrolls.
-            for (int i = 0; i < (sender as DataGridView).ColumnCount; i++)
+            // The first row's cells are repainted and any edit is ended when the grid scrolls. Mono
+            // also raises Scroll while the grid is resized before its rows exist.
+            for (int i = 0; (sender as DataGridView).RowCount > 0 && i < (sender as DataGridView).ColumnCount; i++)
             {
                 (sender as DataGridView).InvalidateCell(i, 0);
             }

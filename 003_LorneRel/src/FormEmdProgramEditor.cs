@@ -864,7 +864,9 @@ namespace LorneRel
         private void metroGridProgram_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // 행 삭제를 통지했는데, 그리드 행 수와 프로그램 Row의 개수가 혼동이 있으면...
-            if (metroGridProgram.RowCount <= EmdProgram.Rows.Count)
+            // The placeholder row (index Rows.Count) is no program row: Mono's grid removes and
+            // adds it again whenever it rebinds.
+            if (metroGridProgram.RowCount <= EmdProgram.Rows.Count && e.RowIndex < EmdProgram.Rows.Count)
             {
                 // 해당 행 살제를 프로그램 개체에도 반영한다.
                 // 현재 핸들러는 방금 삭제된 행보다, 마지막 행의 인덱스가 더 높은 경우가 있을 것임을 기억하라.
@@ -1033,7 +1035,7 @@ namespace LorneRel
         private void teachingAbsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Teaching reads live positions, so a connection is required.
-            if (!this.McsCommunicator.Connection == MelveNor.McsComStatus.CONNECTED)
+            if (this.McsCommunicator.Connection != MelveNor.McsComStatus.CONNECTED)
             {
                 MessageBox.Show(ExtraString.Disconnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -1055,7 +1057,7 @@ namespace LorneRel
 
         private void teachingMacToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (!this.McsCommunicator.Connection == MelveNor.McsComStatus.CONNECTED)
+            if (this.McsCommunicator.Connection != MelveNor.McsComStatus.CONNECTED)
             {
                 MessageBox.Show(ExtraString.Disconnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;

@@ -4,6 +4,7 @@ using MetroFramework.Forms;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -23,7 +24,7 @@ namespace LorneRel
     /// The path is built from the working directory at construction time, so it depends on where
     /// the program was started rather than where the executable is.
     /// </summary>
-    protected string ExeConfigPath = Environment.CurrentDirectory + "\\Config\\" + Assembly.GetExecutingAssembly().GetName().Name + "\\Parameter";
+    protected string ExeConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", Assembly.GetExecutingAssembly().GetName().Name, "Parameter");
     public bool _isRunning = false;
     public bool _isStop = false;
     /// <summary>
@@ -95,7 +96,7 @@ namespace LorneRel
           if (num4 < num2)
             num2 = num4;
           this._status = string.Format(ExtraString.InitializingLVariables, (object) (index / 2).ToString(), (object) ((index + num2) / 2).ToString());
-          num3 = this.McsCommunicator.FillDataToVirtualTable((uint) (num1 + index), (uint) num2, 0U);
+          num3 = this.McsCommunicator.FillDataToVirtualTable((uint) (num1 + index), (uint) num2, 0);
           // There is no break here; the connection and stop check at the top of the next pass ends
           // the loop.
           if (num3 != 0)
@@ -111,13 +112,13 @@ namespace LorneRel
     public void InitializeDefaultParameter()
     {
       DefaultParameterList parameterList = new DefaultParameterList();
-      string configPath = this.ExeConfigPath + "\\" + this.McsProject.ProductInfo.Title;
+      string configPath = Path.Combine(this.ExeConfigPath, this.McsProject.ProductInfo.Title);
       string xmlFileName = "DefaultParameterInitData.xml";
       try
       {
         parameterList.ReadParameterInfo(this.McsProject.ParameterConfigPath, this.McsProject.DefaultParameterConfigFileName);
         parameterList.ReadExtendParameterInfo(this.McsProject.ParameterConfigPath, this.McsProject.DefaultParameterExtConfigFileName);
-        // Start values come from <ExeConfigPath>\<product title>\DefaultParameterInitData.xml and
+        // Start values come from <ExeConfigPath>/<product title>/DefaultParameterInitData.xml and
         // are selected by the product id.
         parameterList.ReadParameters(configPath, xmlFileName, this.McsProject.ProductInfo.Id);
         foreach (int parameterActualNumber in parameterList.GetParameterActualNumbers())
@@ -150,7 +151,7 @@ namespace LorneRel
     public void InitializeExtendedParameter()
     {
       ExtendedParameterList parameterList = new ExtendedParameterList();
-      string configPath = this.ExeConfigPath + "\\" + this.McsProject.ProductInfo.Title;
+      string configPath = Path.Combine(this.ExeConfigPath, this.McsProject.ProductInfo.Title);
       string xmlFileName = "ExtendedParameterInitData.xml";
       try
       {
@@ -188,7 +189,7 @@ namespace LorneRel
     public void InitializeStringParameter()
     {
       StringParameterList parameterList = new StringParameterList();
-      string configPath = this.ExeConfigPath + "\\" + this.McsProject.ProductInfo.Title;
+      string configPath = Path.Combine(this.ExeConfigPath, this.McsProject.ProductInfo.Title);
       string xmlFileName = "StringParameterInitData.xml";
       try
       {
@@ -226,7 +227,7 @@ namespace LorneRel
     public void InitializePlcParameter()
     {
       PlcParameterList parameterList = new PlcParameterList();
-      string configPath = this.ExeConfigPath + "\\" + this.McsProject.ProductInfo.Title;
+      string configPath = Path.Combine(this.ExeConfigPath, this.McsProject.ProductInfo.Title);
       string xmlFileName = "PlcParameterInitData.xml";
       try
       {

@@ -1060,7 +1060,7 @@ namespace LorneRel
         /// </summary>
         public void UpdateToolStripStatusUI()
         {
-            FormEmdProgramEditor targetWindow = dockPanelMain.ActiveContent as FormEmdProgramEditor;
+            FormEmdProgramEditor targetWindow = dockPanelMain.ActiveDocumentPane?.ActiveContent as FormEmdProgramEditor;
             if (toolStripButtonUndo.Enabled)
             {
                 if (targetWindow == null || targetWindow.UndoCount == 0)
@@ -1776,7 +1776,7 @@ namespace LorneRel
 
         private void toolStripButtonUndo_Click(object sender, EventArgs e)
         {
-            EditorWindow target = dockPanelMain.ActiveContent as EditorWindow;
+            EditorWindow target = dockPanelMain.ActiveDocumentPane?.ActiveContent as EditorWindow;
             if (target != null)
             {
                 target.Undo();
@@ -1785,7 +1785,7 @@ namespace LorneRel
 
         private void toolStripButtonRedo_Click(object sender, EventArgs e)
         {
-            EditorWindow target = dockPanelMain.ActiveContent as EditorWindow;
+            EditorWindow target = dockPanelMain.ActiveDocumentPane?.ActiveContent as EditorWindow;
             if (target != null)
             {
                 target.Redo();
@@ -1794,7 +1794,7 @@ namespace LorneRel
 
         private void toolStripButtonEmd_Click(object sender, EventArgs e)
         {
-            FormEmdProgramEditor targetWindow = dockPanelMain.ActiveContent as FormEmdProgramEditor;
+            FormEmdProgramEditor targetWindow = dockPanelMain.ActiveDocumentPane?.ActiveContent as FormEmdProgramEditor;
             ToolStripButton button = sender as ToolStripButton;
             // Commands are not inserted while the controller is running a program.
             if (McsCommunicator.Connection == McsComStatus.Connected && McsCommunicator.AutoModeStatus == McsProtocol.ProgramStatus.Run)

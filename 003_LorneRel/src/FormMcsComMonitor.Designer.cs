@@ -39,7 +39,7 @@ namespace LorneRel
 			// 
 			this.dataGridViewPorts.AllowUserToAddRows = false;
 			this.dataGridViewPorts.AllowUserToDeleteRows = false;
-			this.dataGridViewPorts.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+			this.dataGridViewPorts.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells;
 			this.dataGridViewPorts.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.dataGridViewPorts.Name = "dataGridViewPorts";
 			this.dataGridViewPorts.RowHeadersVisible = false;

@@ -6,9 +6,9 @@ using WeifenLuo.WinFormsUI.Docking;
 namespace LorneRel
 {
 	/// <summary>
-	/// COM-port monitor: the ten counters of each controller COM channel, which the communicator
-	/// refreshes while connected. The send, receive and receive-error counts can be edited, and the
-	/// selected port's counters cleared.
+	/// COM-port monitor: the ten values of each controller COM channel ([0] the channel type,
+	/// [1] sent, [2] received, [3] receive errors), which the communicator refreshes while
+	/// connected. The three counts can be edited, and the selected port's counts cleared.
 	/// </summary>
 	public partial class FormMcsComMonitor : DockContent
 	{
@@ -27,15 +27,17 @@ namespace LorneRel
 			McsDataModel = new McsDataModel(mcsCommunicator);
 
 			dataGridViewPorts.Columns.Add("ColumnPort", "Port");
+			dataGridViewPorts.Columns.Add("ColumnType", "Type");
 			dataGridViewPorts.Columns.Add("ColumnSend", "Send");
 			dataGridViewPorts.Columns.Add("ColumnRecv", "Recv");
 			dataGridViewPorts.Columns.Add("ColumnErrorRecv", "Error recv");
-			for (int i = 3; i < CounterCount; i++)
+			for (int i = 4; i < CounterCount; i++)
 			{
 				dataGridViewPorts.Columns.Add("Column" + i.ToString(), "[" + i.ToString() + "]");
 				dataGridViewPorts.Columns[i + 1].ReadOnly = true;
 			}
 			dataGridViewPorts.Columns[0].ReadOnly = true;
+			dataGridViewPorts.Columns[1].ReadOnly = true;
 			UpdatePorts();
 		}
 
@@ -58,9 +60,10 @@ namespace LorneRel
 				for (int i = 0; i < CounterCount; i++)
 				{
 					DataGridViewCell cell = dataGridViewPorts.Rows[port].Cells[i + 1];
-					if (!cell.IsInEditMode && !Equals(cell.Value, ports[port][i]))
+					object value = i == 0 ? (object)((ComChannelType)ports[port][i]).ToString() : ports[port][i];
+					if (!cell.IsInEditMode && !Equals(cell.Value, value))
 					{
-						cell.Value = ports[port][i];
+						cell.Value = value;
 					}
 				}
 			}
@@ -81,13 +84,13 @@ namespace LorneRel
 			int result = 0;
 			switch (e.ColumnIndex)
 			{
-				case 1:
+				case 2:
 					result = McsDataModel.SetSendCount(value, e.RowIndex);
 					break;
-				case 2:
+				case 3:
 					result = McsDataModel.SetRecvCount(value, e.RowIndex);
 					break;
-				case 3:
+				case 4:
 					result = McsDataModel.SetErrorRecvCount(value, e.RowIndex);
 					break;
 			}

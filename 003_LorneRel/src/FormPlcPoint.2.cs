@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using MelveNor.McsProtocol;
+using static MelveNor.McsProtocol;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace LorneRel;

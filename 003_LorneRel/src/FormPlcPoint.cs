@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.IO;
-using Aga.Controls.Tree;
 using WeifenLuo.WinFormsUI.Docking;
 using MetroFramework;
 

@@ -789,6 +789,55 @@ namespace LorneRel
             InitPlcParameterNode(treeView, McsProject.PlcParameterList);
         }
 
+        /// <summary>
+        /// Builds the group nodes of one tree, which the code finds by Name: NodeProgram holding
+        /// NodeMcProgram, NodeOperationProgram and NodePlcProgram as asked, and for a full tree also
+        /// NodeParameter (default, extended, string) and NodePlcParameter (watchdogs, com ports,
+        /// master tables). The Init* methods then add the item nodes under them.
+        /// </summary>
+        protected static TreeNode CreateRootNode(string text, bool mcProgram, bool plcProgram, bool full)
+        {
+            TreeNode program = new TreeNode(ExtraString.ProgramText.Trim()) { Name = "NodeProgram" };
+            if (mcProgram)
+            {
+                program.Nodes.Add(new TreeNode("MC " + ExtraString.ProgramText.Trim()) { Name = "NodeMcProgram" });
+            }
+            if (full)
+            {
+                program.Nodes.Add(new TreeNode(ExtraString.OperationProgramNo) { Name = "NodeOperationProgram" });
+            }
+            if (plcProgram)
+            {
+                program.Nodes.Add(new TreeNode("PLC " + ExtraString.ProgramText.Trim()) { Name = "NodePlcProgram" });
+            }
+            TreeNode root = new TreeNode(text) { Name = "NodeRoot" };
+            root.Nodes.Add(program);
+            if (full)
+            {
+                TreeNode parameter = new TreeNode("Parameter") { Name = "NodeParameter" };
+                parameter.Nodes.Add(new TreeNode(ExtraString.DefaultParameterText.Trim()) { Name = "NodeDefaultParameter" });
+                parameter.Nodes.Add(new TreeNode(ExtraString.ExtendedParameterText.Trim()) { Name = "NodeExtendedParameter" });
+                parameter.Nodes.Add(new TreeNode(ExtraString.StringParameterText.Trim()) { Name = "NodeStringParameter" });
+                root.Nodes.Add(parameter);
+
+                TreeNode plcParameter = new TreeNode("PLC Parameter") { Name = "NodePlcParameter" };
+                TreeNode watchDog = new TreeNode(ExtraString.WatchDogText.Trim(' ', ':')) { Name = "NodePlcWatchDog" };
+                watchDog.Nodes.Add(new TreeNode("Int") { Name = "NodeIntWatchDog" });
+                watchDog.Nodes.Add(new TreeNode("Scan") { Name = "NodeScanWatchDog" });
+                TreeNode com = new TreeNode(ExtraString.ComPortSettringText.Trim(' ', ':')) { Name = "NodePlcCom" };
+                com.Nodes.Add(new TreeNode("Serial") { Name = "NodeSerialPort" });
+                com.Nodes.Add(new TreeNode("Ethernet") { Name = "NodeEthernetPort" });
+                TreeNode masterTable = new TreeNode(ExtraString.MasterTableText.Trim()) { Name = "NodeMasterTable" };
+                masterTable.Nodes.Add(new TreeNode("Serial") { Name = "NodeSerialMasterTable" });
+                masterTable.Nodes.Add(new TreeNode("Ethernet") { Name = "NodeEthernetMasterTable" });
+                plcParameter.Nodes.Add(watchDog);
+                plcParameter.Nodes.Add(com);
+                plcParameter.Nodes.Add(masterTable);
+                root.Nodes.Add(plcParameter);
+            }
+            return root;
+        }
+
         public class ProgramTreeNode : TreeNode
         {
 
@@ -1724,7 +1773,7 @@ namespace LorneRel
             this.treeViewReadController.ForeColor = System.Drawing.Color.White;
             this.treeViewReadController.Name = "treeViewReadController";
             this.treeViewReadController.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeViewReadController.Nodes")))});
+            CreateRootNode(ExtraString.Controller, true, true, true)});
             this.treeViewReadController.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // treeViewReadProject
@@ -1735,7 +1784,7 @@ namespace LorneRel
             this.treeViewReadProject.ForeColor = System.Drawing.Color.White;
             this.treeViewReadProject.Name = "treeViewReadProject";
             this.treeViewReadProject.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeViewReadProject.Nodes")))});
+            CreateRootNode("Project", true, true, false)});
             // 
             // panelReadControllerTitle
             // 
@@ -1835,7 +1884,7 @@ namespace LorneRel
             this.treeviewWriteController.ForeColor = System.Drawing.Color.White;
             this.treeviewWriteController.Name = "treeviewWriteController";
             this.treeviewWriteController.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeviewWriteController.Nodes")))});
+            CreateRootNode(ExtraString.Controller, true, true, false)});
             // 
             // treeviewWriteProject
             // 
@@ -1846,7 +1895,7 @@ namespace LorneRel
             this.treeviewWriteProject.ForeColor = System.Drawing.Color.White;
             this.treeviewWriteProject.Name = "treeviewWriteProject";
             this.treeviewWriteProject.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeviewWriteProject.Nodes")))});
+            CreateRootNode("Project", true, true, true)});
             this.treeviewWriteProject.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // tableLayoutPanel4
@@ -1936,7 +1985,7 @@ namespace LorneRel
             this.treeViewVerifyController.ForeColor = System.Drawing.Color.White;
             this.treeViewVerifyController.Name = "treeViewVerifyController";
             this.treeViewVerifyController.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeViewVerifyController.Nodes")))});
+            CreateRootNode(ExtraString.Controller, true, true, true)});
             this.treeViewVerifyController.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // treeViewVerifyProject
@@ -1948,7 +1997,7 @@ namespace LorneRel
             this.treeViewVerifyProject.ForeColor = System.Drawing.Color.White;
             this.treeViewVerifyProject.Name = "treeViewVerifyProject";
             this.treeViewVerifyProject.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeViewVerifyProject.Nodes")))});
+            CreateRootNode("Project", true, true, true)});
             this.treeViewVerifyProject.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // tableLayoutPanel10
@@ -2049,7 +2098,7 @@ namespace LorneRel
             this.treeviewCompileController.ForeColor = System.Drawing.Color.White;
             this.treeviewCompileController.Name = "treeviewCompileController";
             this.treeviewCompileController.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeviewCompileController.Nodes")))});
+            CreateRootNode(ExtraString.Controller, false, true, false)});
             this.treeviewCompileController.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // tableLayoutPanel8
@@ -2125,7 +2174,7 @@ namespace LorneRel
             this.treeViewDeleteController.ForeColor = System.Drawing.Color.White;
             this.treeViewDeleteController.Name = "treeViewDeleteController";
             this.treeViewDeleteController.Nodes.AddRange(new System.Windows.Forms.TreeNode[] {
-            ((System.Windows.Forms.TreeNode)(resources.GetObject("treeViewDeleteController.Nodes")))});
+            CreateRootNode(ExtraString.Controller, true, false, false)});
             this.treeViewDeleteController.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.treeView_AfterCheck);
             // 
             // tableLayoutPanel6
@@ -2183,7 +2232,8 @@ namespace LorneRel
             // 
             // imageListDirection
             // 
-            this.imageListDirection.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageListDirection.ImageStream")));
+            this.imageListDirection.ImageSize = new System.Drawing.Size(32, 32);
+            this.imageListDirection.Images.Add(((System.Drawing.Image)(resources.GetObject("imageListDirection.Image0"))));
             this.imageListDirection.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListDirection.Images.SetKeyName(0, "Stock Index Up_32x32.png");
             // 

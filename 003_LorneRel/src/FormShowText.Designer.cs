@@ -29,6 +29,7 @@ namespace LorneRel
 		private void InitializeComponent()
 		{
 			this.textBoxText = new System.Windows.Forms.TextBox();
+			this.buttonClose = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// textBoxText
@@ -41,11 +42,22 @@ namespace LorneRel
 			this.textBoxText.ScrollBars = System.Windows.Forms.ScrollBars.Both;
 			this.textBoxText.WordWrap = false;
 			// 
+			// buttonClose
+			// 
+			this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.buttonClose.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this.buttonClose.Name = "buttonClose";
+			this.buttonClose.Size = new System.Drawing.Size(640, 28);
+			this.buttonClose.Text = "Close";
+			this.buttonClose.UseVisualStyleBackColor = true;
+			// 
 			// FormShowText
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(640, 480);
+			this.CancelButton = this.buttonClose;
 			this.Controls.Add(this.textBoxText);
+			this.Controls.Add(this.buttonClose);
 			this.MinimizeBox = false;
 			this.Name = "FormShowText";
 			this.ShowIcon = false;
@@ -59,5 +71,6 @@ namespace LorneRel
 		#endregion
 
 		private System.Windows.Forms.TextBox textBoxText;
+		private System.Windows.Forms.Button buttonClose;
 	}
 }

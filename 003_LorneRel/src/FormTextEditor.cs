@@ -505,7 +505,7 @@ namespace LorneRel
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("TextEditor", ex.Message, MelveNor.MessageType.EMERGENCY);
+                Logger.WriteLog("TextEditor", ex.Message, (uint)LogLevel.FATAL);
             }
         }
 

@@ -115,8 +115,8 @@ namespace LorneRel
             this.metroGridVariable.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.metroGridVariable.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ColumnVariableAddress,
-            this.ColumnVariableValueHex,
-            this.ColumnVariableValueDec});
+            this.ColumnVariableValueDec,
+            this.ColumnVariableValueHex});
             dataGridViewCellStyle4.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
             dataGridViewCellStyle4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(70)))), ((int)(((byte)(70)))), ((int)(((byte)(70)))));
             dataGridViewCellStyle4.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

@@ -349,7 +349,7 @@ namespace LorneRel
             {
                 // A separator is appended because FilePath + FileName is concatenated directly.
                 // For example, "C:\data" becomes "C:\data\" + "variable.csv".
-                filePath = Path.GetDirectoryName(saveFileDlg.FileName) + "\\";
+                filePath = Path.GetDirectoryName(saveFileDlg.FileName) + Path.DirectorySeparatorChar;
                 fileName = Path.GetFileName(saveFileDlg.FileName);
                 bRet = true;
             }
@@ -583,7 +583,7 @@ namespace LorneRel
                                         // vData is cleared before each request, and values are
                                         // then taken from vData[0] to vData[readCount - 1]. An
                                         // entry the call leaves untouched is saved as 0.
-                                        result = McsCommunicator.GetLVariableP(MinAddress + (i * readCount), ref vData[0]);
+                                        result = McsCommunicator.GetLVariableP(MinAddress + (i * readCount), out vData[0]);
                                         if (result != 0)
                                         {
                                             Logger.WriteLog("FormVariableFile.ThreadOperation",

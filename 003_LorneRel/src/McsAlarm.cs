@@ -66,7 +66,7 @@ namespace LorneRel
             while (i < 1)
             {
                 FileInfo fileInfo;
-                fileInfo = new FileInfo(filePathOrg + "\\" + strAlarmFileName);
+                fileInfo = new FileInfo(Path.Combine(filePathOrg, strAlarmFileName));
 
                 if (fileInfo.Exists == true)
                 {
@@ -81,7 +81,7 @@ namespace LorneRel
                         // path: X\Parameter\Axis becomes X\Alarm. This needs "Parameter" preceded
                         // by one separator character; without it Substring throws.
                         int startIndex = filePathOrg.IndexOf("Parameter");
-                        ExtraAlarmFilePathDir = filePathOrg.Substring(0, (startIndex - 1)) + "\\Alarm";
+                        ExtraAlarmFilePathDir = Path.Combine(filePathOrg.Substring(0, (startIndex - 1)), "Alarm");
                         break;
                     }
                     else
@@ -103,7 +103,7 @@ namespace LorneRel
                 LanguageSetting = Language.Eng;
             }
 
-            var items = XDocument.Load(ExtraAlarmFilePathDir + "\\" + strAlarmFileName).Root.Elements();
+            var items = XDocument.Load(Path.Combine(ExtraAlarmFilePathDir, strAlarmFileName)).Root.Elements();
 
             foreach (XElement alarmElement in items)
             {

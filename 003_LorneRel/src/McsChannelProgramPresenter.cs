@@ -124,7 +124,7 @@ namespace LorneRel
             McsProgram program = null;
             if (ProgramList.GetProgram(_progNo, ref program))
             {
-                if (ProgramList.ProgramType == McsProgramType.JOB)
+                if (ProgramList.ProgramType == McsProgramType.Job)
                 {
                     program.ReadProgram(ProgramList.JobWorkspacePath, program.FileName, false);
                 }

@@ -225,13 +225,13 @@ namespace LorneRel
             switch (this.DataType)
             {
                 case McsAnalogGraphType.In:
-                    retVal = this.McsCommunicator.SetAnalogInput(ref dataArray[0],this.GraphNo,1);
+                    retVal = this.McsCommunicator.SetAnalogInput(out dataArray[0],this.GraphNo,1);
                     break;
                 case McsAnalogGraphType.Out:
-                    retVal = this.McsCommunicator.SetAnalogOutput(ref dataArray[0],this.GraphNo,1);
+                    retVal = this.McsCommunicator.SetAnalogOutput(out dataArray[0],this.GraphNo,1);
                     break;
                 case McsAnalogGraphType.Spindle:
-                    retVal = this.McsCommunicator.SetSpindle(ref dataArray[0],this.GraphNo,1);
+                    retVal = this.McsCommunicator.SetSpindle(out dataArray[0],this.GraphNo,1);
                     break;
             }
 

@@ -428,7 +428,7 @@ namespace LorneRel
                     this.McsDataModel.UpdateAuxPosition();
                     break;
                 case McsPositionType.Err:
-                    this.McsDataModel.UpdateEncoderPosition(McsErrorPositionType.Real);
+                    this.McsDataModel.UpdateEncoderPosition(McsErrorPositionType.ErrorDistance);
                     break;
                 case McsPositionType.Rem:
                 default:

@@ -224,6 +224,43 @@ namespace MetroFramework.Controls
 		}
 	}
 
+	/// <summary>An on/off switch: a CheckBox shown as a push button reading On (accent colour) or Off.</summary>
+	public class MetroToggle : CheckBox
+	{
+		public MetroToggle()
+		{
+			Appearance = Appearance.Button;
+			FlatStyle = FlatStyle.Flat;
+			TextAlign = ContentAlignment.MiddleCenter;
+			Text = "Off";
+		}
+
+		/// <summary>Theme (look only).</summary>
+		public MetroThemeStyle Theme { get; set; }
+		/// <summary>Accent colour shown while on.</summary>
+		public MetroColorStyle Style { get; set; }
+		/// <summary>Whether the switch takes focus (look only).</summary>
+		public bool UseSelectable { get; set; }
+
+		protected override void OnCheckedChanged(System.EventArgs e)
+		{
+			Text = Checked ? "On" : "Off";
+			base.OnCheckedChanged(e);
+		}
+
+		public override Color BackColor
+		{
+			get { return Checked ? MetroColors.Accent(Style) : Color.FromArgb(85, 85, 85); }
+			set { base.BackColor = value; }
+		}
+
+		public override Color ForeColor
+		{
+			get { return Color.White; }
+			set { base.ForeColor = value; }
+		}
+	}
+
 	/// <summary>A ComboBox with Metro's look properties.</summary>
 	public class MetroComboBox : ComboBox
 	{

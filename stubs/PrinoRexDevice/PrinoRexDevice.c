@@ -77,7 +77,7 @@ static FILE *logfile;
 
 static int32_t par[NPARAM][32];
 static char *spar[NPARAM];
-static int32_t plc_ch[8][32], wdog[2] = { 10, 100 }, plc_on;
+static int32_t plc_ch[8][32], wdog[2] = { 10, 100 }, plc_on, x_hw;
 typedef struct { int read, enable, node, len, protocol, ip, port, eth; char target[128], internal[128]; } MTable;
 static MTable mtab[8][64][2];
 static char mtabp[8][64][2][8][64];
@@ -603,6 +603,7 @@ int mcsGetOperationProgramChannel(int32_t *d)
 {
 	NEED_OPEN;
 	memset(d, 0, (1 + 2 * CHANNELS) * sizeof *d);
+	d[1] = op_prog;   /* a stopped first channel shows the selected operation program */
 	if (run_state) { d[0] = run_state << (run_ch * 4); d[1 + run_ch * 2] = run_prog; d[2 + run_ch * 2] = run_line; }
 	return OK;
 }
@@ -613,14 +614,14 @@ int mcsGetOperationProgramChannelEx(int32_t ch, int32_t *d)
 	double v = 0;
 	for (int a = 0; a < AXES; a++) v += vel[a] * vel[a];
 	int mine = run_state && ch == run_ch;
-	d[0] = ch; d[1] = mine ? run_state : 0; d[2] = mine ? run_prog : 0; d[3] = mine ? run_line : 0;
+	d[0] = ch; d[1] = mine ? run_state : 0; d[2] = mine ? run_prog : ch == 0 ? op_prog : 0; d[3] = mine ? run_line : 0;
 	d[4] = d[5] = mine ? conv_vel(sqrt(v), 0) : 0;
 	return OK;
 }
 int mcsGetOperationMode(int32_t *d) { NEED_OPEN; d[0] = mode; return OK; }
 int mcsSetOperationMode(uint32_t m) { NEED_OPEN; if (m > 7) return E_PARAM; mode = (int)m; return OK; }
 int mcsGetOperationOption(int32_t *d)
-{ NEED_OPEN; d[0] = options | (plc_on ? 0x5000 : 0); d[1] = op_prog; d[2] = ovr[0]; d[3] = ovr[1]; return OK; }
+{ NEED_OPEN; d[0] = options | (plc_on ? 0x5000 : 0) | (x_hw ? 0x800 : 0); d[1] = op_prog; d[2] = ovr[0]; d[3] = ovr[1]; return OK; }
 int mcsSetOperationOption(int32_t o) { NEED_OPEN; options = o & 0x1FF; return OK; }
 int mcsSetOverride(int32_t *d)
 { NEED_OPEN; if (d[0] < 0 || d[0] > 200 || d[1] < 0 || d[1] > 200) return E_PARAM; ovr[0] = d[0]; ovr[1] = d[1]; return OK; }
@@ -828,7 +829,10 @@ int mcsSetDPoint(int32_t a, int32_t b, int32_t v) { NEED_OPEN; return set_word(D
 int mcsSetFPoint(int32_t a, int32_t b, int32_t v) { NEED_OPEN; return set_word(F, F_N, a, b, v); }
 int mcsSetTPoint(int32_t a, int32_t b, int32_t v) { NEED_OPEN; return set_word(T, T_N, a, b, v); }
 int mcsSetCPoint(int32_t a, int32_t b, int32_t v) { NEED_OPEN; return set_word(C, C_N, a, b, v); }
-int mcsSetPlcAction(uint8_t on, uint8_t xUpdate) { NEED_OPEN; plc_on = on; return OK; }
+/* The program's PLC switches (FormPlcPoint) send the first flag as the inverse of the run switch
+ * once the click has flipped it, so a set flag stops the PLC programs and a clear one runs them;
+ * xUpdate set means the X points are written by software (0x800 "X by hardware" cleared). */
+int mcsSetPlcAction(uint8_t stop, uint8_t xUpdate) { NEED_OPEN; plc_on = !stop; x_hw = !xUpdate; return OK; }
 
 /* ======================= L. Virtual table, system memory, flash ======================= */
 int mcsGetDataFromVirtualTable(uint32_t addr, uint32_t n, int32_t *d, uint8_t isWord)
