@@ -118,6 +118,8 @@ namespace LorneRel
             // The project's own copy of this program number is reread from the saved file, so both
             // copies agree.
             this.McsProject.ProgramList[EmdProgram.ProgNo].ReadProgram(this.McsProject.JobProgramWorkspacePath, EmdProgram.FileName, true);
+            // Saved: the title drops its "*" and closing no longer asks, as in the text editor.
+            EmdProgram.IsEdited = false;
         }
         #region - Program write / read -
         public void ApplyTheme()
@@ -198,8 +200,9 @@ namespace LorneRel
             MelveNor.EmdProgramRowData rowData = new MelveNor.EmdProgramRowData(EmdProgram.AxisCount);
             // Edit command.
             rowData.CommandCell.Text = cmdName;
-            // The row is inserted at the current row, which requires CurrentRow to be set.
-            EmdProgram.InsertRow(metroGridProgram.CurrentRow.Index, rowData);
+            // The row is inserted at the current row; with no current row (Mono's grid sets none
+            // until a cell is clicked) it goes at the end.
+            EmdProgram.InsertRow(metroGridProgram.CurrentRow?.Index ?? EmdProgram.Rows.Count, rowData);
             InsertGridRows();
 
             return true;

@@ -121,6 +121,7 @@ namespace LorneRel
             this.gridExtendedParameter.RowTemplate.Height = 23;
             this.gridExtendedParameter.VirtualMode = true;
             this.gridExtendedParameter.CellContextMenuStripNeeded += new System.Windows.Forms.DataGridViewCellContextMenuStripNeededEventHandler(this.gridExtendedParameter_CellContextMenuStripNeeded);
+            this.gridExtendedParameter.CellMouseDown += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.gridExtendedParameter_CellMouseDown);
             this.gridExtendedParameter.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.gridExtendedParameter_CellValueNeeded);
             this.gridExtendedParameter.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.gridExtendedParameter_CellValuePushed);
             this.gridExtendedParameter.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.gridExtendedParameter_EditingControlShowing);

@@ -288,6 +288,18 @@ namespace LorneRel
             }
         }
 
+        /// <summary>
+        /// Mono's DataGridView never raises CellContextMenuStripNeeded, so a right click picks the
+        /// context cell the same way before the context menu opens.
+        /// </summary>
+        private void gridExtendedParameter_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button == MouseButtons.Right)
+            {
+                gridExtendedParameter_CellContextMenuStripNeeded(sender, new DataGridViewCellContextMenuStripNeededEventArgs(e.ColumnIndex, e.RowIndex));
+            }
+        }
+
         private void gridExtendedParameter_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             int index = 0;

@@ -36,14 +36,14 @@ namespace LorneRel
             this.toolStripComboBoxChannel = new System.Windows.Forms.ToolStripComboBox();
             this.toolStripButtonStart = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonStop = new System.Windows.Forms.ToolStripButton();
-            this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            this.toolStripLabelValue = new System.Windows.Forms.ToolStripLabel();
-            this.toolStripTextBoxValue = new System.Windows.Forms.ToolStripTextBox();
-            this.toolStripButtonSet = new System.Windows.Forms.ToolStripButton();
+            this.panelValue = new System.Windows.Forms.Panel();
+            this.textBoxValue = new System.Windows.Forms.TextBox();
+            this.buttonSet = new System.Windows.Forms.Button();
             this.timerCommunication = new System.Windows.Forms.Timer(this.components);
             this.timerUpdateGraph = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.chartGraph)).BeginInit();
             this.toolStripGraph.SuspendLayout();
+            this.panelValue.SuspendLayout();
             this.SuspendLayout();
             // 
             // chartGraph
@@ -72,11 +72,7 @@ namespace LorneRel
             this.toolStripGraph.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripComboBoxChannel,
             this.toolStripButtonStart,
-            this.toolStripButtonStop,
-            this.toolStripSeparator1,
-            this.toolStripLabelValue,
-            this.toolStripTextBoxValue,
-            this.toolStripButtonSet});
+            this.toolStripButtonStop});
             this.toolStripGraph.Location = new System.Drawing.Point(0, 0);
             this.toolStripGraph.Name = "toolStripGraph";
             this.toolStripGraph.Size = new System.Drawing.Size(640, 25);
@@ -101,25 +97,32 @@ namespace LorneRel
             this.toolStripButtonStop.Text = "Stop";
             this.toolStripButtonStop.Click += new System.EventHandler(this.toolStripButtonStop_Click);
             // 
-            // toolStripSeparator1
+            // panelValue
             // 
-            this.toolStripSeparator1.Name = "toolStripSeparator1";
+            this.panelValue.Controls.Add(this.textBoxValue);
+            this.panelValue.Controls.Add(this.buttonSet);
+            this.panelValue.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panelValue.Location = new System.Drawing.Point(0, 330);
+            this.panelValue.Name = "panelValue";
+            this.panelValue.Size = new System.Drawing.Size(640, 30);
+            this.panelValue.TabIndex = 2;
             // 
-            // toolStripLabelValue
+            // textBoxValue
             // 
-            this.toolStripLabelValue.Name = "toolStripLabelValue";
-            this.toolStripLabelValue.Text = "Value";
+            this.textBoxValue.Location = new System.Drawing.Point(4, 4);
+            this.textBoxValue.Name = "textBoxValue";
+            this.textBoxValue.Size = new System.Drawing.Size(80, 21);
+            this.textBoxValue.TabIndex = 0;
             // 
-            // toolStripTextBoxValue
+            // buttonSet
             // 
-            this.toolStripTextBoxValue.Name = "toolStripTextBoxValue";
-            this.toolStripTextBoxValue.Size = new System.Drawing.Size(50, 25);
-            // 
-            // toolStripButtonSet
-            // 
-            this.toolStripButtonSet.Name = "toolStripButtonSet";
-            this.toolStripButtonSet.Text = "Set";
-            this.toolStripButtonSet.Click += new System.EventHandler(this.toolStripButtonSet_Click);
+            this.buttonSet.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonSet.Location = new System.Drawing.Point(90, 2);
+            this.buttonSet.Name = "buttonSet";
+            this.buttonSet.Size = new System.Drawing.Size(60, 25);
+            this.buttonSet.TabIndex = 1;
+            this.buttonSet.Text = "Set";
+            this.buttonSet.Click += new System.EventHandler(this.buttonSet_Click);
             // 
             // timerCommunication
             // 
@@ -137,6 +140,7 @@ namespace LorneRel
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(70)))), ((int)(((byte)(70)))), ((int)(((byte)(70)))));
             this.ClientSize = new System.Drawing.Size(640, 360);
             this.Controls.Add(this.chartGraph);
+            this.Controls.Add(this.panelValue);
             this.Controls.Add(this.toolStripGraph);
             this.Name = "FormGraph";
             this.Text = "Graph";
@@ -145,6 +149,8 @@ namespace LorneRel
             ((System.ComponentModel.ISupportInitialize)(this.chartGraph)).EndInit();
             this.toolStripGraph.ResumeLayout(false);
             this.toolStripGraph.PerformLayout();
+            this.panelValue.ResumeLayout(false);
+            this.panelValue.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -157,10 +163,9 @@ namespace LorneRel
         private System.Windows.Forms.ToolStripComboBox toolStripComboBoxChannel;
         private System.Windows.Forms.ToolStripButton toolStripButtonStart;
         private System.Windows.Forms.ToolStripButton toolStripButtonStop;
-        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
-        private System.Windows.Forms.ToolStripLabel toolStripLabelValue;
-        private System.Windows.Forms.ToolStripTextBox toolStripTextBoxValue;
-        private System.Windows.Forms.ToolStripButton toolStripButtonSet;
+        private System.Windows.Forms.Panel panelValue;
+        private System.Windows.Forms.TextBox textBoxValue;
+        private System.Windows.Forms.Button buttonSet;
         private System.Windows.Forms.Timer timerCommunication;
         private System.Windows.Forms.Timer timerUpdateGraph;
     }

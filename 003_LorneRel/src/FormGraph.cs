@@ -151,12 +151,12 @@ namespace LorneRel
             GraphPresenter.StopGraph();
         }
 
-        private void toolStripButtonSet_Click(object sender, EventArgs e)
+        private void buttonSet_Click(object sender, EventArgs e)
         {
             int value;
-            if (!int.TryParse(toolStripTextBoxValue.Text, out value))
+            if (!int.TryParse(textBoxValue.Text, out value))
             {
-                MessageBox.Show(this, string.Format(ExtraString.InvalidInput, toolStripTextBoxValue.Text), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, string.Format(ExtraString.InvalidInput, textBoxValue.Text), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
