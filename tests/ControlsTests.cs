@@ -34,37 +34,32 @@ namespace Tests
 			Assert.True(found, "no line at (" + x + ", " + y + ") = pixel " + p);
 		}
 
-		[Fact]
-		public void GraphExDrawsTheGivenPoints()
+		static readonly int[] Xs = { 100, 500, 900 }, Ys = { 20, 80, 30 };
+
+		/// <summary>The line passes through each of the points Xs/Ys given to the graph.</summary>
+		static void AssertDrawsThePoints(Control graph)
 		{
-			using (EMotionGraphEx graph = new EMotionGraphEx { Size = new Size(500, 300) })
+			using (Bitmap bitmap = Snapshot(graph))
 			{
-				graph.AddGraph(0, LineColor);
-				graph.Init();
-				graph.SetGraph(0, 3, new[] { 100, 500, 900 }, new[] { 20, 80, 30 });
-				using (Bitmap bitmap = Snapshot(graph))
-				{
-					AssertLineAt(bitmap, 100, 20);
-					AssertLineAt(bitmap, 500, 80);
-					AssertLineAt(bitmap, 900, 30);
-				}
+				for (int i = 0; i < Xs.Length; i++)
+					AssertLineAt(bitmap, Xs[i], Ys[i]);
 			}
 		}
 
 		[Fact]
-		public void GraphDrawsTheGivenPoints()
+		public void GraphExAndGraphDrawTheGivenPoints()
 		{
+			using (EMotionGraphEx graphEx = new EMotionGraphEx { Size = new Size(500, 300) })
 			using (EMotionGraph graph = new EMotionGraph { Size = new Size(500, 300) })
 			{
+				graphEx.AddGraph(0, LineColor);
+				graphEx.Init();
+				graphEx.SetGraph(0, 3, Xs, Ys);
 				graph.AddGraph(0, LineColor);
 				graph.Init();
-				graph.SetGraph(0, 3, new[] { 100, 500, 900 }, new[] { 20, 80, 30 });
-				using (Bitmap bitmap = Snapshot(graph))
-				{
-					AssertLineAt(bitmap, 100, 20);
-					AssertLineAt(bitmap, 500, 80);
-					AssertLineAt(bitmap, 900, 30);
-				}
+				graph.SetGraph(0, 3, Xs, Ys);
+				AssertDrawsThePoints(graphEx);
+				AssertDrawsThePoints(graph);
 			}
 		}
 

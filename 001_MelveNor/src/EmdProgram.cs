@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Xml.Linq;
 
 namespace MelveNor
@@ -209,56 +208,23 @@ namespace MelveNor
             }
         }
 
-        /// <summary>PC 프로그램을 암호화 하여 저장 (AES CBC PKCS7, TextProgram 과 같음)</summary>
+        /// <summary>PC 프로그램을 암호화 하여 저장 (XML 문서를 TextProgram 의 암호화로 저장)</summary>
         public override void WriteEncrProgram(string filePath, string fileName, byte[] key, byte[] iv)
         {
-            var dir = new DirectoryInfo(filePath);
-            if (!dir.Exists)
-            {
-                dir.Create();
-            }
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = key;
-                aes.IV = iv;
-                using (FileStream fs = File.Create(Path.Combine(filePath, fileName)))
-                {
-                    using (CryptoStream fsEncrypt = new CryptoStream(fs, aes.CreateEncryptor(), CryptoStreamMode.Write))
-                    {
-                        this.ToXml().Save(fsEncrypt);
-                    }
-                }
-            }
-            var file = new FileInfo(Path.Combine(filePath, fileName));
-            this.FileSize = (int)file.Length;
-            this.Date = file.LastWriteTime.ToString(McsProgram.DateFormat);
+            var text = new TextProgram(this.ProgNo, false) { Text = this.ToXml().ToString() };
+            text.WriteEncrProgram(filePath, fileName, key, iv);
+            this.FileSize = text.FileSize;
+            this.Date = text.Date;
         }
 
-        /// <summary>PC 프로그램을 암호풀어서 읽어 오기 (없는 파일은 FileNotFoundException)</summary>
+        /// <summary>PC 프로그램을 암호풀어서 읽어 오기 (TextProgram 의 복호화, 없는 파일은 FileNotFoundException)</summary>
         public override void ReadEncrProgram(string filePath, string fileName, byte[] key, byte[] iv)
         {
-            var file = new FileInfo(Path.Combine(filePath, fileName));
-            if (file.Exists)
-            {
-                using (Aes aes = Aes.Create())
-                {
-                    aes.Key = key;
-                    aes.IV = iv;
-                    using (FileStream fs = file.OpenRead())
-                    {
-                        using (CryptoStream fsDecrypt = new CryptoStream(fs, aes.CreateDecryptor(), CryptoStreamMode.Read))
-                        {
-                            this.LoadXml(XDocument.Load(fsDecrypt));
-                        }
-                    }
-                }
-                this.FileSize = (int)file.Length;
-                this.Date = file.LastWriteTime.ToString(McsProgram.DateFormat);
-            }
-            else
-            {
-                throw new FileNotFoundException(file.FullName + " not exist");
-            }
+            var text = new TextProgram(this.ProgNo, false);
+            text.ReadEncrProgram(filePath, fileName, key, iv);
+            this.LoadXml(XDocument.Parse(text.Text));
+            this.FileSize = text.FileSize;
+            this.Date = text.Date;
         }
 
         ///<summary>PC 에 저장되어 있는 프로그램 파일 삭제</summary>

@@ -886,7 +886,7 @@ namespace MelveNor
 
             foreach (var prog in PlcPrograms)
             {
-                string plcTextName = this.PlcFileNames[prog.ProgNo] + ".txt";
+                string plcTextName = this.PlcFileNames[prog.ProgNo].ToUpper() + ".txt";
                 string plcEncrTextName = this.PlcFileNames[prog.ProgNo] + ".encrtxt";
 
                 if (File.Exists(Path.Combine(PlcWorkspacePath, plcEncrTextName)))

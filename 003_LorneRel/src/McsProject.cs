@@ -645,6 +645,12 @@ namespace LorneRel
                     break;
                 }
 
+                // The current project is left encrypted, as on close; the copy is decrypted below.
+                if (AccountCount > 0)
+                {
+                    EncryptProject();
+                }
+
                 ret = ProjectWizard.CloseProject();
                 if (ret != 0)
                 {

@@ -361,6 +361,20 @@ namespace MetroFramework.Controls
 		public MetroThemeStyle Theme { get; set; }
 		/// <summary>Whether the bar takes focus (look only).</summary>
 		public bool UseSelectable { get; set; }
+
+		/// <summary>Position of the bar; a change made in code (e.g. by a mouse wheel handler) raises Scroll too.</summary>
+		public new int Value
+		{
+			get { return base.Value; }
+			set
+			{
+				int old = base.Value;
+				if (old == value)
+					return;
+				base.Value = value;
+				OnScroll(new ScrollEventArgs(ScrollEventType.ThumbPosition, old, value));
+			}
+		}
 	}
 
 	#endregion

@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EMotionMcsProjectWizard;
+using LorneRel;
+using LorneRel.Controls;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Projects in the program (issue 8): McsProject driven the way FormMain drives it, with the
+	/// shipped Config data; the account dialog and the start wizard through their own handlers.
+	/// </summary>
+	public class ProjectUiTests : IDisposable
+	{
+		private const string Device = "McsDevice0";
+		private readonly string _root = Path.Combine(Path.GetTempPath(), "ProjectUiTests-" + Guid.NewGuid().ToString("N"));
+		private readonly McsProject _project;
+		private EMotionMcsSubProduct _product;
+
+		public ProjectUiTests()
+		{
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			Directory.CreateDirectory(_root);
+			_project = new McsProject(new MelveNor.McsCommunicator()) { OriginConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel") };
+		}
+
+		public void Dispose()
+		{
+			_project.CloseProject();
+			Directory.Delete(_root, true);
+		}
+
+		/// <summary>
+		/// The start wizard's Create: the first shipped product, the default interface.
+		/// </summary>
+		private string Create(string name)
+		{
+			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
+			_product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
+			Assert.True(_project.McsSubProductToDeviceInfo(_product, out var info));
+			Assert.Equal(0, _project.CreateProject(_root, name, Device, _product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
+			return Path.Combine(_root, name);
+		}
+
+		private int Open(string name)
+		{
+			return _project.OpenProject(Path.Combine(_root, name), name, Device);
+		}
+
+		/// <summary>
+		/// Account menu with no account yet: FormCreateAccount(project, true), filled and confirmed.
+		/// </summary>
+		private McsAccount CreateFirstAccount(string id, string password)
+		{
+			using (var form = new FormCreateAccount(_project, true))
+			{
+				foreach (var (field, text) in new[] { ("textBoxId", id), ("textBoxPassword", password), ("textBoxConfirm", password) })
+				{
+					((Control)typeof(FormCreateAccount).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = text;
+				}
+				typeof(FormCreateAccount).GetMethod("buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				_project.ProjectWizard.McsAccount = form.Account;
+				return form.Account;
+			}
+		}
+
+		[Fact]
+		public void CreatedProjectOpensWithItsDeviceConfigAndProgramList()
+		{
+			string path = Create("Demo");
+			Assert.Equal(0, _project.CloseProject());
+
+			Assert.Equal(0, Open("Demo"));
+			Assert.Equal(Path.Combine(path, Device, "Workspace"), _project.WorkspacePath);
+			Assert.Equal("SMCS", _project.ProductName);
+			Assert.Equal("1.0.0", _project.McsParameterVersion.Version);
+			Assert.True(File.Exists(_project.DefaultParameterConfigFileFullName));
+			Assert.True(File.Exists(_project.ProgramConfigFileFullName));
+			Assert.True(File.Exists(_project.DefaultParameterDataFileFullName));
+			Assert.True(File.Exists(Path.Combine(_project.ProgramWorkSpacePath, _project.ProgramListInfoFileName)));
+			Assert.Equal(MelveNor.McsProgramType.Emd, _project.ProgramList.ProgramType);
+			Assert.Equal(_product.Name, _project.SubProduct.Name);
+		}
+
+		[Fact]
+		public void MissingProductFileIsAskedForWrittenAndCancelStopsTheOpen()
+		{
+			Create("Demo");
+			string productFile = _project.SubProductFileFullName;
+			_project.CloseProject();
+			File.Delete(productFile);
+
+			bool cancel = true;
+			_project.SubIdFileNeeded += (s, e) => { e.Cancel = cancel; e.SubProduct = _product; };
+			Assert.Throws<OperationCanceledException>(() => Open("Demo"));
+			_project.CloseProject();
+
+			cancel = false;
+			Assert.Equal(0, Open("Demo"));
+			Assert.True(File.Exists(productFile));
+			Assert.Equal(_product.Name, EMotionMcsSubProduct.Deserialize(_project.SubIdFilePath, _project.SubIdFileName, new byte[16]).Name);
+		}
+
+		[Fact]
+		public void SaveAsMakesASecondProjectThatOpens()
+		{
+			Create("Demo");
+			Assert.Equal(0, _project.SaveAsProject(_root, "Copy"));
+			Assert.Equal("Copy", _project.ProjectName);
+			Assert.Equal(Path.Combine(_root, "Copy", Device, "Workspace"), _project.WorkspacePath);
+			_project.CloseProject();
+
+			Assert.Equal(0, Open("Copy"));
+			Assert.True(File.Exists(_project.DefaultParameterDataFileFullName));
+			Assert.Equal(0, Open("Demo"));
+		}
+
+		[Fact]
+		public void FirstAccountIsAdministratorAndLogsInWithItsPasswordOnly()
+		{
+			Create("Demo");
+			var account = CreateFirstAccount("admin", "secret");
+			Assert.Equal(0, account.AccountInfo.accessLevel);
+			Assert.Equal(1, _project.AccountCount);
+
+			_project.ProjectWizard.McsAccount = null;
+			Assert.Equal(5941, _project.LogIn("admin", "other"));
+			Assert.Null(_project.Account);
+			Assert.Equal(0, _project.LogIn("admin", "secret"));
+			Assert.Equal("admin", _project.Account.Id);
+		}
+
+		[Fact]
+		public void ProjectWithAccountIsEncryptedOnCloseAndOpensAfterLogIn()
+		{
+			Create("Demo");
+			CreateFirstAccount("admin", "secret");
+			string data = _project.DefaultParameterDataFileFullName;
+			Assert.Equal(0, _project.CloseProject());
+			Assert.False(File.Exists(data));
+			Assert.True(File.Exists(Path.ChangeExtension(data, ".encrxml")));
+
+			string password = "wrong";
+			_project.LoginNeeded += (s, e) => _project.LogIn("admin", password);
+			Assert.Equal(5902, Open("Demo"));
+			Assert.False(File.Exists(data));
+
+			password = "secret";
+			Assert.Equal(0, Open("Demo"));
+			Assert.True(File.Exists(data));
+			Assert.Contains("EMotionDefaultParameterData", File.ReadAllText(data));
+		}
+
+		[Fact]
+		public void SaveAsOfAProjectWithAccountLeavesTheOldOneEncrypted()
+		{
+			Create("Demo");
+			CreateFirstAccount("admin", "secret");
+			string old = _project.DefaultParameterDataFileFullName;
+
+			Assert.Equal(0, _project.SaveAsProject(_root, "Copy"));
+			Assert.False(File.Exists(old));
+			Assert.True(File.Exists(Path.ChangeExtension(old, ".encrxml")));
+			Assert.True(File.Exists(_project.DefaultParameterDataFileFullName));
+			Assert.Equal(1, _project.AccountCount);
+		}
+
+		[Fact]
+		public void WizardDeleteRemovesTheProjectFromTheRecentList()
+		{
+			string path = Create("Demo");
+			var history = _project.ProjectWizard.GetProjectHistory();
+			Assert.Contains(history.ProjectHistoryList, x => x.path == path);
+
+			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
+			using (var wizard = new FormProjectWizard(_project, products, new ProductHistory(_project.ProjectWizard.EmotionProduct)))
+			{
+				typeof(FormProjectWizard).GetMethod("TabOpenProject_DeleteProjectClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(wizard, new object[] { null, new McsProjectEventArgs("Demo", path) });
+			}
+
+			Assert.DoesNotContain(history.ProjectHistoryList, x => x.path == path);
+			history.ReadHistory();
+			Assert.DoesNotContain(history.ProjectHistoryList, x => x.path == path);
+			Assert.True(File.Exists(Path.Combine(path, "Demo.eproj")));
+		}
+	}
+}
