@@ -121,7 +121,8 @@ namespace LorneRel
 
         private void FormLadder_Resize(object sender, EventArgs e)
         {
-            LadderPresenter.ResizeLadder(Width, Height);
+            // Mono rescales the form inside InitializeComponent, before the presenter is set.
+            LadderPresenter?.ResizeLadder(Width, Height);
         }
 
         /// <summary>
@@ -164,7 +165,7 @@ namespace LorneRel
         private void FormLadder_DockStateChanged(object sender, EventArgs e)
         {
             // Docking changes the window size, so the ladder is resized to match.
-            LadderPresenter.ResizeLadder(Width, Height);
+            LadderPresenter?.ResizeLadder(Width, Height);
         }
 
         #region UI

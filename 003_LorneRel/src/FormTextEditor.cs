@@ -194,8 +194,18 @@ namespace LorneRel
                 ShowSearchWindow();
                 return true;
             }
-            else if (keyData == (Keys.Z | Keys.Control)) Undo();
-            else if (keyData == (Keys.Z | Keys.Shift | Keys.Control)) Redo();
+            // Undo and redo are handled here only: the text box's own undo would run after them
+            // and undo the text they set.
+            else if (keyData == (Keys.Z | Keys.Control))
+            {
+                Undo();
+                return true;
+            }
+            else if (keyData == (Keys.Z | Keys.Shift | Keys.Control))
+            {
+                Redo();
+                return true;
+            }
             return base.ProcessCmdKey(ref msg, keyData);
         }
         /// <summary>

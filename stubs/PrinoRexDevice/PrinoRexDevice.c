@@ -6,7 +6,7 @@
  * and 2 com ports. What a job writes reads back (parameters, strings, PLC tables, programs, points,
  * variables, virtual table, system memory, passwords, mode/options/override), and what a job
  * watches changes: axes move while jogging, stepping, homing or running a program (absolute
- * "X10.5 Y-3 F600" lines, G0 = rapid), positions/velocities/errors/axis I/O are computed from that
+ * "X10.5 Y-3 F600" lines, G0 = rapid; an EMD job program moves row by row), positions/velocities/errors/axis I/O are computed from that
  * motion, an axis driven past its travel limit (+-100 mm) stops there and raises alarm 20 (+) or
  * 21 (-) with the axis number as alarm info, a history entry and the axis I/O limit bit; reset
  * clears the alarm and the bit. No socket is opened: the IP address, port and serial port are ignored.
@@ -647,13 +647,27 @@ int mcsResetOperation(int32_t ch)
 	return OK;
 }
 
+/* An EMD job program runs row by row: the first cells of a row are the axis targets (units), at F3000. */
+static const char *emd_text(int no)
+{
+	static char *t;
+	if (no < 0 || no >= NPROG || !emd_rows[no]) return NULL;
+	free(t); t = calloc(emd_rows[no], 96);
+	char *p = t;
+	for (int r = 0; r < emd_rows[no]; r++) {
+		int32_t *c = emd[no] + r * (AXES + 1) + 1;
+		p += sprintf(p, "G01 X%.3f Y%.3f Z%.3f U%.3f F3000\n", c[0] / 1000.0, c[1] / 1000.0, c[2] / 1000.0, c[3] / 1000.0);
+	}
+	return t;
+}
+
 int mcsStartAutoOperation(int32_t ch)
 {
 	NEED_OPEN;
 	if (ch < 0 || ch > CHANNELS) return E_PARAM;                  /* channel number 1..n, 0 = the first */
 	if (run_state == 2) { run_state = 1; advance(); return OK; }   /* resume */
 	if (run_state == 1) return OK;
-	const char *text = mode == 5 ? mdi : (get_prog(op_prog) ? prog[op_prog].text : NULL);
+	const char *text = mode == 5 ? mdi : (get_prog(op_prog) ? prog[op_prog].text : emd_text(op_prog));
 	if (!text) return E_DIR;
 	free(run_text); run_pos = run_text = strdup(text); run_line = 0; run_prog = mode == 5 ? 0 : op_prog; run_ch = ch ? ch - 1 : 0; run_state = 1;
 	advance();
