@@ -767,6 +767,8 @@ namespace LorneRel
                     // folders.
                     ProgramList[item.ProgramNumber].WriteProgram(ProgramList.PlcWorkspacePath, ProgramList[item.ProgramNumber].FileName);
                 }
+                // One step per PLC program, as StartRead counts them.
+                CurrentStep++;
             }
         }
 
@@ -796,6 +798,8 @@ namespace LorneRel
                     failedItem.ItemNo = CurrentStep;
                     FailedQueue.Enqueue(failedItem);
                 }
+                // One step per PLC program, as StartWrite counts them.
+                CurrentStep++;
             }
         }
 

@@ -956,10 +956,12 @@ namespace LorneRel
 					if (ret == 0)
 					{
 						// Ethernet tables also compare IP address, port, type and protocol. Serial
-						// tables compare only the common fields.
+						// tables compare only the common fields. The project's table list is found
+						// by its port number, as PlcParameterList finds it: only ports with master
+						// tables have a list.
 						if (isEthernet == true)
 						{
-							EthernetMasterTable table = this.PlcParameterList.EthernetMasterTables[portIndex][tableNo] as EthernetMasterTable;
+							EthernetMasterTable table = this.PlcParameterList.EthernetMasterTables.First(x => x.PortNo == portNo)[tableNo] as EthernetMasterTable;
 							if (table.Apply != apply || table.IsRead != isRead
 								|| table.NodeAddr != nodeAddr || table.Length != length
 								|| table.RemotePoint.Equals(remotePoint) == false || table.LocalPoint.Equals(localPoint) == false
@@ -971,7 +973,7 @@ namespace LorneRel
 						}
 						else
 						{
-							MasterTable table = this.PlcParameterList.SerialMasterTables[portIndex][tableNo];
+							MasterTable table = this.PlcParameterList.SerialMasterTables.First(x => x.PortNo == portNo)[tableNo];
 							if (table.Apply != apply || table.IsRead != isRead
 								|| table.NodeAddr != nodeAddr || table.Length != length
 								|| table.RemotePoint.Equals(remotePoint) == false || table.LocalPoint.Equals(localPoint) == false)

@@ -867,13 +867,13 @@ namespace LorneRel
         private void metroGridProgram_RowsRemoved(object sender, DataGridViewRowsRemovedEventArgs e)
         {
             // 행 삭제를 통지했는데, 그리드 행 수와 프로그램 Row의 개수가 혼동이 있으면...
-            // The placeholder row (index Rows.Count) is no program row: Mono's grid removes and
-            // adds it again whenever it rebinds.
-            if (metroGridProgram.RowCount <= EmdProgram.Rows.Count && e.RowIndex < EmdProgram.Rows.Count)
+            if (metroGridProgram.RowCount <= EmdProgram.Rows.Count)
             {
                 // 해당 행 살제를 프로그램 개체에도 반영한다.
                 // 현재 핸들러는 방금 삭제된 행보다, 마지막 행의 인덱스가 더 높은 경우가 있을 것임을 기억하라.
-                for (int removedGring = 0; removedGring < e.RowCount; removedGring++)
+                // The placeholder row (index Rows.Count) is no program row: Mono's grid also
+                // removes it when it rebinds, and removes every row when it is disposed.
+                for (int removedGring = 0; removedGring < e.RowCount && e.RowIndex < EmdProgram.Rows.Count; removedGring++)
                 {
                     // This runs only when the grid has shrunk to the program row count or below,
                     // as after a user delete or cut. The program then loses the same number of

@@ -804,7 +804,7 @@ namespace LorneRel
             }
             if (full)
             {
-                program.Nodes.Add(new TreeNode(ExtraString.OperationProgramNo) { Name = "NodeOperationProgram" });
+                program.Nodes.Add(new TreeNode("Operation Program Number") { Name = "NodeOperationProgram" });
             }
             if (plcProgram)
             {

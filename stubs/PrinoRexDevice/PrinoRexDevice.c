@@ -102,6 +102,7 @@ static int moving[AXES], rapid[AXES], over[AXES], homed[AXES];
 static double last_t;
 /* auto run: the started channel drives all axes */
 static int run_state, run_ch, run_prog, run_line;   /* run_state: 0 stop, 1 run, 2 pause */
+#define RUN_INDEX (run_line > 0 ? run_line - 1 : 0)        /* the line being run as a 0-based index, as FileStep reports it */
 static char *run_text, *run_pos;
 static double feed = 1000.0;                          /* mm/min */
 /* motion profile */
@@ -604,7 +605,7 @@ int mcsGetOperationProgramChannel(int32_t *d)
 	NEED_OPEN;
 	memset(d, 0, (1 + 2 * CHANNELS) * sizeof *d);
 	d[1] = op_prog;   /* a stopped first channel shows the selected operation program */
-	if (run_state) { d[0] = run_state << (run_ch * 4); d[1 + run_ch * 2] = run_prog; d[2 + run_ch * 2] = run_line; }
+	if (run_state) { d[0] = run_state << (run_ch * 4); d[1 + run_ch * 2] = run_prog; d[2 + run_ch * 2] = RUN_INDEX; }
 	return OK;
 }
 int mcsGetOperationProgramChannelEx(int32_t ch, int32_t *d)
@@ -614,7 +615,7 @@ int mcsGetOperationProgramChannelEx(int32_t ch, int32_t *d)
 	double v = 0;
 	for (int a = 0; a < AXES; a++) v += vel[a] * vel[a];
 	int mine = run_state && ch == run_ch;
-	d[0] = ch; d[1] = mine ? run_state : 0; d[2] = mine ? run_prog : ch == 0 ? op_prog : 0; d[3] = mine ? run_line : 0;
+	d[0] = ch; d[1] = mine ? run_state : 0; d[2] = mine ? run_prog : ch == 0 ? op_prog : 0; d[3] = mine ? RUN_INDEX : 0;
 	d[4] = d[5] = mine ? conv_vel(sqrt(v), 0) : 0;
 	return OK;
 }
@@ -631,7 +632,7 @@ int mcsGetETC(int32_t *d)
 	NEED_OPEN;
 	double v = 0;
 	for (int a = 0; a < AXES; a++) v += vel[a] * vel[a];
-	d[0] = conv_vel(sqrt(v), 0); d[1] = run_line; d[2] = alarm_no; d[3] = alarm_info;
+	d[0] = conv_vel(sqrt(v), 0); d[1] = RUN_INDEX; d[2] = alarm_no; d[3] = alarm_info;
 	d[4] = prof_on ? (prof_n < 200 ? 4 : 5) : 0;   /* profile: 0 stop, 4 capturing, 5 complete */
 	return OK;
 }
@@ -647,7 +648,7 @@ int mcsResetOperation(int32_t ch)
 	return OK;
 }
 
-/* An EMD job program runs row by row: the first cells of a row are the axis targets (units), at F3000. */
+/* An EMD job program runs row by row: the first cells of a row are the axis targets (units), at F600. */
 static const char *emd_text(int no)
 {
 	static char *t;
@@ -656,7 +657,7 @@ static const char *emd_text(int no)
 	char *p = t;
 	for (int r = 0; r < emd_rows[no]; r++) {
 		int32_t *c = emd[no] + r * (AXES + 1) + 1;
-		p += sprintf(p, "G01 X%.3f Y%.3f Z%.3f U%.3f F3000\n", c[0] / 1000.0, c[1] / 1000.0, c[2] / 1000.0, c[3] / 1000.0);
+		p += sprintf(p, "G01 X%.3f Y%.3f Z%.3f U%.3f F600\n", c[0] / 1000.0, c[1] / 1000.0, c[2] / 1000.0, c[3] / 1000.0);
 	}
 	return t;
 }

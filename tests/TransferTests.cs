@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using EMotionMcsProjectWizard;
+using LorneRel;
+using MelveNor;
+using Xunit;
+using static LorneRel.ControllerReadWrite;
+
+namespace Tests
+{
+	/// <summary>
+	/// Controller transfer (issue 11): ControllerReadWrite and ControllerVerify driven the way
+	/// FormReadWrite2 drives them (queues from the checked nodes, then Start*), against the
+	/// controller stand-in, on text-program projects made by McsProject.
+	/// </summary>
+	public class TransferTests : IDisposable
+	{
+		private const string Device = "McsDevice0";
+		private readonly string _root = Path.Combine(Path.GetTempPath(), "TransferTests-" + Guid.NewGuid().ToString("N"));
+		private readonly McsCommunicator _communicator = new McsCommunicator();
+		private readonly List<McsProject> _projects = new List<McsProject>();
+
+		public TransferTests()
+		{
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+			Directory.CreateDirectory(_root);
+			_communicator.StartCommunication();
+			var watch = Stopwatch.StartNew();
+			while (_communicator.Connection != McsComStatus.CONNECTED)
+			{
+				Assert.True(watch.ElapsedMilliseconds < 10000, "not connected");
+				Thread.Sleep(20);
+			}
+			// The stand-in keeps its memory for the whole test run.
+			Assert.Equal(0, _communicator.InitProgram());
+			Assert.Equal(0, _communicator.SetLockPasswordEx(0, 0));
+		}
+
+		public void Dispose()
+		{
+			foreach (var project in _projects)
+			{
+				project.CloseProject();
+			}
+			if (_communicator.Connection != McsComStatus.DISCONNECTED)
+			{
+				_communicator.StopCommunication();
+			}
+			Directory.Delete(_root, true);
+		}
+
+		/// <summary>
+		/// A project of the shipped product, with text (MC) programs: no EMD command file.
+		/// </summary>
+		private McsProject NewProject(string name)
+		{
+			var project = new McsProject(_communicator) { OriginConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel") };
+			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
+			var product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
+			Assert.True(project.McsSubProductToDeviceInfo(product, out var info));
+			info.fileName = string.Empty;
+			Assert.Equal(0, project.CreateProject(_root, name, Device, product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
+			_projects.Add(project);
+			return project;
+		}
+
+		private static void AddTextProgram(McsProject project, int no, string comment, string text)
+		{
+			project.ProgramList.AddProgram(no, comment);
+			File.WriteAllText(Path.Combine(project.McProgramWorkspacePath, no + ".txt"), text);
+			project.ProgramList.WriteProgramListInfo();
+		}
+
+		private static ControllerRwItem Program(int no) => new ControllerRwItem { ProgramNumber = no };
+
+		private static ControllerRwItem Parameter(int no) => new ControllerRwItem { ParameterNumber = no };
+
+		/// <summary>
+		/// buttonOk_Click: ClearQueue, LoadProject, then the checked programs and parameters.
+		/// </summary>
+		private ControllerReadWrite Load(McsProject project, bool parameters, params int[] programs)
+		{
+			var readWrite = new ControllerReadWrite(project, _communicator) { AutoRefreshProgramList = true };
+			readWrite.ClearQueue();
+			readWrite.LoadProject();
+			foreach (int no in programs)
+			{
+				(no >= 251 ? readWrite.PlcRwQueue : readWrite.ProgramRwQueue).Enqueue(Program(no));
+			}
+			if (parameters)
+			{
+				foreach (int no in readWrite.DefaultParameterList.GetParameterActualNumbers())
+				{
+					readWrite.DefaultParameterQueue.Enqueue(Parameter(no));
+				}
+				for (int i = 0; i < readWrite.ExtendedParameterList.Count; i++)
+				{
+					readWrite.ExtendedParamterQueue.Enqueue(Parameter(readWrite.ExtendedParameterList.StartAddress + i));
+				}
+			}
+			return readWrite;
+		}
+
+		/// <summary>
+		/// InsertVerifyItem for checked program and default parameter nodes of both trees.
+		/// </summary>
+		private List<ControllerVerify.VerifyResult> Verify(McsProject project, params int[] programs)
+		{
+			var readWrite = Load(project, false);
+			var verify = new ControllerVerify(project, _communicator);
+			foreach (int no in programs)
+			{
+				McsProgram controller = null;
+				_communicator.ProgramList.GetProgram(no, ref controller);
+				verify["Program " + no] = new ControllerVerify.ProgramVerifyItem
+				{
+					Project = readWrite.ProgramList[no],
+					Controller = no >= 251 ? new TextProgram(no, true) { Comment = readWrite.ProgramList[no].Comment } : controller,
+				};
+			}
+			foreach (int no in readWrite.DefaultParameterList.GetParameterActualNumbers())
+			{
+				verify["P" + no] = new ControllerVerify.DefaultParameterVerifyItem(readWrite.DefaultParameterList, _communicator)
+				{
+					ParamNo = no, ProjectDataText = "P" + no, ControllerDataText = "P" + no
+				};
+			}
+			return verify.CreateVerifyTask().Result;
+		}
+
+		[Fact]
+		public void WrittenProjectReadsBackIntoASecondProjectAndVerifiesAsMatch()
+		{
+			McsProject first = NewProject("First");
+			AddTextProgram(first, 1, "one", "G00 X10\nM30\n");
+			AddTextProgram(first, 2, "two", "G01 Y5 F100\nM30\n");
+			Directory.CreateDirectory(first.PlcProgramWorkspacePath);
+			File.WriteAllText(Path.Combine(first.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
+
+			var write = Load(first, true, 1, 2, 252);
+			Assert.Empty(write.StartWrite().Result);
+			Assert.Equal(write.EntireSteps, write.CurrentStep);
+			McsProgram written = null;
+			Assert.True(_communicator.ProgramList.GetProgram(2, ref written));
+			Assert.Equal("TWO", written.Comment);
+
+			McsProject second = NewProject("Second");
+			var read = Load(second, true, 1, 2, 252);
+			Assert.Empty(read.StartRead().Result);
+			Assert.Equal("G01 Y5 F100\nM30\n", File.ReadAllText(Path.Combine(second.McProgramWorkspacePath, "2.txt")).Replace("\r\n", "\n"));
+
+			Assert.Equal("LD X0\nOUT Y0\nEND", File.ReadAllText(Path.Combine(second.PlcProgramWorkspacePath, "INT.txt")));
+
+			// The PLC program is compared with the project's file in the PLC folder.
+			var results = Verify(second, 1, 2, 252);
+			Assert.Equal(3 + second.DefaultParameterList.GetParameterActualNumbers().Length, results.Count);
+			Assert.All(results, x => Assert.Equal(ExtraString.Match, x.ResultText));
+		}
+
+		[Fact]
+		public void ParameterChangedOnTheControllerIsTheOneMismatch()
+		{
+			McsProject project = NewProject("Demo");
+			Assert.Empty(Load(project, true).StartWrite().Result);
+			int no = project.DefaultParameterList.GetParameterActualNumbers().Last();
+			int[] values = new int[32];
+			Assert.Equal(0, _communicator.ReadParameters((uint)no, out values[0]));
+			Assert.Equal(0, _communicator.WriteParameters((uint)no, values.Select(x => x + 1).ToArray()));
+
+			var mismatches = Verify(project).Where(x => x.ResultText != ExtraString.Match).ToList();
+			Assert.Equal(ExtraString.Mismatch, mismatches.Single().ResultText);
+			Assert.Equal("P" + no, mismatches[0].ProjectDataTitle);
+		}
+
+		[Fact]
+		public void ProgramsAreCompiledLockedAndDeletedOnTheController()
+		{
+			McsProject project = NewProject("Demo");
+			AddTextProgram(project, 1, "one", "M30\n");
+			Directory.CreateDirectory(project.PlcProgramWorkspacePath);
+			File.WriteAllText(Path.Combine(project.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
+			Assert.Empty(Load(project, false, 1, 252).StartWrite().Result);
+			Assert.Empty(Load(project, false, 252).StartCompile().Result);
+
+			// Program lock (FormProgramAttribute): locked programs are neither written nor deleted.
+			Assert.Equal(0, _communicator.ProgramList.ChangeProgramStatus(1));
+			McsProgram program = null;
+			Assert.True(_communicator.ProgramList.GetProgram(1, ref program));
+			Assert.Equal(McFileStatus.Locked, program.McStatus);
+			Assert.Contains("locked", Load(project, false, 1).StartWrite().Result.Single().Contents);
+			Assert.NotEmpty(Load(project, false, 1).StartDelete().Result);
+			Assert.Equal(0, _communicator.ProgramList.ChangeProgramStatus(1));
+
+			Assert.Empty(Load(project, false, 1).StartDelete().Result);
+			Assert.False(_communicator.ProgramList.GetProgram(1, ref program));
+		}
+
+		/// <summary>
+		/// FormReadWrite2 asks for the password when the controller reports the write lock;
+		/// FormUnLockPassword clears it only with the right password.
+		/// </summary>
+		[Fact]
+		public void WriteLockIsClearedOnlyWithItsPassword()
+		{
+			var password = new McsPassword();
+			password.SetPasswordToController(_communicator, McsPassword.McsPasswordType.Write, 1234);
+			Assert.Equal(0, new McsPassword().GetPasswordFromController(_communicator));
+			Assert.Equal(McsPassword.McsPasswordStatus.Locked, password.WriteLock);
+			Assert.Equal(McsPassword.McsPasswordStatus.Not, password.ReadLock);
+
+			Assert.ThrowsAny<Exception>(() => password.UnLockPassword(_communicator, McsPassword.McsPasswordType.Write, 4321));
+			Assert.Equal(McsPassword.McsPasswordStatus.Locked, password.WriteLock);
+			password.UnLockPassword(_communicator, McsPassword.McsPasswordType.Write, 1234);
+			Assert.Equal(McsPassword.McsPasswordStatus.Not, password.WriteLock);
+		}
+
+		[Fact]
+		public void InitializeClearsProgramsAndResetsParameters()
+		{
+			McsProject project = NewProject("Demo");
+			AddTextProgram(project, 1, "one", "M30\n");
+			Assert.Empty(Load(project, false, 1).StartWrite().Result);
+			int no = project.DefaultParameterList.GetParameterActualNumbers().Last();
+			int[] initial = new int[32], values = new int[32];
+
+			using (var form = new FormInitialize(project, _communicator))
+			{
+				form.InitializeDefaultParameter();
+				Assert.Equal(0, _communicator.ReadParameters((uint)no, out initial[0]));
+				Assert.Equal(0, _communicator.WriteParameters((uint)no, initial.Select(x => x + 1).ToArray()));
+				form.InitializeDefaultParameter();
+				form.InitializeProgram();
+				Assert.False(form._isStop);
+			}
+			Assert.Equal(0, _communicator.ReadParameters((uint)no, out values[0]));
+			Assert.Equal(initial, values);
+			_communicator.ProgramList.ReadProgramListInfoFromController();
+			Assert.Empty(_communicator.ProgramList.ProgramList);
+		}
+	}
+}
