@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EMotionMcsProjectWizard;
 using LorneRel;
 using LorneRel.Controls;
+using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
 
 namespace Tests
@@ -73,6 +74,7 @@ namespace Tests
 		public void CreatedProjectOpensWithItsDeviceConfigAndProgramList()
 		{
 			string path = Create("Demo");
+			Assert.Equal("1.0.0", _project.ProgramVersion.Version);
 			Assert.Equal(0, _project.CloseProject());
 
 			Assert.Equal(0, Open("Demo"));
@@ -162,12 +164,40 @@ namespace Tests
 			Create("Demo");
 			CreateFirstAccount("admin", "secret");
 			string old = _project.DefaultParameterDataFileFullName;
+			string oldProgramList = Path.Combine(_project.ProgramWorkSpacePath, _project.ProgramListInfoFileName);
 
 			Assert.Equal(0, _project.SaveAsProject(_root, "Copy"));
+			// FormMain then saves the edited data, the program list first.
+			_project.ProgramList.WriteProgramListInfo();
+			Assert.False(File.Exists(oldProgramList));
 			Assert.False(File.Exists(old));
 			Assert.True(File.Exists(Path.ChangeExtension(old, ".encrxml")));
 			Assert.True(File.Exists(_project.DefaultParameterDataFileFullName));
 			Assert.Equal(1, _project.AccountCount);
+		}
+
+		[Fact]
+		public void FloatingWindowLeftEmptyIsDisposed()
+		{
+			// FormMain's theme: float windows come from CustomFloatWindowFactory. A stale one would
+			// own the account window (FormAccountManage.OnLoad) and be saved in DockStatus.xml.
+			var theme = new VS2015DarkTheme();
+			theme.Extender.FloatWindowFactory = new CustomFloatWindowFactory();
+			using (var form = new Form())
+			{
+				var panel = new DockPanel { Dock = DockStyle.Fill, Theme = theme };
+				form.Controls.Add(panel);
+				form.Show();
+				var content = new DockContent();
+				content.Show(panel, DockState.Float);
+				content.Close();
+				for (int i = 0; i < 20; i++)
+				{
+					Application.DoEvents();
+					System.Threading.Thread.Sleep(10);
+				}
+				Assert.Empty(panel.FloatWindows);
+			}
 		}
 
 		[Fact]

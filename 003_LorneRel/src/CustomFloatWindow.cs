@@ -22,6 +22,19 @@ namespace LorneRel
             FormBorderStyle = FormBorderStyle.Sizable;
         }
 
+        /// <summary>
+        /// DockPanel Suite disposes a floating window left without panes through a posted window
+        /// message that Mono never delivers; the empty window hides, so it is disposed here instead.
+        /// </summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && NestedPanes.Count == 0)
+            {
+                BeginInvoke(new System.Action(() => { if (NestedPanes.Count == 0) Dispose(); }));
+            }
+        }
+
     }
 
     /// <summary>

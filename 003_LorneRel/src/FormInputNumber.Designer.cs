@@ -25,7 +25,6 @@ namespace LorneRel
             // 
             // labelTitle
             // 
-            this.labelTitle.AutoSize = true;
             this.labelTitle.Location = new System.Drawing.Point(16, 16);
             this.labelTitle.Name = "labelTitle";
             // 
@@ -34,13 +33,13 @@ namespace LorneRel
             this.textBoxNumber.Location = new System.Drawing.Point(16, 40);
             this.textBoxNumber.MaxLength = 10;
             this.textBoxNumber.Name = "textBoxNumber";
-            this.textBoxNumber.Size = new System.Drawing.Size(260, 21);
+            this.textBoxNumber.Size = new System.Drawing.Size(330, 21);
             this.textBoxNumber.TabIndex = 0;
             this.textBoxNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBoxNumber_KeyPress);
             // 
             // buttonOk
             // 
-            this.buttonOk.Location = new System.Drawing.Point(120, 76);
+            this.buttonOk.Location = new System.Drawing.Point(190, 76);
             this.buttonOk.Name = "buttonOk";
             this.buttonOk.Size = new System.Drawing.Size(75, 25);
             this.buttonOk.TabIndex = 1;
@@ -51,7 +50,7 @@ namespace LorneRel
             // 
             // buttonCancel
             // 
-            this.buttonCancel.Location = new System.Drawing.Point(201, 76);
+            this.buttonCancel.Location = new System.Drawing.Point(271, 76);
             this.buttonCancel.Name = "buttonCancel";
             this.buttonCancel.Size = new System.Drawing.Size(75, 25);
             this.buttonCancel.TabIndex = 2;
@@ -64,7 +63,7 @@ namespace LorneRel
             // 
             this.AcceptButton = this.buttonOk;
             this.CancelButton = this.buttonCancel;
-            this.ClientSize = new System.Drawing.Size(292, 116);
+            this.ClientSize = new System.Drawing.Size(362, 116);
             this.Controls.Add(this.labelTitle);
             this.Controls.Add(this.textBoxNumber);
             this.Controls.Add(this.buttonOk);

@@ -17,6 +17,16 @@ namespace LorneRel
             InitializeComponent();
             Text = title;
             labelTitle.Text = title;
+            // A long title (the initialize warning) wraps; the box and buttons move below it.
+            labelTitle.Size = TextRenderer.MeasureText(title, labelTitle.Font, new System.Drawing.Size(textBoxNumber.Width, 0), TextFormatFlags.WordBreak);
+            int shift = labelTitle.Bottom + 8 - textBoxNumber.Top;
+            if (shift > 0)
+            {
+                textBoxNumber.Top += shift;
+                buttonOk.Top += shift;
+                buttonCancel.Top += shift;
+                ClientSize = new System.Drawing.Size(ClientSize.Width, ClientSize.Height + shift);
+            }
         }
 
         private void buttonOk_Click(object sender, EventArgs e)

@@ -1,40 +1,19 @@
-using System;
-using System.IO;
-using System.Linq;
-using System.Xml.Linq;
-
 namespace LorneRel
 {
     /// <summary>
     /// Version of the program configuration folder, read from its ProgramVersion.xml
-    /// (&lt;ProgramVersion&gt;&lt;Version&gt;1.0.0&lt;/Version&gt;&lt;/ProgramVersion&gt;).
+    /// (&lt;ProgramVersion&gt;&lt;Version&gt;1.0.0&lt;/Version&gt;&lt;/ProgramVersion&gt;) the way
+    /// McsParameterVersion reads ParameterVersion.xml.
     /// </summary>
-    public class McsProgramVersion
+    public class McsProgramVersion : McsParameterVersion
     {
-        /// <summary>
-        /// Null when the file is missing or has no Version element.
-        /// </summary>
-        public string Version { get; set; }
-
         /// <summary>
         /// Reads the first element named Version in the file; a missing or unreadable file leaves
         /// Version null.
         /// </summary>
         public void ReadProgramVersion(string filePath, string fileName)
         {
-            Version = null;
-            try
-            {
-                string fullName = Path.Combine(filePath, fileName);
-                if (File.Exists(fullName))
-                {
-                    Version = XDocument.Load(fullName).Descendants().FirstOrDefault(x => x.Name.LocalName == "Version")?.Value.Trim();
-                }
-            }
-            catch (Exception e)
-            {
-                Logger.WriteLog("McsProgramVersion.ReadProgramVersion", e.Message, 2);
-            }
+            ReadParameterVersion(filePath, fileName);
         }
     }
 }

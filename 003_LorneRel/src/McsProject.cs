@@ -882,7 +882,7 @@ namespace LorneRel
             {
                 DeviceName = deviceName;
                 ConfigPath = ProjectWizard.Devices[deviceName].ConfigPath;
-                WorkspacePath = ProjectWizard.Devices[deviceName].WorkspacePath;
+                SetWorkspacePath(ProjectWizard.Devices[deviceName].WorkspacePath);
                 MelveNor.Logger.DirectoryPath = Path.Combine(ProjectWizard.Devices[deviceName].LogPath, "MelveNor");
                 Logger.DirectoryPath = Path.Combine(ProjectWizard.Devices[deviceName].LogPath, "LorneRel");
                 MelveNor.Logger.LogRefLevel = 5;
@@ -1528,6 +1528,8 @@ namespace LorneRel
                         Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy file. error code : {ret}", 3);
                         return ret;
                     }
+
+                    ProgramVersion.ReadProgramVersion(ProgramConfigPath, ProgramVersionFileName);
                 }
                 else
                 {
@@ -1606,6 +1608,8 @@ namespace LorneRel
                     {
                         Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy parameter file error code : {ret}", 3);
                     }
+
+                    McsParameterVersion.ReadParameterVersion(ParameterConfigPath, ParameterVersionFileName);
                 }
                 else
                 {
