@@ -145,11 +145,21 @@ namespace Tests
 		public void ProfileCapture_Draws200Samples_AndItsCsvOpensBack()
 		{
 			var view = new ProfileView();
+			int[] positions = new int[32];
+			Assert.Equal(0, comm.GetPosition(out positions[0]));
 			using (var presenter = new McsProfilePresenter(comm, view))
 			{
 				comm.Interval = 1;
-				presenter.StartProfile(view.AxisNo, view.SamplingTime, view.ProfileOutput);
-				WaitFor(() => { lock (view.Series) return view.Series.Count == 3; }, timeout: 30000);
+				comm.StartJogOperation(view.AxisNo, positions[view.AxisNo] < 0);   // a moving axis: command, actual and output differ
+				try
+				{
+					presenter.StartProfile(view.AxisNo, view.SamplingTime, view.ProfileOutput);
+					WaitFor(() => { lock (view.Series) return view.Series.Count == 3; }, timeout: 30000);
+				}
+				finally
+				{
+					comm.StopJogOperation();
+				}
 
 				Assert.Equal(200, presenter.ProfileData.Length);
 				Assert.All(view.Series.Values, series => Assert.Equal(200, series.Length));

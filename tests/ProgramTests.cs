@@ -120,6 +120,14 @@ namespace Tests
 				editor.WriteProgram();
 				Assert.False(editor.IsEdited);
 			}
+			// Opened again (as after a restart), the shown editor keeps the saved rows unedited.
+			using (var editor = new FormEmdProgramEditor(_project, _communicator, 1, _project.ProgramList.AxisCount))
+			{
+				editor.Show();
+				Application.DoEvents();
+				Assert.Equal(2, editor.EmdProgram.Rows.Count);
+				Assert.False(editor.IsEdited);
+			}
 
 			var read = new EmdProgram(1, _project.ProgramList.AxisCount);
 			read.ReadProgram(_project.JobProgramWorkspacePath, "1.xml");

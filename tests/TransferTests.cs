@@ -15,7 +15,7 @@ namespace Tests
 	/// <summary>
 	/// Controller transfer (issue 11): ControllerReadWrite and ControllerVerify driven the way
 	/// FormReadWrite2 drives them (queues from the checked nodes, then Start*), against the
-	/// controller stand-in, on text-program projects made by McsProject.
+	/// controller stand-in, on projects of the shipped product made by McsProject: job (EMD) programs.
 	/// </summary>
 	public class TransferTests : IDisposable
 	{
@@ -54,7 +54,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// A project of the shipped product, with text (MC) programs: no EMD command file.
+		/// A project of the shipped product: its device names Job.rtx, so its programs are job programs.
 		/// </summary>
 		private McsProject NewProject(string name)
 		{
@@ -62,16 +62,26 @@ namespace Tests
 			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
 			var product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
 			Assert.True(project.McsSubProductToDeviceInfo(product, out var info));
-			info.fileName = string.Empty;
 			Assert.Equal(0, project.CreateProject(_root, name, Device, product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
 			_projects.Add(project);
 			return project;
 		}
 
-		private static void AddTextProgram(McsProject project, int no, string comment, string text)
+		/// <summary>
+		/// The explorer's New, then one row per command as the EMD editor saves it (first cell =
+		/// row number in mm).
+		/// </summary>
+		private static void AddJobProgram(McsProject project, int no, string comment, params string[] commands)
 		{
 			project.ProgramList.AddProgram(no, comment);
-			File.WriteAllText(Path.Combine(project.McProgramWorkspacePath, no + ".txt"), text);
+			var program = new EmdProgram(no, project.ProgramList.AxisCount);
+			foreach (string command in commands)
+			{
+				program.AddRow(new EmdProgramRowData(program.AxisCount));
+				program.SetCellText(program.Rows.Count - 1, 0, command);
+				program.SetCellText(program.Rows.Count - 1, 1, program.Rows.Count.ToString());
+			}
+			program.WriteProgram(project.JobProgramWorkspacePath, program.FileName);
 			project.ProgramList.WriteProgramListInfo();
 		}
 
@@ -136,8 +146,8 @@ namespace Tests
 		public void WrittenProjectReadsBackIntoASecondProjectAndVerifiesAsMatch()
 		{
 			McsProject first = NewProject("First");
-			AddTextProgram(first, 1, "one", "G00 X10\nM30\n");
-			AddTextProgram(first, 2, "two", "G01 Y5 F100\nM30\n");
+			AddJobProgram(first, 1, "one", "LineStart", "LineEndPoint");
+			AddJobProgram(first, 2, "two", "DispenseDot", "LineSpeed", "LineEndPoint");
 			Directory.CreateDirectory(first.PlcProgramWorkspacePath);
 			File.WriteAllText(Path.Combine(first.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
 
@@ -151,7 +161,9 @@ namespace Tests
 			McsProject second = NewProject("Second");
 			var read = Load(second, true, 1, 2, 252);
 			Assert.Empty(read.StartRead().Result);
-			Assert.Equal("G01 Y5 F100\nM30\n", File.ReadAllText(Path.Combine(second.McProgramWorkspacePath, "2.txt")).Replace("\r\n", "\n"));
+			var job = new EmdProgram(2, second.ProgramList.AxisCount);
+			job.ReadProgram(second.JobProgramWorkspacePath, job.FileName);
+			Assert.Equal("1,1000,0,0,0;7,2,0,0,0;6,3000,0,0,0", string.Join(";", job.Rows.Select(x => string.Join(",", x.ToArray()))));
 
 			Assert.Equal("LD X0\nOUT Y0\nEND", File.ReadAllText(Path.Combine(second.PlcProgramWorkspacePath, "INT.txt")));
 
@@ -180,7 +192,7 @@ namespace Tests
 		public void ProgramsAreCompiledLockedAndDeletedOnTheController()
 		{
 			McsProject project = NewProject("Demo");
-			AddTextProgram(project, 1, "one", "M30\n");
+			AddJobProgram(project, 1, "one", "DispenseDot");
 			Directory.CreateDirectory(project.PlcProgramWorkspacePath);
 			File.WriteAllText(Path.Combine(project.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
 			Assert.Empty(Load(project, false, 1, 252).StartWrite().Result);
@@ -222,7 +234,7 @@ namespace Tests
 		public void InitializeClearsProgramsAndResetsParameters()
 		{
 			McsProject project = NewProject("Demo");
-			AddTextProgram(project, 1, "one", "M30\n");
+			AddJobProgram(project, 1, "one", "DispenseDot");
 			Assert.Empty(Load(project, false, 1).StartWrite().Result);
 			int no = project.DefaultParameterList.GetParameterActualNumbers().Last();
 			int[] initial = new int[32], values = new int[32];

@@ -11,7 +11,7 @@ namespace MelveNor
     /// <para>파일: Job\&lt;ProgNo&gt;.xml, 루트 EmdProgram 아래 행마다 Row 요소, 값은 "cmd,c0,c1,..." (EmdProgramRowData.ToArray 순서).</para>
     /// <para>Controller: OpenEmdProgram 후 행마다 ReadEmdProgramLine / WriteEmdProgramLine, CloseEmdProgram.
     /// 읽은 블록의 앞 AxisCount + 1 개가 [cmd, c0..]; 열린 프로그램의 행 수와 날짜는 GetEmdProgramEtc 로 읽는다.
-    /// 쓰기는 DeleteEmdProgram 후 행을 차례로 추가한다.</para>
+    /// 쓰기는 DeleteEmdProgram 후 행을 차례로 추가하고 Comment 를 쓴다.</para>
     /// </summary>
     public class EmdProgram : McsProgram
     {
@@ -356,6 +356,11 @@ namespace MelveNor
             if (result == 0)
             {
                 result = closeResult;
+            }
+            // TextProgram 과 같이 행을 쓴 후 Comment 를 쓴다.
+            if (result == 0)
+            {
+                result = mcsCommunicator.SetProgramCommentA(this.ProgNo, this.Comment);
             }
             return result;
         }

@@ -180,7 +180,7 @@ namespace LorneRel
                 {
                     gridPosition.DoDragDrop(new McsPositionDragDropItem(
                         gridPosition[0, up].Value.ToString(),
-                        gridPosition[left, up]?.Value.ToString() ?? "0"),
+                        gridPosition[left, up]?.FormattedValue.ToString() ?? "0"),
                         DragDropEffects.Copy | DragDropEffects.Move);
                 }
                 else if (up < 0 && left > 0)

@@ -308,20 +308,7 @@ namespace LorneRel
           this.gridMonitor.Rows[index].Cells[1].Value = (object) (positionViewModel?.Position ?? str);
         }
       }
-      string str1 = "mm/min";
-      if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.MmPerSec)
-        str1 = "mm/sec";
-      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.InchPerMm)
-        str1 = "inch/min";
-      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.RevPerMin)
-        str1 = "rev/min";
-      else if (this.McsCommunicator.SynthesisVelocityUnit == VelocityUnit.PulsePerSec)
-        str1 = "pulse/sec";
-      // Scales the raw velocity by the display unit: 1 divides by 10 and shows one decimal, 2
-      // divides by 100 and shows two decimals, any other value is shown raw. Example: 12345 with
-      // unit 2 and mm/min becomes "123.45mm/min", with no space before the unit.
-      string str3 = this.McsCommunicator.DispUnitVel != 1 ? (this.McsCommunicator.DispUnitVel != 2 ? this.McsCommunicator.OperationVelocity.ToString() : ((float) this.McsCommunicator.OperationVelocity / 100f).ToString("F2")) : ((float) this.McsCommunicator.OperationVelocity / 10f).ToString("F1");
-      string str4 = str3 + str1;
+      string str4 = FormControlPanel.VelocityText(this.McsCommunicator, this.McsCommunicator.OperationVelocity);
       if (!str4.Equals(this.labelVelocity.Text))
         this.labelVelocity.Text = str4;
       this.UpdateOverrideOption(this.trackBarFeedOverride, this.labelFeedOverridePercent, this._isScrollingFeedOverride, this.McsCommunicator.FeedOverride);
@@ -340,6 +327,27 @@ namespace LorneRel
         this._currentEmgImg = this.emgImgList.Images[0];
         this.toolStripButtonEmergency.Image = this._currentEmgImg;
       }
+    }
+
+    /// <summary>
+    /// The velocity label text, also used by the channel windows for a channel's velocity.
+    /// </summary>
+    public static string VelocityText(McsCommunicator communicator, int velocity)
+    {
+      string str1 = "mm/min";
+      if (communicator.SynthesisVelocityUnit == VelocityUnit.MmPerSec)
+        str1 = "mm/sec";
+      else if (communicator.SynthesisVelocityUnit == VelocityUnit.InchPerMm)
+        str1 = "inch/min";
+      else if (communicator.SynthesisVelocityUnit == VelocityUnit.RevPerMin)
+        str1 = "rev/min";
+      else if (communicator.SynthesisVelocityUnit == VelocityUnit.PulsePerSec)
+        str1 = "pulse/sec";
+      // Scales the raw velocity by the display unit: 1 divides by 10 and shows one decimal, 2
+      // divides by 100 and shows two decimals, any other value is shown raw. Example: 12345 with
+      // unit 2 and mm/min becomes "123.45mm/min", with no space before the unit.
+      string str3 = communicator.DispUnitVel != 1 ? (communicator.DispUnitVel != 2 ? velocity.ToString() : ((float) velocity / 100f).ToString("F2")) : ((float) velocity / 10f).ToString("F1");
+      return str3 + str1;
     }
 
     /// <summary>

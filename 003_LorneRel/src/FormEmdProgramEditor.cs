@@ -871,9 +871,10 @@ namespace LorneRel
             {
                 // 해당 행 살제를 프로그램 개체에도 반영한다.
                 // 현재 핸들러는 방금 삭제된 행보다, 마지막 행의 인덱스가 더 높은 경우가 있을 것임을 기억하라.
-                // The placeholder row (index Rows.Count) is no program row: Mono's grid also
-                // removes it when it rebinds, and removes every row when it is disposed.
-                for (int removedGring = 0; removedGring < e.RowCount && e.RowIndex < EmdProgram.Rows.Count; removedGring++)
+                // The placeholder row (always the grid's last) is no program row: Mono's grid also
+                // removes it when it rebinds (on handle creation, before Load fills the grid), and
+                // removes every row when it is disposed.
+                for (int removedGring = 0; removedGring < e.RowCount && e.RowIndex < metroGridProgram.RowCount; removedGring++)
                 {
                     // This runs only when the grid has shrunk to the program row count or below,
                     // as after a user delete or cut. The program then loses the same number of

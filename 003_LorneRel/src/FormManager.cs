@@ -298,7 +298,9 @@ namespace LorneRel
         {
             if(!IsFormDead(FormVerifyResult))
             {
-                FormVerifyResult.Close();
+                // Called while the read/write dialog is modal: Mono ignores Close on a form whose
+                // window is disabled, so the old result is disposed, which takes its tab away.
+                FormVerifyResult.Dispose();
             }
 
             this.FormVerifyResult = new FormVerifyResult(verifyResults);

@@ -61,25 +61,7 @@ namespace LorneRel
             ChannelView.UpdateProgramNumberText(channel.FileNumber.ToString());
             ChannelView.UpdateLineText(channel.FileStep.ToString());
 
-            // Same rule as the control panel's velocity label: DispUnitVel 1 or 2 gives one or two
-            // decimals, e.g. 12345 with 2 gives "123.45mm/min".
-            string unit = "mm/min";
-            if (McsCommunicator.SynthesisVelocityUnit == VelocityUnit.MmPerSec)
-                unit = "mm/sec";
-            else if (McsCommunicator.SynthesisVelocityUnit == VelocityUnit.InchPerMm)
-                unit = "inch/min";
-            else if (McsCommunicator.SynthesisVelocityUnit == VelocityUnit.RevPerMin)
-                unit = "rev/min";
-            else if (McsCommunicator.SynthesisVelocityUnit == VelocityUnit.PulsePerSec)
-                unit = "pulse/sec";
-
-            string velocity = channel.CommandVelocity.ToString();
-            if (McsCommunicator.DispUnitVel == 1)
-                velocity = (channel.CommandVelocity / 10f).ToString("F1");
-            else if (McsCommunicator.DispUnitVel == 2)
-                velocity = (channel.CommandVelocity / 100f).ToString("F2");
-
-            ChannelView.UpdateCommandVelocityText(velocity + unit);
+            ChannelView.UpdateCommandVelocityText(FormControlPanel.VelocityText(McsCommunicator, channel.CommandVelocity));
         }
     }
 }

@@ -287,6 +287,22 @@ namespace MetroFramework.Controls
 		public bool UseSelectable { get; set; }
 		/// <summary>Whether the style colours are used (look only).</summary>
 		public bool UseStyleColors { get; set; }
+
+		/// <summary>
+		/// Mono drops the handle of a closed dialog and, when the index was set meanwhile, shows the
+		/// new page on the next handle without hiding the old one: only the selected page stays.
+		/// </summary>
+		protected override void OnHandleCreated(System.EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			foreach (TabPage page in TabPages)
+			{
+				if (page != SelectedTab)
+				{
+					((Control)page).Visible = false;
+				}
+			}
+		}
 	}
 
 	/// <summary>A TabPage with Metro's look properties.</summary>

@@ -376,7 +376,7 @@ int mcsGetPowerStatus(int32_t *d) { NEED_OPEN; d[0] = power; return OK; }
 
 /* ======================= B. System information ======================= */
 int mcsGetFileSystem(int32_t *d) { NEED_OPEN; d[0] = 256; d[1] = 250; d[2] = CHANNELS; d[3] = AXES; return OK; }
-int mcsGetHardwareVersion(int32_t *d) { NEED_OPEN; d[0] = 0x00021E01; return OK; }   /* 2.30.1: minor = product sub type of ProductInfo.xml */
+int mcsGetHardwareVersion(int32_t *d) { NEED_OPEN; d[0] = 0x00021E07; return OK; }   /* 2.30.7: minor = product sub type of ProductInfo.xml (7: job programs) */
 int mcsGetParameterSystem(int32_t *d) { NEED_OPEN; d[0] = 800; d[1] = 200; d[2] = 100; d[3] = 0; d[4] = 800; d[5] = 1000; return OK; }
 int mcsGetComChannelSystem(int32_t *d) { NEED_OPEN; d[0] = PORTS; for (int p = 0; p < PORTS; p++) d[1 + p] = com[p][0]; return OK; }
 int mcsGetPlcTimerCounterSystem(int32_t *d) { NEED_OPEN; int v[8] = { TP, TCNT, TC, TCNT, CP, TCNT, CC, TCNT }; memcpy(d, v, sizeof v); return OK; }
@@ -456,7 +456,7 @@ static Prog *get_prog(int no) { return no >= 0 && no < NPROG && prog[no].used ? 
 static void prog_info(int no, int32_t *info, char *comment)
 {
 	Prog *p = &prog[no];
-	info[0] = no; info[1] = no; info[2] = p->status; info[3] = p->date; info[4] = (int)strlen(p->text);
+	info[0] = no; info[1] = no; info[2] = p->status; info[3] = p->date; info[4] = (int)strlen(p->text) + emd_rows[no] * (AXES + 1) * 4;
 	put_str(comment, 128, p->comment);
 }
 
@@ -480,6 +480,7 @@ static int save_prog(int no, char *text)
 	if (!p->used) p->comment[0] = 0;
 	free(p->text);
 	p->text = text; p->used = 1; p->date = oadate();
+	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
 	return OK;
 }
 
@@ -528,6 +529,7 @@ int mcsDeleteProgram(int32_t no)
 	if (!p) return E_DIR;
 	if (p->status) return E_LOGIC;
 	free(p->text); memset(p, 0, sizeof *p);
+	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
 	return OK;
 }
 int mcsSetProgramCommentA(int32_t no, char *comment, int32_t len)
@@ -568,7 +570,16 @@ int mcsInitProgram(void)
 void mcsDeleteCharArr(void *p) { if (p) free((char *)p - 4); }
 
 /* ======================= F. EMD programs (rows of cmd + one value per axis) ======================= */
-int mcsOpenEmdProgram(int32_t no) { NEED_OPEN; if (no < 0 || no >= NPROG) return E_PARAM; emd_cur = no; emd_rd = 0; return OK; }
+/* A job program is a directory entry like a text program (empty text, its rows in emd[]), made when
+   it is opened: listed, commented, locked and deleted by its file number. */
+int mcsOpenEmdProgram(int32_t no)
+{
+	NEED_OPEN;
+	if (no < 0 || no >= NPROG) return E_PARAM;
+	if (!prog[no].used) { prog[no].used = 1; prog[no].text = strdup(""); prog[no].date = oadate(); }
+	emd_cur = no; emd_rd = 0;
+	return OK;
+}
 int mcsCloseEmdProgram(void) { NEED_OPEN; emd_cur = -1; return OK; }
 int mcsReadEmdProgramLine(int32_t *d, int32_t count)
 {
@@ -582,16 +593,23 @@ int mcsReadEmdProgramLine(int32_t *d, int32_t count)
 int mcsWriteEmdProgramLine(int32_t *d, int32_t count)
 {
 	NEED_OPEN;
-	if (emd_cur < 0) return E_LOGIC;
+	if (emd_cur < 0 || prog[emd_cur].status) return E_LOGIC;
 	int r = emd_rows[emd_cur]++;
 	emd[emd_cur] = realloc(emd[emd_cur], emd_rows[emd_cur] * (AXES + 1) * sizeof(int32_t));
 	memset(emd[emd_cur] + r * (AXES + 1), 0, (AXES + 1) * sizeof(int32_t));
 	memcpy(emd[emd_cur] + r * (AXES + 1), d, (count < AXES + 1 ? count : AXES + 1) * sizeof *d);
-	emd_date[emd_cur] = oadate();
+	emd_date[emd_cur] = prog[emd_cur].date = oadate();
 	return OK;
 }
 int mcsDeleteEmdProgram(int32_t no)
-{ NEED_OPEN; if (no < 0 || no >= NPROG) return E_PARAM; free(emd[no]); emd[no] = NULL; emd_rows[no] = 0; return OK; }
+{
+	NEED_OPEN;
+	if (no < 0 || no >= NPROG) return E_PARAM;
+	if (prog[no].status) return E_LOGIC;
+	free(prog[no].text); memset(&prog[no], 0, sizeof prog[no]);
+	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
+	return OK;
+}
 int mcsCheckEmdProgramIsOpen(int32_t *d) { NEED_OPEN; d[0] = emd_cur >= 0; return OK; }
 int mcsSetEmdProgramEtc(int32_t n) { NEED_OPEN; if (emd_cur < 0) return E_LOGIC; emd_etc[emd_cur] = n; return OK; }
 int mcsGetEmdProgramEtc(int32_t *d)
@@ -668,7 +686,7 @@ int mcsStartAutoOperation(int32_t ch)
 	if (ch < 0 || ch > CHANNELS) return E_PARAM;                  /* channel number 1..n, 0 = the first */
 	if (run_state == 2) { run_state = 1; advance(); return OK; }   /* resume */
 	if (run_state == 1) return OK;
-	const char *text = mode == 5 ? mdi : (get_prog(op_prog) ? prog[op_prog].text : emd_text(op_prog));
+	const char *text = mode == 5 ? mdi : (emd_text(op_prog) ?: (get_prog(op_prog) ? prog[op_prog].text : NULL));
 	if (!text) return E_DIR;
 	free(run_text); run_pos = run_text = strdup(text); run_line = 0; run_prog = mode == 5 ? 0 : op_prog; run_ch = ch ? ch - 1 : 0; run_state = 1;
 	advance();
