@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using LorneRel;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -23,8 +23,7 @@ namespace Tests
 		public GraphTests()
 		{
 			Directory.CreateDirectory(dir);
-			comm.StartCommunication();
-			WaitFor(() => comm.Connection == McsComStatus.Connected);
+			Connect(comm);
 			comm.ResetOperation(0);
 			int[] overrides = { 100, 100 };
 			comm.SetOverride(out overrides[0]);
@@ -34,17 +33,6 @@ namespace Tests
 		{
 			comm.StopCommunication();
 			Directory.Delete(dir, true);
-		}
-
-		static void WaitFor(Func<bool> condition, Action poll = null, int timeout = 10000)
-		{
-			var watch = Stopwatch.StartNew();
-			while (!condition())
-			{
-				Assert.True(watch.ElapsedMilliseconds < timeout, "timed out");
-				poll?.Invoke();
-				Thread.Sleep(20);
-			}
 		}
 
 		class GraphView : IMcsGraphView

@@ -1,14 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using LorneRel;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -19,33 +18,19 @@ namespace Tests
 	/// </summary>
 	public class OperationTests : IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 		readonly McsCommunicator comm = new McsCommunicator();
 		readonly McsDataModel model;
 
 		public OperationTests()
 		{
 			model = new McsDataModel(comm);
-			comm.StartCommunication();
-			WaitFor(() => comm.Connection == McsComStatus.Connected);
+			Connect(comm);
 			comm.ResetOperation(0);
 			int[] overrides = { 100, 100 };
 			comm.SetOverride(out overrides[0]);
 		}
 
 		public void Dispose() => comm.StopCommunication();
-
-		static void WaitFor(Func<bool> condition, Action poll = null)
-		{
-			var watch = Stopwatch.StartNew();
-			while (!condition())
-			{
-				Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-				poll?.Invoke();
-				Application.DoEvents();
-				Thread.Sleep(20);
-			}
-		}
 
 		/// <summary>The command positions read after the moves settle.</summary>
 		int[] Positions()
@@ -60,9 +45,6 @@ namespace Tests
 			}, () => { model.UpdatePosition(); Thread.Sleep(100); });
 			return last;
 		}
-
-		static object Member(object o, string name) =>
-			o.GetType().GetField(name, Any)?.GetValue(o) ?? o.GetType().GetProperty(name, Any).GetValue(o);
 
 		class PositionView : IMcsPositionView { public void SetDataBinding() { } }
 
@@ -123,7 +105,7 @@ namespace Tests
 				status.StepNegative[2] = z >= 0;
 				((ToolStripComboBox)Member(panel, "toolStripComboBoxStepDistance")).Text = "5000";
 
-				panel.GetType().GetMethod("toolStripButtonStepModeStart_Click", Any).Invoke(panel, new object[] { null, EventArgs.Empty });
+				Click(panel, "toolStripButtonStepModeStart_Click");
 
 				WaitFor(() => Positions()[2] != z);
 				Assert.Equal(z < 0 ? z + 5000 : z - 5000, Positions()[2]);

@@ -1,13 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using EMotionMcsProjectWizard;
 using LorneRel;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -15,30 +14,8 @@ namespace Tests
 	/// The parameter windows (issue 10) on a project made by McsProject from the shipped data: the
 	/// calls each window makes on open, save, save as and open-file.
 	/// </summary>
-	public class ParameterWindowTests : IDisposable
+	public class ParameterWindowTests : DemoProjectTests
 	{
-		private const string Device = "McsDevice0";
-		private readonly string _root = Path.Combine(Path.GetTempPath(), "ParameterWindowTests-" + Guid.NewGuid().ToString("N"));
-		private readonly McsCommunicator _communicator = new McsCommunicator();
-		private readonly McsProject _project;
-
-		public ParameterWindowTests()
-		{
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			Directory.CreateDirectory(_root);
-			_project = new McsProject(_communicator) { OriginConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel") };
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
-			var product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
-			Assert.True(_project.McsSubProductToDeviceInfo(product, out var info));
-			Assert.Equal(0, _project.CreateProject(_root, "Demo", Device, product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
-		}
-
-		public void Dispose()
-		{
-			_project.CloseProject();
-			Directory.Delete(_root, true);
-		}
-
 		[Fact]
 		public void DefaultParameterEditedAndSavedIsReadBackOnReopen()
 		{
@@ -118,10 +95,10 @@ namespace Tests
 				using (var editor = new FormEditExtendedParameterCell(list, info))
 				{
 					Assert.Equal(1000, editor.Data);
-					var editors = (System.Collections.Generic.List<Control>)typeof(FormEditExtendedParameterCell).GetField("_itemEditors", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(editor);
+					var editors = (System.Collections.Generic.List<Control>)Member(editor, "_itemEditors");
 					((ComboBox)editors[1]).SelectedItem = "Normal close";
 					((NumericUpDown)editors[2]).Value = 25;
-					typeof(FormEditExtendedParameterCell).GetMethod("buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(editor, new object[] { null, EventArgs.Empty });
+					Click(editor, "buttonOk_Click");
 					Assert.Equal(2510, editor.Data);
 				}
 			}
@@ -134,7 +111,7 @@ namespace Tests
 			{
 				foreach (var (field, text) in new[] { ("textBoxIntWatchDog", "25"), ("textBoxScanWatchDog", "150") })
 				{
-					((Control)typeof(FormPlcParameter).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window)).Text = text;
+					((Control)Member(window, field)).Text = text;
 				}
 				window.WriteParametersToProject();
 			}

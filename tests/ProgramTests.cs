@@ -1,13 +1,12 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using EMotionMcsProjectWizard;
 using LorneRel;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -15,36 +14,8 @@ namespace Tests
 	/// Programs (issue 9) through the classes the program explorer and the editors call, on a
 	/// project made by McsProject from the shipped data (its product makes job programs).
 	/// </summary>
-	public class ProgramTests : IDisposable
+	public class ProgramTests : DemoProjectTests
 	{
-		private const string Device = "McsDevice0";
-		private readonly string _root = Path.Combine(Path.GetTempPath(), "ProgramTests-" + Guid.NewGuid().ToString("N"));
-		private readonly McsCommunicator _communicator = new McsCommunicator();
-		private readonly McsProject _project;
-
-		public ProgramTests()
-		{
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			Directory.CreateDirectory(_root);
-			_project = new McsProject(_communicator) { OriginConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel") };
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
-			var product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
-			Assert.True(_project.McsSubProductToDeviceInfo(product, out var info));
-			Assert.Equal(0, _project.CreateProject(_root, "Demo", Device, product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
-		}
-
-		public void Dispose()
-		{
-			_project.CloseProject();
-			Directory.Delete(_root, true);
-		}
-
-		private static object Field(object owner, string name) =>
-			owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-
-		private static void Call(object owner, string name, params object[] args) =>
-			owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
-
 		private (int No, string Comment)[] ListInfo() =>
 			XDocument.Load(Path.Combine(_project.ProgramWorkSpacePath, "ProgramListInfo.xml")).Root
 				.Descendants().Where(x => x.Name.LocalName == "Program")
@@ -145,16 +116,16 @@ namespace Tests
 			using (var editor = new FormTextEditor(_project, 252, true))
 			using (var search = new FormSearchText(_project))
 			{
-				var text = (RichTextBox)Field(editor, "textBoxProgram");
+				var text = (RichTextBox)Member(editor, "textBoxProgram");
 				text.Text = "LD X1\nOUT Y1\nLD X1";
 				search.Search_Next += (EventHandler<FormSearchText.TextSelectedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<FormSearchText.TextSelectedEventArgs>), editor, "Search_Next");
 				search.Replace_Next += (EventHandler<FormSearchText.TextChangeEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<FormSearchText.TextChangeEventArgs>), editor, "Replace_Next");
-				((TextBox)Field(search, "textBoxFind")).Text = "y1";
-				((TextBox)Field(search, "textBoxReplace")).Text = "y5";
+				((TextBox)Member(search, "textBoxFind")).Text = "y1";
+				((TextBox)Member(search, "textBoxReplace")).Text = "y5";
 
-				Call(search, "buttonNext_Click", null, EventArgs.Empty);
+				Click(search, "buttonNext_Click");
 				Assert.Equal("Y1", text.SelectedText);
-				Call(search, "buttonReplace_Click", null, EventArgs.Empty);
+				Click(search, "buttonReplace_Click");
 				Assert.Equal("LD X1\nOUT Y5\nLD X1", text.Text);
 			}
 		}

@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using EMotionMcsProjectWizard;
 using LorneRel;
 using LorneRel.Controls;
 using WeifenLuo.WinFormsUI.Docking;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -17,16 +17,13 @@ namespace Tests
 	/// </summary>
 	public class ProjectUiTests : IDisposable
 	{
-		private const string Device = "McsDevice0";
-		private readonly string _root = Path.Combine(Path.GetTempPath(), "ProjectUiTests-" + Guid.NewGuid().ToString("N"));
+		private readonly string _root = NewRoot("ProjectUiTests");
 		private readonly McsProject _project;
 		private EMotionMcsSubProduct _product;
 
 		public ProjectUiTests()
 		{
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			Directory.CreateDirectory(_root);
-			_project = new McsProject(new MelveNor.McsCommunicator()) { OriginConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel") };
+			_project = NewProject(new MelveNor.McsCommunicator());
 		}
 
 		public void Dispose()
@@ -40,10 +37,7 @@ namespace Tests
 		/// </summary>
 		private string Create(string name)
 		{
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
-			_product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
-			Assert.True(_project.McsSubProductToDeviceInfo(_product, out var info));
-			Assert.Equal(0, _project.CreateProject(_root, name, Device, _product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
+			_product = ShippedProject.Create(_project, _root, name);
 			return Path.Combine(_root, name);
 		}
 
@@ -61,9 +55,9 @@ namespace Tests
 			{
 				foreach (var (field, text) in new[] { ("textBoxId", id), ("textBoxPassword", password), ("textBoxConfirm", password) })
 				{
-					((Control)typeof(FormCreateAccount).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text = text;
+					((Control)Member(form, field)).Text = text;
 				}
-				typeof(FormCreateAccount).GetMethod("buttonOk_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+				Click(form, "buttonOk_Click");
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				_project.ProjectWizard.McsAccount = form.Account;
 				return form.Account;
@@ -207,11 +201,10 @@ namespace Tests
 			var history = _project.ProjectWizard.GetProjectHistory();
 			Assert.Contains(history.ProjectHistoryList, x => x.path == path);
 
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
+			var products = Products();
 			using (var wizard = new FormProjectWizard(_project, products, new ProductHistory(_project.ProjectWizard.EmotionProduct)))
 			{
-				typeof(FormProjectWizard).GetMethod("TabOpenProject_DeleteProjectClicked", BindingFlags.NonPublic | BindingFlags.Instance)
-					.Invoke(wizard, new object[] { null, new McsProjectEventArgs("Demo", path) });
+				Call(wizard, "TabOpenProject_DeleteProjectClicked", null, new McsProjectEventArgs("Demo", path));
 			}
 
 			Assert.DoesNotContain(history.ProjectHistoryList, x => x.path == path);

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
-using EMotionMcsProjectWizard;
 using LorneRel;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 using static LorneRel.ControllerReadWrite;
 
 namespace Tests
@@ -19,22 +17,13 @@ namespace Tests
 	/// </summary>
 	public class TransferTests : IDisposable
 	{
-		private const string Device = "McsDevice0";
-		private readonly string _root = Path.Combine(Path.GetTempPath(), "TransferTests-" + Guid.NewGuid().ToString("N"));
+		private readonly string _root = NewRoot("TransferTests");
 		private readonly McsCommunicator _communicator = new McsCommunicator();
 		private readonly List<McsProject> _projects = new List<McsProject>();
 
 		public TransferTests()
 		{
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			Directory.CreateDirectory(_root);
-			_communicator.StartCommunication();
-			var watch = Stopwatch.StartNew();
-			while (_communicator.Connection != McsComStatus.CONNECTED)
-			{
-				Assert.True(watch.ElapsedMilliseconds < 10000, "not connected");
-				Thread.Sleep(20);
-			}
+			Connect(_communicator);
 			// The stand-in keeps its memory for the whole test run.
 			Assert.Equal(0, _communicator.InitProgram());
 			Assert.Equal(0, _communicator.SetLockPasswordEx(0, 0));
@@ -58,11 +47,8 @@ namespace Tests
 		/// </summary>
 		private McsProject NewProject(string name)
 		{
-			var project = new McsProject(_communicator) { OriginConfigPath = Path.Combine(Environment.CurrentDirectory, "Config", "LorneRel") };
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
-			var product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
-			Assert.True(project.McsSubProductToDeviceInfo(product, out var info));
-			Assert.Equal(0, project.CreateProject(_root, name, Device, product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
+			var project = ShippedProject.NewProject(_communicator);
+			Create(project, _root, name);
 			_projects.Add(project);
 			return project;
 		}

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using LorneRel;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -19,7 +20,6 @@ namespace Tests
 	/// </summary>
 	public class VariableTests : IDisposable
 	{
-		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
 		readonly string dir = Path.Combine(Path.GetTempPath(), "VariableTests_" + Guid.NewGuid().ToString("N"));
 		readonly McsCommunicator comm = new McsCommunicator();
 		readonly List<Form> forms = new List<Form>();
@@ -27,8 +27,7 @@ namespace Tests
 		public VariableTests()
 		{
 			Directory.CreateDirectory(dir);
-			comm.StartCommunication();
-			Pump(() => comm.Connection == McsComStatus.CONNECTED);
+			Connect(comm);
 		}
 
 		public void Dispose()
@@ -37,33 +36,6 @@ namespace Tests
 			comm.StopCommunication();
 			Directory.Delete(dir, true);
 		}
-
-		static object Member(object o, string name)
-		{
-			for (var t = o.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(name, Any);
-				if (f != null) return f.GetValue(o);
-				var p = t.GetProperty(name, Any);
-				if (p != null) return p.GetValue(o);
-			}
-			throw new MissingMemberException(name);
-		}
-
-		static void Set(object o, string name, object value)
-		{
-			for (var t = o.GetType(); t != null; t = t.BaseType)
-			{
-				var f = t.GetField(name, Any);
-				if (f != null) { f.SetValue(o, value); return; }
-				var p = t.GetProperty(name, Any);
-				if (p != null) { p.SetValue(o, value); return; }
-			}
-			throw new MissingMemberException(name);
-		}
-
-		static void Click(object form, string handler) =>
-			form.GetType().GetMethod(handler, Any).Invoke(form, new object[] { null, EventArgs.Empty });
 
 		/// <summary>Pumps messages until done holds, closing the message boxes the windows show and returning their texts.</summary>
 		static List<string> Pump(Func<bool> done)
