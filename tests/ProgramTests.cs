@@ -107,6 +107,36 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Teach position fills the current row's own cells (one per axis) with the controller's
+		/// positions, as dragging them from the control panel does.
+		/// </summary>
+		[Fact]
+		public void TeachPositionFillsTheRowsAxisCells()
+		{
+			Connect(_communicator);
+			try
+			{
+				_project.ProgramList.AddProgram(1, "job");
+				using (var editor = new FormEmdProgramEditor(_project, _communicator, 1, _project.ProgramList.AxisCount))
+				{
+					editor.Show();
+					Assert.True(editor.InsertRow("LineEndPoint"));
+					var grid = (DataGridView)Member(editor, "metroGridProgram");
+					grid.CurrentCell = grid[1, 0];
+					Click(editor, "teachingAbsToolStripMenuItem_Click");
+
+					int[] positions = new int[32];
+					Assert.Equal(0, _communicator.GetPosition(out positions[0]));
+					Assert.Equal(positions.Take(4).Select(x => (x / 1000.0).ToString("0.000")), editor.EmdProgram.Rows[0].Cells.Select(x => x.Text));
+				}
+			}
+			finally
+			{
+				_communicator.StopCommunication();
+			}
+		}
+
+		/// <summary>
 		/// FormSearchText raises Next and Replace with the typed texts; FormTextEditor's handlers
 		/// select the match and replace it in the program text.
 		/// </summary>

@@ -38,10 +38,10 @@ namespace Tests
 		internal static EMotionMcsProducts Products() =>
 			EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
 
-		/// <summary>The start wizard's Create: the first shipped product, the default interface.</summary>
-		internal static EMotionMcsSubProduct Create(McsProject project, string root, string name)
+		/// <summary>The start wizard's Create: the shipped sub-product id (1: job programs, 2: text programs), the default interface.</summary>
+		internal static EMotionMcsSubProduct Create(McsProject project, string root, string name, int id = 1)
 		{
-			var product = Products().MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First();
+			var product = Products().MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().First(x => x.Id == id);
 			Assert.True(project.McsSubProductToDeviceInfo(product, out var info));
 			Assert.Equal(0, project.CreateProject(root, name, Device, product, info, ValmeVan.ValmeVan.GetDefaultDeviceInterface()));
 			return product;

@@ -43,12 +43,12 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// A project of the shipped product: its device names Job.rtx, so its programs are job programs.
+		/// A project of the shipped sub-product: 1 names Job.rtx (job programs), 2 no file (text programs).
 		/// </summary>
-		private McsProject NewProject(string name)
+		private McsProject NewProject(string name, int product = 1)
 		{
 			var project = ShippedProject.NewProject(_communicator);
-			Create(project, _root, name);
+			Create(project, _root, name, product);
 			_projects.Add(project);
 			return project;
 		}
@@ -157,6 +157,31 @@ namespace Tests
 			var results = Verify(second, 1, 2, 252);
 			Assert.Equal(3 + second.DefaultParameterList.GetParameterActualNumbers().Length, results.Count);
 			Assert.All(results, x => Assert.Equal(ExtraString.Match, x.ResultText));
+		}
+
+		/// <summary>
+		/// The text-program product: the explorer's New and the text editor's Ctrl+S, then Write;
+		/// a second such project reads the program back.
+		/// </summary>
+		[Fact]
+		public void TextProgramProjectWritesAndReadsBackItsProgram()
+		{
+			McsProject first = NewProject("First", 2);
+			Assert.Equal(McsProgramType.Mc, first.ProgramList.ProgramType);
+			first.ProgramList.AddProgram(5, "square");
+			first.ProgramList.WriteProgramListInfo();
+			using (var editor = new FormTextEditor(first, 5))
+			{
+				((System.Windows.Forms.RichTextBox)Member(editor, "textBoxProgram")).Text = "G0 X10 Y0\nX10 Y10\nX0 Y0\n";
+				Call(editor, "ProcessCmdKey", new System.Windows.Forms.Message(), System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.S);
+			}
+			Assert.Empty(Load(first, false, 5).StartWrite().Result);
+
+			McsProject second = NewProject("Second", 2);
+			Assert.Empty(Load(second, false, 5).StartRead().Result);
+			Assert.Equal(0, second.ReadProgramListInfo());
+			Assert.Equal("SQUARE", second.ProgramList[5].Comment);
+			Assert.Equal("G0 X10 Y0\nX10 Y10\nX0 Y0\n", File.ReadAllText(Path.Combine(second.McProgramWorkspacePath, "5.txt")));
 		}
 
 		[Fact]

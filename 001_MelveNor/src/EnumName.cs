@@ -33,6 +33,8 @@ namespace MelveNor
         MCS_COM_TYPE_TCPIP,
         /// <summary>EtherNet Udp  통신</summary>
         MCS_COM_TYPE_UDP,
+        /// <summary>CANopen 통신</summary>
+        CANOpen,
         Serial = MCS_COM_TYPE_SERIAL, Ethernet = MCS_COM_TYPE_UDP, Network = MCS_COM_TYPE_UDP,
     }
 

@@ -180,7 +180,7 @@ namespace MelveNor
                                 DateTime msTime = DateTime.ParseExact(line.Substring(1, msTimeEndPos - 1), "yyyy-MM-dd HH:mm:ss:fff", null, DateTimeStyles.None);
                                 mcsLogItem.Date = msTime;
 
-                                int objEndPos = line.LastIndexOf(']') + 1;
+                                int objEndPos = line.IndexOf(']', msTimeEndPos + 1) + 1;
                                 int objPos = line.IndexOf(':', objEndPos);
                                 mcsLogItem.Object = line.Substring(objEndPos, objPos - objEndPos);
 

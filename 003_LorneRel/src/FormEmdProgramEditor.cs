@@ -248,7 +248,9 @@ namespace LorneRel
 
             // 프로그램을 읽는다.
             m_program.ReadProgram(filePath, fileName, false);
-
+            // The editor shows the program read, as its own Open does.
+            EmdProgram = (MelveNor.EmdProgram)m_program;
+            this.InsertGridRows();
             this.metroGridProgram.Invalidate();
 
         }
@@ -1011,9 +1013,9 @@ namespace LorneRel
         {
             if (rowIndex >= 0)
             {
-                // Positions fill the argument columns from column 1 onward and stop at the last
-                // column or the last item, whichever comes first.
-                for (int colIndex = 0; colIndex < metroGridProgram.ColumnCount - 1 && colIndex < dragDropItems.Length; colIndex++)
+                // Positions fill the argument columns from column 1 onward and stop at the row's
+                // last cell (one per axis) or the last item, whichever comes first.
+                for (int colIndex = 0; colIndex < EmdProgram.AxisCount && colIndex < dragDropItems.Length; colIndex++)
                 {
                     metroGridProgram[colIndex + 1, rowIndex].Value = dragDropItems[colIndex].Data;
                 }

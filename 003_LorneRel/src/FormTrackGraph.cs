@@ -355,11 +355,11 @@ namespace LorneRel
                     ComboBox comboBox = control as ComboBox;
 
                     int index;
-                    // A stored index only applies if the list already has that many items.
+                    // A stored index only applies if it is a valid index of the list.
                     // Otherwise it is logged and the current selection stays.
                     if (int.TryParse(element.Value, out index))
                     {
-                        if (comboBox.Items.Count > index)
+                        if (comboBox.Items.Count > index && index >= 0)
                         {
                             comboBox.SelectedIndex = index;
                         }

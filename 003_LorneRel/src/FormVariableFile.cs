@@ -460,12 +460,14 @@ namespace LorneRel
                                         if (int.TryParse(arrSubStr[1], out arrAddress) == false)
                                         {
                                             OperationThreadExitFlag = true;
+                                            result = -1;
                                             break;
                                         }
                                         MinAddress = arrAddress;
                                         if (int.TryParse(arrSubStr[3], out arrAddress) == false)
                                         {
                                             OperationThreadExitFlag = true;
+                                            result = -1;
                                             break;
                                         }
                                         totalCount = arrAddress;
@@ -473,6 +475,7 @@ namespace LorneRel
                                         if (int.TryParse(arrSubStr[5], out arrAddress) == false)
                                         {
                                             OperationThreadExitFlag = true;
+                                            result = -1;
                                             break;
                                         }
                                         loopCount = arrAddress;
@@ -487,6 +490,7 @@ namespace LorneRel
                                         if (int.TryParse(arrSubStr[0], out arrAddress) == false)
                                         {
                                             OperationThreadExitFlag = true;
+                                            result = -1;
                                             break;
                                         }
                                         arrCount = arrAddress;

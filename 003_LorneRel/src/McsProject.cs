@@ -976,6 +976,9 @@ namespace LorneRel
                     McsCommunicator.Interval = DeviceInterface.ethernetComInterval;
                     McsCommunicator.TimeOut = (uint)DeviceInterface.ethernetRecvTimeout;
                     break;
+                case (int)EMotionProjectManager.InterfaceType.Can:
+                    McsCommunicator.ComType = MelveNor.McsComType.CANOpen;
+                    break;
             }
 
             McsCommunicator.ComPortNo = (ushort)DeviceInterface.serialComPort;
