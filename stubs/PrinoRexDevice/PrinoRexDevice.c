@@ -1,6 +1,6 @@
 /*
  * Stand-in for PrinoRexDevice.dll, the communication library of the MCS motion controller
- * (147 cdecl entry points, declared in 001_MelveNor/src/McsProtocol.cs).
+ * (the cdecl entry points declared in 001_MelveNor/src/McsProtocol.cs that the program calls).
  *
  * The controller is kept in memory: a device with 4 axes (X Y Z U, 1 unit = 0.001 mm), 2 channels
  * and 2 com ports. What a job writes reads back (parameters, strings, PLC tables, programs, points,
@@ -11,7 +11,7 @@
  * 21 (-) with the axis number as alarm info, a history entry and the axis I/O limit bit; reset
  * clears the alarm and the bit. No socket is opened: the IP address, port and serial port are ignored.
  * Calls made before mcsInitBy* or after mcsDestroy return MCS_PRTC_ERROR_INIT_NOT (-2).
- * Strings arrive as UTF-8 (Mono's "Ansi"), W variants as UTF-16.
+ * Strings arrive as UTF-8 (Mono's "Ansi").
  */
 #include <stdint.h>
 #include <stdio.h>
@@ -26,7 +26,6 @@
 #define E_INIT_NOT  -2
 #define E_PARAM     -10
 #define E_LOGIC     -11
-#define E_OVERFLOW  -12
 #define E_DIR       -101
 
 #define AXES     4
@@ -72,7 +71,7 @@ static int32_t *mapref(Map *m, uint32_t k, int create)
 static int32_t mapget(Map *m, uint32_t k) { int32_t *p = mapref(m, k, 0); return p ? *p : 0; }
 
 /* ---- state ---- */
-static int ready, opened, power, try_send = 3, timeout = 1500;
+static int ready, opened, power;
 static FILE *logfile;
 
 static int32_t par[NPARAM][32];
@@ -80,14 +79,13 @@ static char *spar[NPARAM];
 static int32_t plc_ch[8][32], wdog[2] = { 10, 100 }, plc_on, x_hw;
 typedef struct { int read, enable, node, len, protocol, ip, port, eth; char target[128], internal[128]; } MTable;
 static MTable mtab[8][64][2];
-static char mtabp[8][64][2][8][64];
 
 typedef struct { int used, status, date; char *text; char comment[129]; } Prog;
 static Prog prog[NPROG];
-static int32_t *emd[NPROG]; static int emd_rows[NPROG], emd_etc[NPROG], emd_date[NPROG], emd_cur = -1, emd_rd;
+static int32_t *emd[NPROG]; static int emd_rows[NPROG], emd_date[NPROG], emd_cur = -1, emd_rd;
 static char *mdi;
 
-static int mode, options, op_prog, ovr[2] = { 100, 100 }, mpg_port = 100, mpg_mul = 1;
+static int mode, options, op_prog, ovr[2] = { 100, 100 };
 static int alarm_no, alarm_info, hist[10], limit_hit[AXES];
 static int16_t X[X_N], Y[Y_N], I[I_N], Q[Q_N], F[F_N], T[T_N], C[C_N], M[M_N], D[D_N];
 static double L[L_N]; static int32_t E[E_N];
@@ -282,23 +280,6 @@ static size_t u8to16(const char *s, uint16_t *out)
 	return n;
 }
 
-static char *u16to8(const uint16_t *s, int len)
-{
-	if (!s) return strdup("");
-	if (len < 0) for (len = 0; s[len]; len++) ;
-	char *o = malloc(len * 3 + 1), *q = o;
-	for (int i = 0; i < len && s[i]; i++) {
-		uint32_t c = s[i];
-		if (c >= 0xD800 && c < 0xDC00 && i + 1 < len) c = 0x10000 + ((c - 0xD800) << 10) + (s[++i] - 0xDC00);
-		if (c < 0x80) *q++ = c;
-		else if (c < 0x800) { *q++ = 0xC0 | c >> 6; *q++ = 0x80 | (c & 0x3F); }
-		else if (c < 0x10000) { *q++ = 0xE0 | c >> 12; *q++ = 0x80 | (c >> 6 & 0x3F); *q++ = 0x80 | (c & 0x3F); }
-		else { *q++ = 0xF0 | c >> 18; *q++ = 0x80 | (c >> 12 & 0x3F); *q++ = 0x80 | (c >> 6 & 0x3F); *q++ = 0x80 | (c & 0x3F); }
-	}
-	*q = 0;
-	return o;
-}
-
 /* copies at most size bytes of s into buf and ends it (the marshaller gives capacity + 1 bytes) */
 static void put_str(char *buf, int size, const char *s)
 {
@@ -306,16 +287,6 @@ static void put_str(char *buf, int size, const char *s)
 	size_t n = strlen(s ? s : "");
 	if (n > (size_t)size) n = size;
 	memcpy(buf, s ? s : "", n); buf[n] = 0;
-}
-
-static void put_str16(uint16_t *buf, int size, const char *s)
-{
-	if (!buf || size <= 0) return;
-	uint16_t *w = malloc((u8to16(s ? s : "", NULL) + 1) * 2);
-	size_t n = u8to16(s ? s : "", w);
-	if (n > (size_t)size - 1) n = size - 1;
-	memcpy(buf, w, n * 2); buf[n] = 0;
-	free(w);
 }
 
 /* ======================= A. Session ======================= */
@@ -364,12 +335,8 @@ int mcsDestroy(void)
 	return OK;
 }
 
-uint8_t mcsIsLoggable(void) { return logfile != NULL; }
-int mcsSetLoggable(uint8_t use, char *logPath) { NEED_OPEN; open_log(use, logPath, "Log"); return OK; }
-int mcsGetTrySendCount(void) { NEED_OPEN; return try_send; }
-int mcsSetTrySendCount(uint32_t n) { NEED_OPEN; try_send = (int)n; return OK; }
-int mcsGetTimeoutToReply(void) { NEED_OPEN; return timeout; }
-int mcsSetTimeoutToReply(uint32_t t) { NEED_OPEN; timeout = (int)t; return OK; }
+int mcsSetTrySendCount(uint32_t n) { NEED_OPEN; return OK; }
+int mcsSetTimeoutToReply(uint32_t t) { NEED_OPEN; return OK; }
 int mcsGetApiVersion(void) { return 0x00010200; }
 int mcsSetPowerStatus(void) { NEED_OPEN; power = 1; return OK; }
 int mcsGetPowerStatus(int32_t *d) { NEED_OPEN; d[0] = power; return OK; }
@@ -395,12 +362,8 @@ int mcsWriteParameters(uint32_t p, int32_t *d)
 { NEED_OPEN; if (p >= NPARAM) return E_PARAM; memcpy(par[p], d, 32 * sizeof *d); return OK; }
 int mcsReadStringParametersA(uint32_t p, char *buf, int32_t size)
 { NEED_OPEN; if (p >= NPARAM) return E_PARAM; put_str(buf, size, spar[p]); return OK; }
-int mcsReadStringParametersW(uint32_t p, uint16_t *buf, int32_t size)
-{ NEED_OPEN; if (p >= NPARAM) return E_PARAM; put_str16(buf, size, spar[p]); return OK; }
 int mcsWriteStringParametersA(uint32_t p, char *s, int32_t len)
 { NEED_OPEN; if (p >= NPARAM) return E_PARAM; free(spar[p]); spar[p] = strdup(s ? s : ""); return OK; }
-int mcsWriteStringParametersW(uint32_t p, uint16_t *s, int32_t len)
-{ NEED_OPEN; if (p >= NPARAM) return E_PARAM; free(spar[p]); spar[p] = u16to8(s, len); return OK; }
 int mcsFlushFlashMemory(void) { NEED_OPEN; return OK; }
 
 /* ======================= D. PLC communication ======================= */
@@ -413,20 +376,6 @@ int mcsGetPlcComChannel(int32_t *d, uint8_t multi, int32_t port)
 int mcsSetPlcComChannel(int32_t *d, uint8_t multi, int32_t port)
 { NEED_OPEN; if (port < 0 || port >= 8) return E_PARAM; memcpy(plc_ch[port], d, sizeof plc_ch[port]); return OK; }
 
-int mcsGetPlcMasterTableP(int32_t t, char **s, uint8_t multi, int32_t port, uint8_t eth)
-{
-	NEED_OPEN;
-	if (t < 0 || t >= 64 || port < 0 || port >= 8) return E_PARAM;
-	for (int i = 0; i < 8; i++) if (s[i]) put_str(s[i], 63, mtabp[port][t][!!eth][i]);
-	return OK;
-}
-int mcsSetPlcMasterTableP(int32_t t, char **s, uint8_t multi, int32_t port, uint8_t eth)
-{
-	NEED_OPEN;
-	if (t < 0 || t >= 64 || port < 0 || port >= 8) return E_PARAM;
-	for (int i = 0; i < 8; i++) put_str(mtabp[port][t][!!eth][i], 63, s[i]);
-	return OK;
-}
 int mcsGetPlcMasterTable2(int32_t t, uint8_t *read, uint8_t *enable, int32_t *node, int32_t *len, char *target, char *internal,
 	int32_t port, uint8_t multi, uint8_t eth, int32_t *protocol, int32_t *ip, int32_t *ipport, int32_t *ethType)
 {
@@ -497,30 +446,7 @@ int mcsLoadProgram(int32_t no, void **bstr)
 	*bstr = b + 4;
 	return OK;
 }
-int mcsLoadProgramA(int32_t no, char *buf, int32_t size, int32_t *progSize)
-{
-	NEED_OPEN;
-	Prog *p = get_prog(no);
-	if (!p) return E_DIR;
-	*progSize = (int)strlen(p->text) + 1;
-	if (*progSize > size) return E_OVERFLOW;
-	put_str(buf, size, p->text);
-	return OK;
-}
-int mcsLoadProgramW(int32_t no, uint16_t *buf, int32_t size, int32_t *progSize)
-{
-	NEED_OPEN;
-	Prog *p = get_prog(no);
-	if (!p) return E_DIR;
-	*progSize = (int)u8to16(p->text, NULL) + 1;
-	if (*progSize > size) return E_OVERFLOW;
-	put_str16(buf, size, p->text);
-	return OK;
-}
-uint8_t mcsCheckLoadingProgram(void) { return 0; }
-uint8_t mcsCheckSavingProgram(void) { return 0; }
 int mcsSaveProgramA(int32_t no, char *text, int32_t len) { NEED_OPEN; return save_prog(no, strdup(text ? text : "")); }
-int mcsSaveProgramW(int32_t no, uint16_t *text, int32_t len) { NEED_OPEN; return save_prog(no, u16to8(text, len)); }
 int mcsCompilePlcProgram(int32_t no) { NEED_OPEN; return get_prog(no) ? OK : E_DIR; }
 int mcsDeleteProgram(int32_t no)
 {
@@ -534,14 +460,6 @@ int mcsDeleteProgram(int32_t no)
 }
 int mcsSetProgramCommentA(int32_t no, char *comment, int32_t len)
 { NEED_OPEN; Prog *p = get_prog(no); if (!p) return E_DIR; put_str(p->comment, 128, comment); return OK; }
-int mcsSetProgramCommentW(int32_t no, uint16_t *comment, int32_t len)
-{
-	NEED_OPEN;
-	Prog *p = get_prog(no);
-	if (!p) return E_DIR;
-	char *s = u16to8(comment, len); put_str(p->comment, 128, s); free(s);
-	return OK;
-}
 int mcsCopyProgram(int32_t src, int32_t dst)
 {
 	NEED_OPEN;
@@ -552,14 +470,6 @@ int mcsCopyProgram(int32_t src, int32_t dst)
 	if (r == OK) strcpy(prog[dst].comment, comment);
 	return r;
 }
-int mcsChangeProgramNumber(int32_t src, int32_t dst)
-{
-	NEED_OPEN;
-	if (!get_prog(src)) return E_DIR;
-	if (dst < 0 || dst >= NPROG || prog[dst].used) return E_PARAM;
-	prog[dst] = prog[src]; memset(&prog[src], 0, sizeof prog[src]);
-	return OK;
-}
 int mcsInitProgram(void)
 {
 	NEED_OPEN;
@@ -567,7 +477,6 @@ int mcsInitProgram(void)
 	memset(prog, 0, sizeof prog);
 	return OK;
 }
-void mcsDeleteCharArr(void *p) { if (p) free((char *)p - 4); }
 
 /* ======================= F. EMD programs (rows of cmd + one value per axis) ======================= */
 /* A job program is a directory entry like a text program (empty text, its rows in emd[]), made when
@@ -610,10 +519,8 @@ int mcsDeleteEmdProgram(int32_t no)
 	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
 	return OK;
 }
-int mcsCheckEmdProgramIsOpen(int32_t *d) { NEED_OPEN; d[0] = emd_cur >= 0; return OK; }
-int mcsSetEmdProgramEtc(int32_t n) { NEED_OPEN; if (emd_cur < 0) return E_LOGIC; emd_etc[emd_cur] = n; return OK; }
 int mcsGetEmdProgramEtc(int32_t *d)
-{ NEED_OPEN; if (emd_cur < 0) return E_LOGIC; memset(d, 0, 9 * sizeof *d); d[0] = emd_rows[emd_cur]; d[1] = emd_date[emd_cur]; d[2] = emd_etc[emd_cur]; return OK; }
+{ NEED_OPEN; if (emd_cur < 0) return E_LOGIC; memset(d, 0, 9 * sizeof *d); d[0] = emd_rows[emd_cur]; d[1] = emd_date[emd_cur]; return OK; }
 
 /* ======================= G. Operation ======================= */
 int mcsSetOperationProgramNumber(int32_t no) { NEED_OPEN; if (no < 0 || no >= NPROG) return E_PARAM; op_prog = no; return OK; }
@@ -722,21 +629,9 @@ int mcsStartStepOperation(int32_t mask, int32_t dist)
 	}
 	return OK;
 }
-int mcsSetMpgPort(int32_t axis) { NEED_OPEN; mpg_port = axis; return OK; }
-int mcsSetMpgMultiply(int32_t m) { NEED_OPEN; mpg_mul = m; return OK; }
+int mcsSetMpgPort(int32_t axis) { NEED_OPEN; return OK; }
+int mcsSetMpgMultiply(int32_t m) { NEED_OPEN; return OK; }
 int mcsSaveMdiProgramA(char *text, int32_t len) { NEED_OPEN; free(mdi); mdi = strdup(text ? text : ""); return OK; }
-int mcsSaveMdiProgramW(uint16_t *text, int32_t len) { NEED_OPEN; free(mdi); mdi = u16to8(text, len); return OK; }
-int mcsSendDncFrame(uint32_t seq, char *data, uint16_t len, int32_t *bufSize, uint8_t last)
-{
-	NEED_OPEN;
-	static char *dnc; static size_t dlen;
-	if (seq == 0) dlen = 0;
-	dnc = realloc(dnc, dlen + len + 1);
-	memcpy(dnc + dlen, data, len); dlen += len; dnc[dlen] = 0;
-	*bufSize = 4096;
-	if (last) { save_prog(0, strdup(dnc)); dlen = 0; }
-	return OK;
-}
 
 /* ======================= H. Motion monitoring ======================= */
 int mcsGetVelocity(int32_t *d, int32_t unit, int32_t type)
@@ -867,34 +762,21 @@ int mcsSetCPoint(int32_t a, int32_t b, int32_t v) { NEED_OPEN; return set_word(C
  * xUpdate set means the X points are written by software (0x800 "X by hardware" cleared). */
 int mcsSetPlcAction(uint8_t stop, uint8_t xUpdate) { NEED_OPEN; plc_on = !stop; x_hw = !xUpdate; return OK; }
 
-/* ======================= L. Virtual table, system memory, flash ======================= */
+/* ======================= L. Virtual table, system memory ======================= */
 int mcsGetDataFromVirtualTable(uint32_t addr, uint32_t n, int32_t *d, uint8_t isWord)
 { NEED_OPEN; for (uint32_t i = 0; i < n; i++) d[i] = mapget(&vt, addr + i); return OK; }
-int mcsSetDataToVirtualTable(uint32_t addr, uint32_t n, int32_t *d, uint8_t isWord)
-{ NEED_OPEN; for (uint32_t i = 0; i < n; i++) *mapref(&vt, addr + i, 1) = d[i]; return OK; }
-int mcsAndDataToVirtualTable(uint32_t addr, uint32_t n, int32_t *d)
-{ NEED_OPEN; for (uint32_t i = 0; i < n; i++) *mapref(&vt, addr + i, 1) &= d[i]; return OK; }
-int mcsOrDataToVirtualTable(uint32_t addr, uint32_t n, int32_t *d)
-{ NEED_OPEN; for (uint32_t i = 0; i < n; i++) *mapref(&vt, addr + i, 1) |= d[i]; return OK; }
 int mcsFillDataToVirtualTable(uint32_t addr, uint32_t n, int32_t v)
 { NEED_OPEN; for (uint32_t i = 0; i < n; i++) *mapref(&vt, addr + i, 1) = v; return OK; }
 int mcsGetMultiDataFromVirtualTable(uint32_t k, uint32_t *addr, uint32_t *counts, int32_t **bufs)
 { NEED_OPEN; for (uint32_t i = 0; i < k; i++) for (uint32_t j = 0; j < counts[i]; j++) bufs[i][j] = mapget(&vt, addr[i] + j); return OK; }
 int mcsSetMultiDataToVirtualTable(uint32_t k, uint32_t *addr, uint32_t *counts, int32_t **bufs)
 { NEED_OPEN; for (uint32_t i = 0; i < k; i++) for (uint32_t j = 0; j < counts[i]; j++) *mapref(&vt, addr[i] + j, 1) = bufs[i][j]; return OK; }
-int mcsFillMultiDataToVirtualTable(uint32_t k, uint32_t *addr, uint32_t *counts, int32_t **bufs)
-{ NEED_OPEN; for (uint32_t i = 0; i < k; i++) for (uint32_t j = 0; j < counts[i]; j++) *mapref(&vt, addr[i] + j, 1) = bufs[i][0]; return OK; }
-int mcsMultiLineByVirtualTable(int32_t n, int32_t *d) { NEED_OPEN; return n < 0 ? E_PARAM : OK; }
 
 /* system memory is byte addressed, one 32-bit word per 4 bytes */
 int mcsGetDataFromSystemMemory(int32_t addr, int32_t *d) { NEED_OPEN; d[0] = mapget(&sysmem, (uint32_t)addr >> 2); return OK; }
 int mcsGetDataFromSystemMemoryEx(int32_t addr, int32_t n, int32_t *d)
 { NEED_OPEN; if (n < 0 || n > 32) return E_PARAM; for (int i = 0; i < n; i++) d[i] = mapget(&sysmem, ((uint32_t)addr >> 2) + i); return OK; }
 int mcsSetDataToSystemMemory(int32_t addr, int32_t *v) { NEED_OPEN; *mapref(&sysmem, (uint32_t)addr >> 2, 1) = v[0]; return OK; }
-int mcsSetDataToSystemMemoryEx(int32_t addr, int32_t v) { NEED_OPEN; *mapref(&sysmem, (uint32_t)addr >> 2, 1) = v; return OK; }
-int mcsInitFlashMemory(void) { NEED_OPEN; return OK; }
-int mcsVerifyFlashMemory(int32_t s, int32_t t, int32_t size, int32_t type, int32_t *d) { NEED_OPEN; d[0] = 0; return OK; }
-int mcsCopyRamToFlashMemory(int32_t s, int32_t t, int32_t size, int32_t type) { NEED_OPEN; return OK; }
 
 /* ======================= M. Alarms: 10 slots, slot 9 newest, (axis code << 24) | alarm ======================= */
 int mcsGetAlarmHistroy(int32_t n, int32_t *d) { NEED_OPEN; if (n < 0 || n > 9) return E_PARAM; d[0] = n; d[1] = hist[n]; return OK; }
@@ -909,7 +791,5 @@ int mcsGetErrorOccuredProgramCode(char *buf, int32_t size)
 }
 
 /* ======================= N. Passwords: bits 0..15 password, bit 16 locked ======================= */
-int mcsGetLockPassword(int32_t *d) { NEED_OPEN; d[0] = pw[1] | (pw[1] ? 0x10000 : 0); return OK; }
-int mcsSetLockPassword(int32_t p) { NEED_OPEN; pw[1] = p & 0xFFFF; return OK; }
 int mcsGetLockPasswordEx(int32_t *d) { NEED_OPEN; for (int i = 0; i < 2; i++) d[i] = pw[i] | (pw[i] ? 0x10000 : 0); return OK; }
 int mcsSetLockPasswordEx(int32_t r, int32_t w) { NEED_OPEN; pw[0] = r & 0xFFFF; pw[1] = w & 0xFFFF; return OK; }
