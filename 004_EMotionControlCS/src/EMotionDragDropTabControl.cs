@@ -6,8 +6,7 @@ namespace EMotionControlCS
     /// <summary>
     /// Tab control whose <see cref="EMotionDragDropTabPage"/> tabs can be dragged out.
     /// - Dragging a tab shows an <see cref="EMotionDragMovingForm"/> under the cursor. Released
-    ///   outside the control, the page becomes its floating <see cref="EMotionDragDropTabForm"/>;
-    ///   released on another tab, the dragged tab moves to that place.
+    ///   outside the control, the page becomes its floating <see cref="EMotionDragDropTabForm"/>.
     /// </summary>
     public class EMotionDragDropTabControl : TabControl
     {
@@ -58,8 +57,8 @@ namespace EMotionControlCS
         }
 
         /// <summary>
-        /// Drops the dragged tab at the cursor: on a tab it takes that tab's place; outside the
-        /// control an <see cref="EMotionDragDropTabPage"/> floats as its form.
+        /// Drops the dragged tab at the cursor: outside the control an
+        /// <see cref="EMotionDragDropTabPage"/> floats as its form.
         /// </summary>
         internal void EndDrag()
         {
@@ -71,15 +70,7 @@ namespace EMotionControlCS
                 return;
 
             Point point = PointToClient(Cursor.Position);
-            TabPage target = GetTabPageAt(point);
-            if (target != null && target != page)
-            {
-                int index = TabPages.IndexOf(target);
-                TabPages.Remove(page);
-                TabPages.Insert(index, page);
-                SelectedTab = page;
-            }
-            else if (!ClientRectangle.Contains(point) && page is EMotionDragDropTabPage dragDropPage)
+            if (!ClientRectangle.Contains(point) && page is EMotionDragDropTabPage dragDropPage)
             {
                 EMotionDragDropTabForm form = dragDropPage.DragDropTabForm;
                 TabPages.Remove(page);

@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Runtime.InteropServices;
 
 namespace EMotionControlCS
@@ -9,12 +8,6 @@ namespace EMotionControlCS
     /// </summary>
     public static class Win32API
     {
-        [DllImport("user32.dll")]
-        public static extern bool GetCursorPos(out Point lpPoint);
-
-        [DllImport("user32.dll")]
-        public static extern bool ReleaseCapture();
-
         [DllImport("user32.dll")]
         public static extern bool PostMessage(IntPtr hWnd, int msg, int wParam, int lParam);
     }
