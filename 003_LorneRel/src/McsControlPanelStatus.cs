@@ -2,31 +2,31 @@ using MelveNor;
 
 namespace LorneRel
 {
-	/// <summary>
-	/// What the control panel keeps while it is closed and reopened: the step, MPG and MDI inputs
-	/// and the last operation mode. The per-axis arrays are indexed by axis row.
-	/// </summary>
-	public class McsControlPanelStatus
-	{
-		/// <summary>
-		/// Room for the largest axis count of a controller.
-		/// </summary>
-		public const int MaxAxisCount = 32;
+    /// <summary>
+    /// What the control panel keeps while it is closed and reopened: the step, MPG and MDI inputs
+    /// and the last operation mode. The per-axis arrays are indexed by axis row.
+    /// </summary>
+    public class McsControlPanelStatus
+    {
+        /// <summary>
+        /// Room for the largest axis count of a controller.
+        /// </summary>
+        public const int MaxAxisCount = 32;
 
-		public McsOperationMode OperationMode { get; set; } = McsOperationMode.NULL;
-		public string StepDistance { get; set; } = string.Empty;
-		public bool[] StepPositive { get; } = new bool[MaxAxisCount];
-		public bool[] StepNegative { get; } = new bool[MaxAxisCount];
-		public bool[] Mpg { get; } = new bool[MaxAxisCount];
-		public int MpgRatio { get; set; } = 1;
-		public string MdiProgram { get; set; } = string.Empty;
+        public McsOperationMode OperationMode { get; set; } = McsOperationMode.NULL;
+        public string StepDistance { get; set; } = string.Empty;
+        public bool[] StepPositive { get; } = new bool[MaxAxisCount];
+        public bool[] StepNegative { get; } = new bool[MaxAxisCount];
+        public bool[] Mpg { get; } = new bool[MaxAxisCount];
+        public int MpgRatio { get; set; } = 1;
+        public string MdiProgram { get; set; } = string.Empty;
 
-		public void ClearMpg()
-		{
-			for (int i = 0; i < Mpg.Length; i++)
-			{
-				Mpg[i] = false;
-			}
-		}
-	}
+        public void ClearMpg()
+        {
+            for (int i = 0; i < Mpg.Length; i++)
+            {
+                Mpg[i] = false;
+            }
+        }
+    }
 }
