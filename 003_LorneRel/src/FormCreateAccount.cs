@@ -102,7 +102,7 @@ namespace LorneRel
 
             if (id.Length == 0 || Encoding.UTF8.GetByteCount(id) > AccountNameMaxSize)
             {
-                MessageBox.Show(this, "Invalid id", ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, id.Length == 0 ? ExtraString.InputId : ExtraString.IdTooLong, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
@@ -114,7 +114,7 @@ namespace LorneRel
 
             if (!password.Equals(textBoxConfirm.Text))
             {
-                MessageBox.Show(this, "The passwords do not match", ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, ExtraString.PasswordNotMatch, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
