@@ -1,5 +1,6 @@
 // Example of the controls library: a form with an EMotionGraphEx in track mode that traces a few
-// points, the way the position track graph does. How to build and run it: ../README.md.
+// points, the way the position track graph does, on the first of two tabs that can be dragged out.
+// How to build and run it: ../README.md.
 // With a file name as argument it saves the graph as PNG and exits.
 using System;
 using System.Drawing;
@@ -13,7 +14,12 @@ static class TraceExample
     {
         Form form = new Form { Text = "EMotionGraphEx trace", ClientSize = new Size(500, 300) };
         EMotionGraphEx graph = new EMotionGraphEx { Dock = DockStyle.Fill };
-        form.Controls.Add(graph);
+        // Two tabs made from forms' controls; drag one out of the window and it floats as its form.
+        Label note = new Label { Text = "Drag a tab out of the window.", Dock = DockStyle.Fill };
+        EMotionDragDropTabControl tabs = new EMotionDragDropTabControl { Dock = DockStyle.Fill };
+        tabs.TabPages.Add(new EMotionDragDropTabPage(new EMotionDragDropTabForm { Text = "Trace", Controls = { graph } }));
+        tabs.TabPages.Add(new EMotionDragDropTabPage(new EMotionDragDropTabForm { Text = "Note", Controls = { note } }));
+        form.Controls.Add(tabs);
         graph.AddGraph(0, Color.Yellow);
         graph.TrackMode = true;
 
