@@ -41,7 +41,7 @@ namespace LorneRel
             }
             else
             {
-                MessageBox.Show(this, "Invalid id or password (" + result + ")", ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, result == 5941 ? ExtraString.PasswordNotMatch : ExtraString.InputId, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 textBoxPassword.SelectAll();
                 textBoxPassword.Focus();
             }
