@@ -1,12 +1,16 @@
+using System;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using EMotionControlCS;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
 	/// <summary>
-	/// The graphs of 004 draw what they are given (the track graph window's job rests on them).
+	/// The controls of 004 as a window holds them. The graphs draw what they are given (the track
+	/// graph window's job rests on them).
 	/// A 500x300 graph with the default ranges (X 0..1000, Y 0..100) has its plot from x = 15,
 	/// 470 x 285 pixels: 0.47 px per X unit, 2.85 px per Y unit, Y upwards.
 	/// </summary>
@@ -81,6 +85,54 @@ namespace Tests
 					AssertLineAt(bitmap, 100, 35);	// middle of the first segment
 					AssertLineAt(bitmap, 700, 60);	// middle of the last one
 				}
+			}
+		}
+
+		/// <summary>
+		/// A tab pressed, moved and released outside its EMotionDragDropTabControl floats as its
+		/// form with the page's controls; closing that form puts the page back as the selected tab.
+		/// </summary>
+		[Fact]
+		public void TabDraggedOutFloatsAsItsFormAndClosingPutsItBack()
+		{
+			using (Form window = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), Size = new Size(300, 200) })
+			{
+				EMotionDragDropTabControl tabs = new EMotionDragDropTabControl { Dock = DockStyle.Fill };
+				EMotionDragDropTabPage[] pages = new[] { "Position", "Alarm" }.Select(text =>
+				{
+					EMotionDragDropTabForm form = new EMotionDragDropTabForm { Text = text };
+					form.Controls.Add(new Label { Text = text + " view" });
+					return new EMotionDragDropTabPage(form);
+				}).ToArray();
+				tabs.TabPages.AddRange(pages);
+				window.Controls.Add(tabs);
+				window.Show();
+				Application.DoEvents();
+				EMotionDragDropTabForm floating = pages[1].DragDropTabForm;
+				Control view = pages[1].Controls[0];
+
+				// Pressed on the second tab, moved past the drag size, released outside the window:
+				// the release reaches the label that follows the cursor, which has the capture.
+				Rectangle tab = tabs.GetTabRect(1);
+				Point at = new Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2);
+				Call(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+				Call(tabs, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, at.X + 40, at.Y + 40, 0));
+				Form moving = Application.OpenForms.OfType<EMotionDragMovingForm>().Single();
+				Cursor.Position = window.PointToScreen(new Point(400, 300));
+				Call(moving, "WndProc", Message.Create(moving.Handle, 0x0202, IntPtr.Zero, IntPtr.Zero));	// WM_LBUTTONUP
+				WaitFor(() => floating.Visible && moving.IsDisposed);
+
+				Assert.Equal(new TabPage[] { pages[0] }, tabs.TabPages.Cast<TabPage>());
+				Assert.Same(floating, view.Parent);
+				Assert.Same(window, floating.Owner);
+
+				floating.Close();
+				WaitFor(() => !floating.Visible);
+				Assert.Equal(pages, tabs.TabPages.Cast<TabPage>());
+				Assert.Same(pages[1], tabs.SelectedTab);
+				Assert.Same(pages[1], view.Parent);
+				floating.Dispose();
+				pages[0].DragDropTabForm.Dispose();
 			}
 		}
 	}

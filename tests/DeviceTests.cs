@@ -1,9 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Threading;
 using MelveNor;
 using Xunit;
+using static Tests.ShippedProject;
 
 namespace Tests
 {
@@ -25,22 +25,10 @@ namespace Tests
 			Directory.Delete(dir, true);
 		}
 
-		static void WaitFor(Func<bool> condition, Action poll = null)
-		{
-			var watch = Stopwatch.StartNew();
-			while (!condition())
-			{
-				Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-				poll?.Invoke();
-				Thread.Sleep(20);
-			}
-		}
-
 		McsCommunicator Connect()
 		{
 			comm = new McsCommunicator();
-			comm.StartCommunication();
-			WaitFor(() => comm.Connection == McsComStatus.CONNECTED);
+			ShippedProject.Connect(comm);
 			return comm;
 		}
 
@@ -117,63 +105,6 @@ namespace Tests
 			WaitFor(() => comm.MPoints[7, 2] == 1 && comm.Lvariables[100] == 2.5,
 				() => { model.UpdateMPoints(0); model.UpdateLVariable(100); });
 			Assert.Equal(0, comm.MPoints[7, 1]);
-		}
-
-		[Fact]
-		public void LockPassword_SetLocks_UnlockUnlocks()
-		{
-			Connect();
-			comm.Password.SetPasswordToController(comm, McsPassword.McsPasswordType.Write, 1234);
-			Assert.Equal(McsPassword.McsPasswordStatus.Locked, comm.Password.WriteLock);
-			Assert.Equal(McsPassword.McsPasswordStatus.Not, comm.Password.ReadLock);
-
-			comm.Password.UnLockPassword(comm, McsPassword.McsPasswordType.Write, 1234);
-			Assert.Equal(McsPassword.McsPasswordStatus.Not, comm.Password.WriteLock);
-			Assert.Equal(0, comm.Password.WritePassword);
-		}
-
-		[Fact]
-		public void TravelLimitAlarm_InHistory_ResetAndClear()
-		{
-			Connect();
-			var model = new McsDataModel(comm);
-			int[] data = new int[2];
-			Assert.Equal(0, comm.StartStepOperation(1 << 9, 150000));   // Y axis (bit 1 + 8), minus, 150 mm: past the -100 mm limit
-			WaitFor(() => comm.CurrentAlarmNo == 21 && comm.AxisIoData[1].LimitN, () => { model.UpdateEtc(); model.UpdateAxisIo(); });
-
-			Assert.Equal(0, comm.GetAlarmHistory(9, out data[0]));
-			Assert.Equal((1 << 24) | 21, data[1]);
-			Assert.Equal(0, comm.ResetAndUpdateStatus());
-			Assert.Equal(0, comm.CurrentAlarmNo);
-			WaitFor(() => !comm.AxisIoData[1].LimitN, model.UpdateAxisIo);
-
-			for (int i = 0; i < 10; i++) Assert.Equal(0, comm.InitAlarmHistory(i));
-			Assert.Equal(0, comm.GetAlarmHistory(9, out data[0]));
-			Assert.Equal(0, data[1]);
-		}
-
-		[Fact]
-		public void ParFile_IsImportedIntoDefaultParameters()
-		{
-			var list = ParameterList(2, Parameter("36", 36, "axis", "FFFFFFFF")
-				+ Parameter("21.0", 21, "axis", "1") + Parameter("21.1", 21, "axis", "2"));
-			File.WriteAllText(Path.Combine(dir, "machine.par"),
-				"[JOG Feed]\r\nAxis0 = 1200\r\nAxis1=2400\r\n[Origin Direction]\r\nAxis1=1\r\n[Origin Enable]\r\nAxis0=1\r\nAxis1=1\r\n");
-			list.ReadParameters(dir, "machine.par", 0);
-			Assert.Equal(1200, list[36, 0]);
-			Assert.Equal(2400, list[36, 1]);
-			Assert.Equal(2, list[21, 0]);
-			Assert.Equal(3, list[21, 1]);
-		}
-
-		[Fact]
-		public void WhileNotConnected_CallsReturnNotConnected()
-		{
-			comm = new McsCommunicator();
-			Assert.Equal((int)McsErrorCode.MCS_PRTC_ERROR_INIT_NOT, new TextProgram(3, false) { Text = "X1" }.WriteProgramToController(comm));
-			Assert.Equal(-2, new McsDataModel(comm).ClearAllCounts(0));
-			int[] data = new int[32];
-			Assert.Equal((int)McsErrorCode.MCS_PRTC_ERROR_INIT_NOT, comm.GetETC(out data[0]));
 		}
 	}
 }

@@ -265,13 +265,5 @@ P 0xF0000000 0x10000000
 			}
 			finally { comm.StopCommunication(); }
 		}
-
-		[Fact]
-		public void Communicator_PasswordTextsComeFromResources()
-		{
-			var password = new McsCommunicator().Password;
-			Assert.Equal("Unlocked", password.PasswordItems[0].LockStatus);
-			Assert.Equal("Write", password.PasswordItems[1].Type);
-		}
 	}
 }

@@ -184,12 +184,13 @@ namespace Tests
 			presenter.AlarmClear_Clicked();
 
 			Assert.Equal(0, comm.StartStepOperation(1, 250000));
-			WaitFor(() => comm.CurrentAlarmNo == 20, () => { model.UpdateEtc(); Thread.Sleep(50); });
+			WaitFor(() => comm.CurrentAlarmNo == 20 && comm.AxisIoData[0].LimitP, () => { model.UpdateEtc(); model.UpdateAxisIo(); Thread.Sleep(50); });
 
 			presenter.AlarmRefresh_Clicked();
 			Assert.Equal(new[] { "20", "X" }, new[] { view.Items[0].AlarmNo, view.Items[0].Axis });
 			Assert.Equal(0, comm.ResetAndUpdateStatus());
 			Assert.Equal(0, comm.CurrentAlarmNo);
+			WaitFor(() => !comm.AxisIoData[0].LimitP, model.UpdateAxisIo);
 			presenter.AlarmClear_Clicked();
 			Assert.Equal(string.Empty, view.Items[0].AlarmNo);
 		}

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -43,19 +44,50 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The window's Open: the file's name typed in the open dialog and Open pressed; the .par
+		/// warning closed. Bit fields of one parameter (21.0, 21.1) are packed together.
+		/// </summary>
 		[Fact]
 		public void ParFileImportsIntoTheList()
 		{
 			string par = Path.Combine(_root, "old.par");
-			File.WriteAllText(par, "[Axis No]\r\nNo=3\r\n[Max Feed]\r\nAxis0=500\r\nAxis3=700\r\n[Origin Enable]\r\nAxis2=0\r\n");
+			File.WriteAllText(par, "[Axis No]\r\nNo=3\r\n[Max Feed]\r\nAxis0=500\r\nAxis3=700\r\n[JOG Feed]\r\nAxis0 = 1200\r\n"
+				+ "[Origin Direction]\r\nAxis1=1\r\n[Origin Enable]\r\nAxis1=1\r\nAxis2=0\r\n");
+			var shown = new List<string>();
+			int ticks = 0;
 			using (var window = new FormDefaultParameter(_communicator, _project))
+			using (var user = new Timer { Interval = 100 })
 			{
-				// toolStripButtonOpen_Click with a .par file.
-				window.ParameterList.ReadParameters(_root, "old.par", _project.ProductInfo.Id);
-				Assert.Equal("3", window.ParameterList["1", 0]);
-				Assert.Equal("500", window.ParameterList["32", 0]);
-				Assert.Equal("700", window.ParameterList["32", 3]);
-				Assert.Equal("Disable", window.ParameterList["21.1", 2]);
+				user.Tick += (s, e) =>
+				{
+					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(x => x.Modal && x.Visible).ToList())
+					{
+						// Past 10 s every dialog is closed, so a broken Open fails instead of hanging.
+						if (dialog.GetType().Name == "MessageBoxForm" || ++ticks > 100)
+						{
+							shown.Add(dialog.GetType().GetField("msgbox_text", Any)?.GetValue(dialog) as string ?? dialog.Text);
+							dialog.Close();
+							continue;
+						}
+						// Pressed after the tick, so a message box the dialog shows is closed by the next one.
+						var open = Member(dialog, "owner");
+						((Control)Member(open, "fileNameComboBox")).Text = par;
+						dialog.BeginInvoke(new Action(((Button)Member(open, "openSaveButton")).PerformClick));
+					}
+				};
+				user.Start();
+				Click(window, "toolStripButtonOpen_Click");
+
+				Assert.Equal(new[] { ExtraString.DefaultParamParFileWarning }, shown);
+				var list = window.ParameterList;
+				Assert.Equal("3", list["1", 0]);
+				Assert.Equal("500", list["32", 0]);
+				Assert.Equal("700", list["32", 3]);
+				Assert.Equal(1200, list[36, 0]);
+				Assert.Equal(3, list[21, 1]);
+				Assert.Equal("Disable", list["21.1", 2]);
+				Assert.Equal(_root, window.DefaultFilePath);
 			}
 		}
 

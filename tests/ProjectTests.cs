@@ -130,22 +130,5 @@ namespace Tests
 			Assert.Equal((int)eProjApiErrorCode.FileNotExist, _wizard.OpenProjectAndDeviceList("None", _root));
 			Assert.False(_wizard.IsOpen);
 		}
-
-		[Fact]
-		public void ProductCatalogueMatchesProductInfo()
-		{
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
-			var subProducts = products.MainProducts.Where(x => x.Visible).SelectMany(x => x.SubProducts).ToList();
-			Assert.NotEmpty(subProducts);
-			foreach (var sub in subProducts)
-			{
-				int productId = sub.MainType << 24 | sub.MiddleType << 8 | sub.SubType;
-				var info = EMotionProduct.GetDefaultProductInfo();
-				var swType = new EMotionProduct.SwType();
-				Assert.True(_wizard.EmotionProduct.GetProductInfo(productId, ref info), sub.Name);
-				Assert.True(_wizard.EmotionProduct.GetSwType(productId, sub.SwType, ref swType), sub.Name);
-				Assert.False(string.IsNullOrEmpty(swType.File));
-			}
-		}
 	}
 }

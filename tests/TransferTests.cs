@@ -214,6 +214,7 @@ namespace Tests
 			Assert.Equal(McsPassword.McsPasswordStatus.Locked, password.WriteLock);
 			password.UnLockPassword(_communicator, McsPassword.McsPasswordType.Write, 1234);
 			Assert.Equal(McsPassword.McsPasswordStatus.Not, password.WriteLock);
+			Assert.Equal(0, password.WritePassword);
 		}
 
 		[Fact]
