@@ -496,8 +496,8 @@ namespace LorneRel
             if (openDialog.ShowDialog() == DialogResult.OK)
             {
                 var ext = Path.GetExtension(openDialog.FileName);
-                var dirName = Path.GetDirectoryName(openDialog.FileName);
-                var filename = Path.GetFileName(openDialog.FileName);
+                var dirName = openDialog.FilePath;
+                var filename = openDialog.FileName;
 
                 if (ShowProgramEditor != null)
                 {
