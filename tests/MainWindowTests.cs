@@ -123,16 +123,18 @@ namespace Tests
 			{
 				Logger.DirectoryPath = Path.Combine(_dir, "Log");
 				Logger.LogRefLevel = (uint)LogLevel.INFO;
-				Logger.WriteLog("MainWindowTests", "entry for the log history", LogType.Error);
-				Logger.WriteLog("MainWindowTests", "type mismatch [target:1|expect:7]", LogType.Error);
+				// The second text holds ']' as the log lines of a controller type mismatch do.
+				string[] texts = { "entry for the log history", "type mismatch [target:1|expect:7]" };
+				foreach (string text in texts) Logger.WriteLog("MainWindowTests", text, LogType.Error);
 
 				using (FormLog formLog = new FormLog(null))
 				{
 					DataGridView grid = formLog.Controls.OfType<DataGridView>().Single();
-					Assert.Contains(((System.Collections.Generic.IEnumerable<MelveNor.McsLogItem>)grid.DataSource),
-						x => x.Object.Trim() == "MainWindowTests" && x.Contents.Trim() == "entry for the log history");
-					Assert.Contains(((System.Collections.Generic.IEnumerable<MelveNor.McsLogItem>)grid.DataSource),
-						x => x.Object.Trim() == "MainWindowTests" && x.Contents.Trim() == "type mismatch [target:1|expect:7]");
+					foreach (string text in texts)
+					{
+						Assert.Contains(((System.Collections.Generic.IEnumerable<MelveNor.McsLogItem>)grid.DataSource),
+							x => x.Object.Trim() == "MainWindowTests" && x.Contents.Trim() == text);
+					}
 				}
 			}
 			finally
