@@ -108,12 +108,12 @@ namespace Tests
 				window.Controls.Add(tabs);
 				window.Show();
 				Application.DoEvents();
-				EMotionDragDropTabForm floating = pages[1].DragDropTabForm;
-				Control view = pages[1].Controls[0];
+				EMotionDragDropTabForm floating = pages[0].DragDropTabForm;
+				Control view = pages[0].Controls[0];
 
-				// Pressed on the second tab, moved past the drag size, released outside the window:
-				// the release reaches the label that follows the cursor, which has the capture.
-				Rectangle tab = tabs.GetTabRect(1);
+				// The first tab, the selected one, pressed, moved past the drag size, released outside
+				// the window: the release reaches the label that follows the cursor, which has the capture.
+				Rectangle tab = tabs.GetTabRect(0);
 				Point at = new Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2);
 				Call(tabs, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
 				Call(tabs, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, at.X + 40, at.Y + 40, 0));
@@ -122,17 +122,18 @@ namespace Tests
 				Call(moving, "WndProc", Message.Create(moving.Handle, 0x0202, IntPtr.Zero, IntPtr.Zero));	// WM_LBUTTONUP
 				WaitFor(() => floating.Visible && moving.IsDisposed);
 
-				Assert.Equal(new TabPage[] { pages[0] }, tabs.TabPages.Cast<TabPage>());
+				Assert.Equal(new TabPage[] { pages[1] }, tabs.TabPages.Cast<TabPage>());
 				Assert.Same(floating, view.Parent);
 				Assert.Same(window, floating.Owner);
+				Assert.True(pages[1].Visible);
 
 				floating.Close();
 				WaitFor(() => !floating.Visible);
-				Assert.Equal(pages, tabs.TabPages.Cast<TabPage>());
-				Assert.Same(pages[1], tabs.SelectedTab);
-				Assert.Same(pages[1], view.Parent);
+				Assert.Equal(new TabPage[] { pages[1], pages[0] }, tabs.TabPages.Cast<TabPage>());
+				Assert.Same(pages[0], tabs.SelectedTab);
+				Assert.Same(pages[0], view.Parent);
 				floating.Dispose();
-				pages[0].DragDropTabForm.Dispose();
+				pages[1].DragDropTabForm.Dispose();
 			}
 		}
 	}

@@ -137,10 +137,11 @@ namespace Tests
 		{
 			File.WriteAllText(Path.Combine(dir, "short.csv"),
 				"#StartAddress,20150,#TotalCount,15,#CommunicationCount,2\n20150,1,2,3,4,5\n20160,6,7,8,9,10\n");
+			File.WriteAllText(Path.Combine(dir, "text.csv"),
+				"#StartAddress,20200,#TotalCount,4,#CommunicationCount,1\n20200,5,abc,7,8\n");
 
-			var texts = Start(FileWindow(FormVariableFile.OperationType.DownloadFile, "short.csv"));
-
-			Assert.Contains(ExtraString.OperationFail, texts);
+			foreach (string file in new[] { "short.csv", "text.csv" })
+				Assert.Contains(ExtraString.OperationFail, Start(FileWindow(FormVariableFile.OperationType.DownloadFile, file)));
 			Assert.Equal(0, ReadL(20160)[0]);
 		}
 

@@ -471,7 +471,7 @@ namespace LorneRel
                                             break;
                                         }
                                         totalCount = arrAddress;
-                                        MaxAddress = totalCount - 1;
+                                        MaxAddress = MinAddress + totalCount - 1;
                                         if (int.TryParse(arrSubStr[5], out arrAddress) == false)
                                         {
                                             OperationThreadExitFlag = true;
@@ -507,6 +507,7 @@ namespace LorneRel
                                             if (double.TryParse(arrSubStr[1 + k], out vData[0]) == false)
                                             {
                                                 OperationThreadExitFlag = true;
+                                                result = -1;
                                                 break;
                                             }
                                             arrCount = arrAddress;

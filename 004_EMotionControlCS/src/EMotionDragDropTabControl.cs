@@ -74,6 +74,10 @@ namespace EMotionControlCS
             {
                 EMotionDragDropTabForm form = dragDropPage.DragDropTabForm;
                 TabPages.Remove(page);
+                // Selected again: Mono leaves the page that stays hidden when the selected one goes.
+                int staying = SelectedIndex;
+                SelectedIndex = -1;
+                SelectedIndex = staying;
                 form.Controls.AddRange(dragDropPage.DragDropControls.ToArray());
                 form.OwnerTabControl = this;
                 form.Owner = FindForm();
