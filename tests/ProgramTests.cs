@@ -114,6 +114,7 @@ namespace Tests
 		public void TeachPositionFillsTheRowsAxisCells()
 		{
 			Connect(_communicator);
+			_communicator.ResetOperation(0);	// no axis left moving by another test
 			try
 			{
 				_project.ProgramList.AddProgram(1, "job");
