@@ -41,7 +41,6 @@ namespace MelveNor
         protected LinkedList<int[][]> RedoList = new LinkedList<int[][]>();
 
         /// <summary>Controller 의 행 수 (ReadProgramInfo 에서 갱신)</summary>
-        private int _controllerRowCount = 0;
         #endregion
 
         public EmdProgram(int progNo, int axisCount) : base(progNo)
@@ -266,7 +265,7 @@ namespace MelveNor
             int result = mcsCommunicator.OpenEmdProgram(this.ProgNo);
             if (result == 0)
             {
-                result = this.ReadProgramEtc(mcsCommunicator);
+                result = this.ReadProgramEtc(mcsCommunicator, out _);
                 int closeResult = mcsCommunicator.CloseEmdProgram();
                 if (result == 0)
                 {
@@ -277,12 +276,11 @@ namespace MelveNor
         }
 
         /// <summary>열려 있는 프로그램의 행 수와 날짜</summary>
-        private int ReadProgramEtc(McsCommunicator mcsCommunicator)
+        private int ReadProgramEtc(McsCommunicator mcsCommunicator, out int rowCount)
         {
-            int result = mcsCommunicator.GetEmdProgramEtc(out int rowCount, out int date);
+            int result = mcsCommunicator.GetEmdProgramEtc(out rowCount, out int date);
             if (result == 0)
             {
-                this._controllerRowCount = rowCount;
                 this.Date = DateTime.FromOADate(date).ToString(McsProgram.DateFormat);
             }
             return result;
@@ -301,9 +299,9 @@ namespace MelveNor
                 return result;
             }
 
-            result = this.ReadProgramEtc(mcsCommunicator);
+            result = this.ReadProgramEtc(mcsCommunicator, out int rowCount);
             var rowDatas = new List<int[]>();
-            for (int i = 0; i < this._controllerRowCount && result == 0; i++)
+            for (int i = 0; i < rowCount && result == 0; i++)
             {
                 int[] line = new int[(mcsCommunicator.MaxAxisCount + 2) * 3];
                 result = mcsCommunicator.ReadEmdProgramLine(line);

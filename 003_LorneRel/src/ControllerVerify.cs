@@ -924,7 +924,6 @@ namespace LorneRel
 				int ret = 0;
 				verifyResult.ResultText = ExtraString.Match;
 				bool isMulti = false;
-				int portIndex = 0;
 				bool apply = false;
 				bool isRead = false;
 				int nodeAddr = 0;
@@ -938,12 +937,10 @@ namespace LorneRel
 				// tells the controller which kind of table to read.
 				if (this.PlcParameterList.SerialComPorts.Length > portNo)
 				{
-					portIndex = portNo;
 					isEthernet = false;
 				}
 				else
 				{
-					portIndex = portNo - this.PlcParameterList.SerialComPorts.Length;
 					isEthernet = true;
 				}
 				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)

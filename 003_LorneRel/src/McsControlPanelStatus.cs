@@ -8,16 +8,11 @@ namespace LorneRel
     /// </summary>
     public class McsControlPanelStatus
     {
-        /// <summary>
-        /// Room for the largest axis count of a controller.
-        /// </summary>
-        public const int MaxAxisCount = 32;
-
         public McsOperationMode OperationMode { get; set; } = McsOperationMode.NULL;
         public string StepDistance { get; set; } = string.Empty;
-        public bool[] StepPositive { get; } = new bool[MaxAxisCount];
-        public bool[] StepNegative { get; } = new bool[MaxAxisCount];
-        public bool[] Mpg { get; } = new bool[MaxAxisCount];
+        public bool[] StepPositive { get; } = new bool[MotionParameter.nMotorNum];
+        public bool[] StepNegative { get; } = new bool[MotionParameter.nMotorNum];
+        public bool[] Mpg { get; } = new bool[MotionParameter.nMotorNum];
         public int MpgRatio { get; set; } = 1;
         public string MdiProgram { get; set; } = string.Empty;
 

@@ -10,12 +10,8 @@ namespace EMotionControlCS
     /// </summary>
     public partial class EMotionDragMovingForm : Form
     {
-        const int WM_NCLBUTTONDOWN = 0x00A1;
-        const int WM_NCLBUTTONUP = 0x00A0;
         const int WM_LBUTTONDOWN = 0x0201;
         const int WM_LBUTTONUP = 0x0202;
-        const int WM_EXITSIZEMOVE = 0x0232;
-        const int HTCAPTION = 0x02;
 
         private EMotionDragDropTabControl ownerTabControl;
 
@@ -69,21 +65,6 @@ namespace EMotionControlCS
                 BeginInvoke(new Action(Close));
             }
             base.WndProc(ref m);
-        }
-
-        protected override void DefWndProc(ref Message m)
-        {
-            switch (m.Msg)
-            {
-                // A release during the system move loop arrives as these messages instead of
-                // WM_LBUTTONUP.
-                case WM_NCLBUTTONUP:
-                case WM_EXITSIZEMOVE:
-                    Win32API.PostMessage(ownerTabControl.Handle, WM_LBUTTONUP, 0, 0);
-                    Close();
-                    break;
-            }
-            base.DefWndProc(ref m);
         }
     }
 }
