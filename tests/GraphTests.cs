@@ -23,10 +23,7 @@ namespace Tests
 		public GraphTests()
 		{
 			Directory.CreateDirectory(dir);
-			Connect(comm);
-			comm.ResetOperation(0);
-			int[] overrides = { 100, 100 };
-			comm.SetOverride(out overrides[0]);
+			ConnectAtRest(comm);
 		}
 
 		public void Dispose()

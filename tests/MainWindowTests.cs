@@ -15,20 +15,11 @@ namespace Tests
 	/// </summary>
 	public class MainWindowTests : IDisposable
 	{
-		private readonly string _dir = Path.Combine(Path.GetTempPath(), "MainWindowTests-" + Guid.NewGuid().ToString("N"));
-
-		public MainWindowTests()
-		{
-			// The program runs in its output folder and reads Config\... from there.
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-		}
+		private readonly string _dir = ShippedProject.NewRoot("MainWindowTests");
 
 		public void Dispose()
 		{
-			if (Directory.Exists(_dir))
-			{
-				Directory.Delete(_dir, true);
-			}
+			Directory.Delete(_dir, true);
 		}
 
 		static void Pump(int milliseconds)

@@ -242,11 +242,9 @@ P 0xF0000000 0x10000000
 			EmdProgram.ProgramFormat.ReadRtxFile(Write("Program.rtx", Rtx), dir);
 			Assert.Equal(-2, new EmdProgram(5, 4).ReadProgramFromController(new McsCommunicator()));
 			var comm = new McsCommunicator();
-			comm.StartCommunication();
 			try
 			{
-				var watch = System.Diagnostics.Stopwatch.StartNew();
-				while (comm.Connection != McsComStatus.CONNECTED && watch.ElapsedMilliseconds < 10000) System.Threading.Thread.Sleep(20);
+				ShippedProject.Connect(comm);
 				var prog = new EmdProgram(5, comm.MaxAxisCount);
 				prog.AddRow(new EmdProgramRowData(prog.AxisCount));
 				prog.SetCellText(0, 1, "P5");

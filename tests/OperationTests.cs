@@ -24,10 +24,7 @@ namespace Tests
 		public OperationTests()
 		{
 			model = new McsDataModel(comm);
-			Connect(comm);
-			comm.ResetOperation(0);
-			int[] overrides = { 100, 100 };
-			comm.SetOverride(out overrides[0]);
+			ConnectAtRest(comm);
 		}
 
 		public void Dispose() => comm.StopCommunication();
@@ -51,11 +48,10 @@ namespace Tests
 		class AllPositionView : IMcsAllPositionView
 		{
 			public IEnumerable<McsAllPositionPresenter.McsAllPositionItem> Items;
-			public string[] Units, Types;
 			public void SetDataBinding(IEnumerable<McsAllPositionPresenter.McsAllPositionItem> allPositions) => Items = allPositions;
 			public void SetVelocityUnitComboboxText(string text) { }
-			public void SetVelocityUnitComboboxItem(string[] items) => Units = items;
-			public void SetErrorPositionTypeComboboxItem(string[] items) => Types = items;
+			public void SetVelocityUnitComboboxItem(string[] items) { }
+			public void SetErrorPositionTypeComboboxItem(string[] items) { }
 			public void SetErrorPositionTypeComboboxText(string item) { }
 		}
 

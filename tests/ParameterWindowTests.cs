@@ -66,7 +66,7 @@ namespace Tests
 						// Past 10 s every dialog is closed, so a broken Open fails instead of hanging.
 						if (dialog.GetType().Name == "MessageBoxForm" || ++ticks > 100)
 						{
-							shown.Add(dialog.GetType().GetField("msgbox_text", Any)?.GetValue(dialog) as string ?? dialog.Text);
+							shown.Add(BoxText(dialog));
 							dialog.Close();
 							continue;
 						}

@@ -15,16 +15,8 @@ namespace Tests
 	/// </summary>
 	public class ProjectTests : IDisposable
 	{
-		private readonly string _root = Path.Combine(Path.GetTempPath(), "ProjectTests-" + Guid.NewGuid().ToString("N"));
-		private readonly McsProjectWizard _wizard;
-
-		public ProjectTests()
-		{
-			// The program runs in its output folder and reads Config\... from there.
-			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			Directory.CreateDirectory(_root);
-			_wizard = new McsProjectWizard();
-		}
+		private readonly string _root = ShippedProject.NewRoot("ProjectTests");
+		private readonly McsProjectWizard _wizard = new McsProjectWizard();
 
 		public void Dispose()
 		{
@@ -69,7 +61,7 @@ namespace Tests
 			}
 
 			// The sub-product file written at creation and read on every open.
-			var products = EMotionMcsProducts.Deserialize(Path.Combine(Environment.CurrentDirectory, "Config", "EMotionMcsProjectWizard"), "Standalone_Motion_Controller.xml");
+			var products = ShippedProject.Products();
 			var subProduct = products.MainProducts[0].SubProducts[0];
 			string deviceDir = Path.Combine(device.WorkspacePath, "Device");
 			subProduct.Serialize(deviceDir, "deviceInfo", new byte[16]);

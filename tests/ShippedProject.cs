@@ -54,6 +54,15 @@ namespace Tests
 			WaitFor(() => communicator.Connection == McsComStatus.CONNECTED);
 		}
 
+		/// <summary>Connect, then channel 0's operation reset and both overrides set to 100, so no axis is left moving or slowed by another test.</summary>
+		internal static void ConnectAtRest(McsCommunicator communicator)
+		{
+			Connect(communicator);
+			communicator.ResetOperation(0);
+			int[] overrides = { 100, 100 };
+			communicator.SetOverride(out overrides[0]);
+		}
+
 		/// <summary>Pumps messages, calling poll, until condition holds; fails after timeout milliseconds.</summary>
 		internal static void WaitFor(Func<bool> condition, Action poll = null, int timeout = 10000)
 		{
@@ -96,6 +105,10 @@ namespace Tests
 		/// <summary>Calls a method of o, however declared.</summary>
 		internal static object Call(object o, string name, params object[] args) =>
 			o.GetType().GetMethod(name, Any).Invoke(o, args);
+
+		/// <summary>The text of Mono's message box (its msgbox_text field); of any other form, its title.</summary>
+		internal static string BoxText(Form form) =>
+			form.GetType().GetField("msgbox_text", Any)?.GetValue(form) as string ?? form.Text;
 
 		/// <summary>Calls an event handler of o as a click does: (null, EventArgs.Empty).</summary>
 		internal static void Click(object o, string handler) => Call(o, handler, null, EventArgs.Empty);

@@ -71,6 +71,15 @@ namespace Tests
 			project.ProgramList.WriteProgramListInfo();
 		}
 
+		/// <summary>
+		/// PLC program INT (252) in the project's PLC folder: LD X0, OUT Y0, END.
+		/// </summary>
+		private static void AddPlcProgram(McsProject project)
+		{
+			Directory.CreateDirectory(project.PlcProgramWorkspacePath);
+			File.WriteAllText(Path.Combine(project.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
+		}
+
 		private static ControllerRwItem Program(int no) => new ControllerRwItem { ProgramNumber = no };
 
 		private static ControllerRwItem Parameter(int no) => new ControllerRwItem { ParameterNumber = no };
@@ -134,8 +143,7 @@ namespace Tests
 			McsProject first = NewProject("First");
 			AddJobProgram(first, 1, "one", "LineStart", "LineEndPoint");
 			AddJobProgram(first, 2, "two", "DispenseDot", "LineSpeed", "LineEndPoint");
-			Directory.CreateDirectory(first.PlcProgramWorkspacePath);
-			File.WriteAllText(Path.Combine(first.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
+			AddPlcProgram(first);
 
 			var write = Load(first, true, 1, 2, 252);
 			Assert.Empty(write.StartWrite().Result);
@@ -204,8 +212,7 @@ namespace Tests
 		{
 			McsProject project = NewProject("Demo");
 			AddJobProgram(project, 1, "one", "DispenseDot");
-			Directory.CreateDirectory(project.PlcProgramWorkspacePath);
-			File.WriteAllText(Path.Combine(project.PlcProgramWorkspacePath, "INT.txt"), "LD X0\nOUT Y0\nEND");
+			AddPlcProgram(project);
 			Assert.Empty(Load(project, false, 1, 252).StartWrite().Result);
 			Assert.Empty(Load(project, false, 252).StartCompile().Result);
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using LorneRel;
@@ -50,7 +49,7 @@ namespace Tests
 				foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
 				{
 					if (!seen.Add(box)) continue;
-					texts.Add(box.GetType().GetField("msgbox_text", Any)?.GetValue(box) as string ?? box.Text);
+					texts.Add(BoxText(box));
 					box.BeginInvoke(new Action(box.Close));
 				}
 				Thread.Sleep(20);
@@ -168,9 +167,7 @@ namespace Tests
 			grid.CurrentCell = grid.Rows[row].Cells[column];
 			grid.BeginEdit(false);
 			if (text != null) grid.EditingControl.Text = text;
-			var key = typeof(FormPlcPoint).GetMethod("ProcessCmdKey", Any, null,
-				new[] { typeof(Message).MakeByRefType(), typeof(Keys) }, null);
-			key.Invoke(form, new object[] { new Message(), Keys.Enter });
+			Call(form, "ProcessCmdKey", new Message(), Keys.Enter);
 			grid.EndEdit();
 		}
 
@@ -197,21 +194,20 @@ namespace Tests
 			var model = new McsDataModel(comm);
 			var run = (CheckBox)Member(form, "togglePlcOn");
 			var xUpdate = (CheckBox)Member(form, "metroToggleXUpdate");
-			var click = typeof(Control).GetMethod("OnClick", Any);
 			Func<Func<bool>, bool> polled = state => { model.UpdateOperationOption(); return state(); };
 			((TabControl)Member(form, "metroTabControlMonitor")).SelectedIndex = 5;
 			Pump(() => polled(() => xUpdate.Checked && !run.Checked));
 
-			click.Invoke(run, new object[] { EventArgs.Empty });
+			Call(run, "OnClick", EventArgs.Empty);
 			Pump(() => polled(() => comm.ScanPlcON && comm.IntPlcON && run.Checked));
 
-			click.Invoke(xUpdate, new object[] { EventArgs.Empty });
+			Call(xUpdate, "OnClick", EventArgs.Empty);
 			Pump(() => polled(() => comm.XpointByHw && !xUpdate.Checked));
 			Assert.True(comm.ScanPlcON);
 
-			click.Invoke(run, new object[] { EventArgs.Empty });
+			Call(run, "OnClick", EventArgs.Empty);
 			Pump(() => polled(() => !comm.ScanPlcON && comm.XpointByHw));
-			click.Invoke(xUpdate, new object[] { EventArgs.Empty });
+			Call(xUpdate, "OnClick", EventArgs.Empty);
 			Pump(() => polled(() => !comm.XpointByHw));
 		}
 
