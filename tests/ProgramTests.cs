@@ -113,8 +113,7 @@ namespace Tests
 		[Fact]
 		public void TeachPositionFillsTheRowsAxisCells()
 		{
-			Connect(_communicator);
-			_communicator.ResetOperation(0);	// no axis left moving by another test
+			ConnectAtRest(_communicator);
 			try
 			{
 				_project.ProgramList.AddProgram(1, "job");
