@@ -20,9 +20,9 @@
 
 /* Error codes (eProjApiErrorCode) */
 enum {
-	Success = 0, NullArgument = 11, TargetPathOverflow = 101, NameOverflow = 201,
+	Success = 0, NullArgument = 11, NameOverflow = 201,
 	FileFailedCreate = 300, FileNotExist = 302, FileNotOpen = 303,
-	FileInvalidProjectInfo = 311, DatabasePathOverflow = 500, WorkspacePathOverflow = 600,
+	FileInvalidProjectInfo = 311, WorkspacePathOverflow = 600,
 	LogPathOverflow = 700, ConfigPathOverflow = 800, FullPathOverflow = 1000,
 	FullPathAlreadyExist = 1001, FullPathNotExist = 1002,
 	DbDeviceNotOpen = 5102, DbDeviceFailedWrite = 5110, DbDeviceAlreadyAdd = 5140, DbDeviceNotFound = 5141,
@@ -48,7 +48,6 @@ static const char Magic[4] = { 'E', 'P', 'R', 'J' };
 
 static int isOpen;
 static char projDir[PATH_MAX];
-static char projName[NAME_LEN];
 static char projFile[PATH_MAX];
 static Device *devices;
 static int deviceCount;
@@ -140,18 +139,6 @@ static int SetName(char *dst, const char *name)
 
 /* ---------------- project ---------------- */
 
-int eProjGetProjectName(char *buf, int size)
-{
-	if (!isOpen) return FileNotOpen;
-	return CopyOut(projName, buf, size, NameOverflow);
-}
-
-int eProjGetProjectTargetPath(char *buf, int size)
-{
-	if (!isOpen) return FileNotOpen;
-	return CopyOut(projDir, buf, size, TargetPathOverflow);
-}
-
 int eProjCreateProject(const char *parentPath, const char *name)
 {
 	char dir[PATH_MAX], file[PATH_MAX];
@@ -202,7 +189,6 @@ int eProjOpenProject(const char *dirPath, const char *name)
 	accountCount = h.accountCount;
 	if (!realpath(dirPath, projDir)) strcpy(projDir, dirPath);
 	snprintf(projFile, sizeof projFile, "%s/%s.eproj", projDir, name);
-	strcpy(projName, name);
 	isOpen = 1;
 	for (i = 0; i < deviceCount; i++) MakeDeviceFolders(&devices[i]);
 	return Success;
@@ -213,12 +199,6 @@ int eProjCloseProject(void)
 	if (!isOpen) return FileNotOpen;
 	FreeProject();
 	return Success;
-}
-
-int eProjGetDatabasePath(char *buf, int size)
-{
-	if (!isOpen) return FileNotOpen;
-	return CopyOut(projFile, buf, size, DatabasePathOverflow);
 }
 
 /* ---------------- devices ---------------- */
@@ -239,43 +219,6 @@ int eProjAddDevice(const char *name, const eDeviceInfo *info, const eDeviceInter
 	devices[deviceCount++] = d;
 	MakeDeviceFolders(&d);
 	return WriteProject() ? Success : DbDeviceFailedWrite;
-}
-
-int eProjRemoveDevice(const char *name)
-{
-	Device *d;
-	if (!isOpen) return DbDeviceNotOpen;
-	if (!(d = FindDevice(name))) return DbDeviceNotFound;
-	memmove(d, d + 1, (devices + deviceCount - (d + 1)) * sizeof(Device));
-	deviceCount--;
-	return WriteProject() ? Success : DbDeviceFailedWrite;
-}
-
-int eProjRemoveAllDevices(void)
-{
-	if (!isOpen) return DbDeviceNotOpen;
-	deviceCount = 0;
-	return WriteProject() ? Success : DbDeviceFailedWrite;
-}
-
-int eProjGetDeviceInfo(const char *name, eDeviceInfo *out)
-{
-	Device *d;
-	if (!isOpen) return DbDeviceNotOpen;
-	if (!(d = FindDevice(name))) return DbDeviceNotFound;
-	if (!out) return NullArgument;
-	*out = d->info;
-	return Success;
-}
-
-int eProjGetDeviceInterface(const char *name, eDeviceInterface *out)
-{
-	Device *d;
-	if (!isOpen) return DbDeviceNotOpen;
-	if (!(d = FindDevice(name))) return DbDeviceNotFound;
-	if (!out) return NullArgument;
-	*out = d->intf;
-	return Success;
 }
 
 int eProjSetDeviceInterface(const char *name, const eDeviceInterface *intf)
