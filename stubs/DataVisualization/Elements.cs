@@ -10,8 +10,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	#region Enums
 	public enum SeriesChartType { Line }
 	public enum AxisType { Primary, Secondary }
-	public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
-	public enum TextOrientation { Auto, Horizontal, Rotated90, Rotated270, Stacked }
+	public enum ChartDashStyle { Dash, Dot, Solid }
+	public enum TextOrientation { Auto, Rotated90 }
 	public enum ChartElementType { Nothing, PlottingArea }
 	#endregion
 
@@ -31,18 +31,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		private readonly Chart _chart;
 
 		internal ChartElementCollection(Chart chart) { _chart = chart; }
-
-		/// <summary>The element of that name, or null.</summary>
-		public T this[string name]
-		{
-			get
-			{
-				foreach (T item in this)
-					if ((item as ChartNamedElement)?.Name == name)
-						return item;
-				return null;
-			}
-		}
 
 		protected override void InsertItem(int index, T item)
 		{
@@ -152,9 +140,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
 		public ChartArea()
 		{
-			AxisX = new Axis(this, false);
-			AxisY = new Axis(this, true);
-			AxisY2 = new Axis(this, true);
+			AxisX = new Axis(this);
+			AxisY = new Axis(this);
+			AxisY2 = new Axis(this);
 			CursorX = new Cursor(this);
 			CursorY = new Cursor(this);
 		}
@@ -169,7 +157,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	public class Axis
 	{
 		internal readonly ChartArea Area;
-		internal readonly bool Vertical;
 		private double _minimum = double.NaN;
 		private double _maximum = double.NaN;
 		private double _interval;
@@ -178,10 +165,9 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		/// <summary>Pixel span of the axis at the last layout (left..right or bottom..top).</summary>
 		internal float PixelStart, PixelEnd;
 
-		internal Axis(ChartArea area, bool vertical)
+		internal Axis(ChartArea area)
 		{
 			Area = area;
-			Vertical = vertical;
 			ScaleView = new AxisScaleView(this);
 		}
 
@@ -209,6 +195,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		public string Title { get; set; } = "";
 		public Font TitleFont { get; set; }
 		public Color TitleForeColor { get; set; } = Color.Black;
+		/// <summary>Kept for the designer; the drawing turns the AxisY2 title 90 degrees and the AxisY title -90.</summary>
 		public TextOrientation TextOrientation { get; set; } = TextOrientation.Auto;
 		public LabelStyle LabelStyle { get; } = new LabelStyle();
 		public Grid MajorGrid { get; } = new Grid();
@@ -240,7 +227,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 	/// <summary>Grid lines at each interval of an axis.</summary>
 	public class Grid
 	{
-		public bool Enabled { get; set; } = true;
 		public Color LineColor { get; set; } = Color.Black;
 		public ChartDashStyle LineDashStyle { get; set; } = ChartDashStyle.Solid;
 	}

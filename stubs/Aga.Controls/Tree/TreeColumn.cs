@@ -28,10 +28,10 @@ namespace Aga.Controls.Tree
 	}
 
 	/// <summary>Which grid lines a TreeViewAdv draws.</summary>
-	public enum GridLineStyle { None, Horizontal, Vertical, HorizontalAndVertical }
+	public enum GridLineStyle { None, Vertical, HorizontalAndVertical }
 
 	/// <summary>How many nodes may be selected at once.</summary>
-	public enum TreeSelectionMode { Single, Multi, MultiSameParent }
+	public enum TreeSelectionMode { Single, MultiSameParent }
 
 	/// <summary>How a NodeIcon fits its image into the row.</summary>
 	public enum ImageScaleMode { Clip }

@@ -106,7 +106,7 @@ namespace Aga.Controls.Tree
 		/// <summary>All selected nodes (a live view).</summary>
 		public ReadOnlyCollection<TreeNodeAdv> SelectedNodes { get { return _selection.AsReadOnly(); } }
 
-		/// <summary>Single, Multi, or MultiSameParent (Ctrl/Shift add nodes of one parent only).</summary>
+		/// <summary>Single, or MultiSameParent (Ctrl/Shift add nodes of one parent only).</summary>
 		public TreeSelectionMode SelectionMode { get; set; }
 
 		/// <summary>Whether the column headers are shown and node controls keep to their columns.</summary>
@@ -347,8 +347,7 @@ namespace Aga.Controls.Tree
 		{
 			bool control = (ModifierKeys & Keys.Control) != 0;
 			bool shift = (ModifierKeys & Keys.Shift) != 0;
-			bool sameParent = SelectionMode == TreeSelectionMode.Multi
-				|| (_selection.Count > 0 && _selection[0].Parent == node.Parent);
+			bool sameParent = _selection.Count > 0 && _selection[0].Parent == node.Parent;
 			if (button == MouseButtons.Left && SelectionMode != TreeSelectionMode.Single && (control || shift) && sameParent)
 			{
 				if (shift && _anchor != null && _rows.Contains(_anchor))
@@ -357,7 +356,7 @@ namespace Aga.Controls.Tree
 					int to = _rows.IndexOf(node);
 					_selection.Clear();
 					for (int i = Math.Min(from, to); i <= Math.Max(from, to); i++)
-						if (SelectionMode == TreeSelectionMode.Multi || _rows[i].Parent == _anchor.Parent)
+						if (_rows[i].Parent == _anchor.Parent)
 							_selection.Add(_rows[i]);
 					_current = node;
 				}
@@ -577,7 +576,7 @@ namespace Aga.Controls.Tree
 					using (Brush brush = new SolidBrush(Focused ? SystemColors.Highlight : InActiveRowColor))
 						g.FillRectangle(brush, row);
 				}
-				if (GridLineStyle == GridLineStyle.Horizontal || GridLineStyle == GridLineStyle.HorizontalAndVertical)
+				if (GridLineStyle == GridLineStyle.HorizontalAndVertical)
 					using (Pen pen = new Pen(VerticalGridColor))
 						g.DrawLine(pen, area.Left, y + rowHeight - 1, area.Right, y + rowHeight - 1);
 				if (!node.IsLeaf)
