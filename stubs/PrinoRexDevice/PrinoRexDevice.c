@@ -179,6 +179,14 @@ static int conv_vel(double v, int unit)
 	}
 }
 
+/* speed along the path (all axes together), in mm/min */
+static int path_vel(void)
+{
+	double v = 0;
+	for (int a = 0; a < AXES; a++) v += vel[a] * vel[a];
+	return conv_vel(sqrt(v), 0);
+}
+
 static void record_profile(double t0, double t1, double from)
 {
 	int a = prof_axis;
@@ -214,7 +222,7 @@ static void advance(void)
 			}
 		}
 		for (int a = 0; a < AXES; a++) {
-			double e = fabs(vel[a] * 0.002);
+			double e = fabs(enc_err(a));
 			if (e > maxerr[a]) maxerr[a] = e;
 			sumerr[a] += e; nerr[a]++;
 		}
@@ -402,6 +410,12 @@ int mcsSetPlcMasterTable2(int32_t t, uint8_t read, uint8_t enable, int32_t node,
 /* ======================= E. Programs ======================= */
 static Prog *get_prog(int no) { return no >= 0 && no < NPROG && prog[no].used ? &prog[no] : NULL; }
 
+/* Drops the EMD rows of a program (its emd_date stays). */
+static void drop_emd(int no) { free(emd[no]); emd[no] = NULL; emd_rows[no] = 0; }
+
+/* Empties a directory entry: its text, comment, status and EMD rows. */
+static void delete_prog(int no) { free(prog[no].text); memset(&prog[no], 0, sizeof prog[no]); drop_emd(no); }
+
 static void prog_info(int no, int32_t *info, char *comment)
 {
 	Prog *p = &prog[no];
@@ -429,7 +443,7 @@ static int save_prog(int no, char *text)
 	if (!p->used) p->comment[0] = 0;
 	free(p->text);
 	p->text = text; p->used = 1; p->date = oadate();
-	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
+	drop_emd(no);
 	return OK;
 }
 
@@ -454,8 +468,7 @@ int mcsDeleteProgram(int32_t no)
 	Prog *p = get_prog(no);
 	if (!p) return E_DIR;
 	if (p->status) return E_LOGIC;
-	free(p->text); memset(p, 0, sizeof *p);
-	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
+	delete_prog(no);
 	return OK;
 }
 int mcsSetProgramCommentA(int32_t no, char *comment, int32_t len)
@@ -473,8 +486,7 @@ int mcsCopyProgram(int32_t src, int32_t dst)
 int mcsInitProgram(void)
 {
 	NEED_OPEN;
-	for (int i = 0; i < NPROG; i++) { free(prog[i].text); free(emd[i]); emd[i] = NULL; emd_rows[i] = 0; }
-	memset(prog, 0, sizeof prog);
+	for (int i = 0; i < NPROG; i++) delete_prog(i);
 	return OK;
 }
 
@@ -515,8 +527,7 @@ int mcsDeleteEmdProgram(int32_t no)
 	NEED_OPEN;
 	if (no < 0 || no >= NPROG) return E_PARAM;
 	if (prog[no].status) return E_LOGIC;
-	free(prog[no].text); memset(&prog[no], 0, sizeof prog[no]);
-	free(emd[no]); emd[no] = NULL; emd_rows[no] = 0;
+	delete_prog(no);
 	return OK;
 }
 int mcsGetEmdProgramEtc(int32_t *d)
@@ -537,11 +548,9 @@ int mcsGetOperationProgramChannelEx(int32_t ch, int32_t *d)
 {
 	NEED_OPEN;
 	if (ch < 0 || ch >= CHANNELS) return E_PARAM;
-	double v = 0;
-	for (int a = 0; a < AXES; a++) v += vel[a] * vel[a];
 	int mine = run_state && ch == run_ch;
 	d[0] = ch; d[1] = mine ? run_state : 0; d[2] = mine ? run_prog : ch == 0 ? op_prog : 0; d[3] = mine ? RUN_INDEX : 0;
-	d[4] = d[5] = mine ? conv_vel(sqrt(v), 0) : 0;
+	d[4] = d[5] = mine ? path_vel() : 0;
 	return OK;
 }
 int mcsGetOperationMode(int32_t *d) { NEED_OPEN; d[0] = mode; return OK; }
@@ -555,9 +564,7 @@ int mcsSetOverride(int32_t *d)
 int mcsGetETC(int32_t *d)
 {
 	NEED_OPEN;
-	double v = 0;
-	for (int a = 0; a < AXES; a++) v += vel[a] * vel[a];
-	d[0] = conv_vel(sqrt(v), 0); d[1] = RUN_INDEX; d[2] = alarm_no; d[3] = alarm_info;
+	d[0] = path_vel(); d[1] = RUN_INDEX; d[2] = alarm_no; d[3] = alarm_info;
 	d[4] = prof_on ? (prof_n < 200 ? 4 : 5) : 0;   /* profile: 0 stop, 4 capturing, 5 complete */
 	return OK;
 }
