@@ -14,6 +14,10 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
         }
 
+        /// <summary>
+        /// Sets only the palette slots something reads: these controls, DockPanelSuite 3.1.1 (its
+        /// toolbar renderer and status strip) or LorneRel.
+        /// </summary>
         private class DarkPalette : IPaletteFactory
         {
             static readonly Color Back = Color.FromArgb(45, 45, 48);
@@ -32,39 +36,21 @@ namespace WeifenLuo.WinFormsUI.Docking
                 p.MainWindowActive.Background = Back;
                 p.MainWindowStatusBarDefault.Background = Accent;
                 p.MainWindowStatusBarDefault.Text = Color.White;
-                p.MainWindowStatusBarDefault.Highlight = AccentLight;
                 p.MainWindowStatusBarDefault.HighlightText = Color.White;
                 p.MainWindowStatusBarDefault.ResizeGrip = Color.FromArgb(83, 83, 85);
                 p.MainWindowStatusBarDefault.ResizeGripAccent = Color.FromArgb(0, 97, 163);
 
-                p.AutoHideStripDefault.Background = Back;
-                p.AutoHideStripDefault.Border = Border;
-                p.AutoHideStripDefault.Text = TextDim;
-                p.AutoHideStripHovered.Background = Back;
-                p.AutoHideStripHovered.Border = AccentLight;
-                p.AutoHideStripHovered.Text = AccentLight;
-
-                p.OverflowButtonDefault.Glyph = Text;
-                SetButton(p.OverflowButtonHovered, Hover, Hover, AccentLight);
-                SetButton(p.OverflowButtonPressed, Accent, Accent, Color.White);
-
-                SetTab(p.TabSelectedActive, Accent, Color.White, Color.White);
-                SetTab(p.TabSelectedInactive, Border, Text, Text);
+                SetTab(p.TabSelectedActive, Accent, Color.White);
+                SetTab(p.TabSelectedInactive, Border, Text);
                 p.TabUnselected.Background = Back;
                 p.TabUnselected.Text = Text;
-                SetTab(p.TabUnselectedHovered, AccentLight, Color.White, Color.White);
-                SetButton(p.TabButtonSelectedActiveHovered, AccentLight, AccentLight, Color.White);
-                SetButton(p.TabButtonSelectedActivePressed, Color.FromArgb(14, 97, 152), Color.FromArgb(14, 97, 152), Color.White);
-                SetButton(p.TabButtonSelectedInactiveHovered, Color.FromArgb(85, 85, 85), Color.FromArgb(85, 85, 85), Text);
-                SetButton(p.TabButtonSelectedInactivePressed, Popup, Popup, Text);
-                SetButton(p.TabButtonUnselectedTabHoveredButtonHovered, Color.FromArgb(82, 176, 239), Color.FromArgb(82, 176, 239), Color.White);
-                SetButton(p.TabButtonUnselectedTabHoveredButtonPressed, Accent, Accent, Color.White);
+                SetTab(p.TabUnselectedHovered, AccentLight, Color.White);
 
-                SetCaption(p.ToolWindowCaptionActive, Accent, Color.White, Color.White, Color.FromArgb(89, 168, 222));
-                SetCaption(p.ToolWindowCaptionInactive, Back, TextDim, Text, Color.FromArgb(70, 70, 74));
-                SetButton(p.ToolWindowCaptionButtonActiveHovered, AccentLight, AccentLight, Color.White);
-                SetButton(p.ToolWindowCaptionButtonPressed, Color.FromArgb(14, 97, 152), Color.FromArgb(14, 97, 152), Color.White);
-                SetButton(p.ToolWindowCaptionButtonInactiveHovered, Hover, Hover, Text);
+                SetCaption(p.ToolWindowCaptionActive, Accent, Color.White, Color.White);
+                SetCaption(p.ToolWindowCaptionInactive, Back, TextDim, Text);
+                SetButton(p.ToolWindowCaptionButtonActiveHovered, AccentLight, Color.White);
+                SetButton(p.ToolWindowCaptionButtonPressed, Color.FromArgb(14, 97, 152), Color.White);
+                SetButton(p.ToolWindowCaptionButtonInactiveHovered, Hover, Text);
 
                 p.ToolWindowTabSelectedActive.Background = Tool;
                 p.ToolWindowTabSelectedActive.Text = Color.FromArgb(0, 151, 251);
@@ -75,15 +61,8 @@ namespace WeifenLuo.WinFormsUI.Docking
                 p.ToolWindowTabUnselectedHovered.Background = Hover;
                 p.ToolWindowTabUnselectedHovered.Text = Color.FromArgb(85, 170, 255);
                 p.ToolWindowBorder = Border;
-                p.ToolWindowSeparator = Border;
 
-                p.DockTarget.Background = Back;
-                p.DockTarget.Border = Border;
                 p.DockTarget.ButtonBackground = Tool;
-                p.DockTarget.ButtonBorder = Border;
-                p.DockTarget.GlyphBackground = Border;
-                p.DockTarget.GlyphArrow = Accent;
-                p.DockTarget.GlyphBorder = AccentLight;
 
                 p.CommandBarMenuDefault.Background = Back;
                 p.CommandBarMenuDefault.Text = Text;
@@ -94,15 +73,11 @@ namespace WeifenLuo.WinFormsUI.Docking
                 p.CommandBarMenuPopupDefault.Checkmark = Text;
                 p.CommandBarMenuPopupDefault.CheckmarkBackground = PopupBorder;
                 p.CommandBarMenuPopupDefault.IconBackground = Popup;
-                p.CommandBarMenuPopupDefault.Separator = PopupBorder;
-                p.CommandBarMenuPopupDisabled.Checkmark = Color.FromArgb(101, 101, 101);
-                p.CommandBarMenuPopupDisabled.CheckmarkBackground = Popup;
                 p.CommandBarMenuPopupDisabled.Text = Color.FromArgb(101, 101, 101);
                 p.CommandBarMenuPopupHovered.Arrow = Text;
                 p.CommandBarMenuPopupHovered.Checkmark = Text;
                 p.CommandBarMenuPopupHovered.CheckmarkBackground = PopupBorder;
                 p.CommandBarMenuPopupHovered.ItemBackground = PopupBorder;
-                p.CommandBarMenuPopupHovered.Text = Text;
                 p.CommandBarMenuTopLevelHeaderHovered.Background = Hover;
                 p.CommandBarMenuTopLevelHeaderHovered.Border = Hover;
                 p.CommandBarMenuTopLevelHeaderHovered.Text = Text;
@@ -111,47 +86,35 @@ namespace WeifenLuo.WinFormsUI.Docking
                 p.CommandBarToolbarDefault.Border = Back;
                 p.CommandBarToolbarDefault.Grip = Color.FromArgb(70, 70, 74);
                 p.CommandBarToolbarDefault.OverflowButtonBackground = Back;
-                p.CommandBarToolbarDefault.OverflowButtonGlyph = Text;
                 p.CommandBarToolbarDefault.Separator = Color.FromArgb(34, 34, 34);
                 p.CommandBarToolbarDefault.SeparatorAccent = Color.FromArgb(70, 70, 74);
-                p.CommandBarToolbarDefault.Tray = Back;
                 p.CommandBarToolbarButtonChecked.Background = Hover;
                 p.CommandBarToolbarButtonChecked.Border = Color.FromArgb(51, 153, 255);
                 p.CommandBarToolbarButtonChecked.Text = Text;
                 p.CommandBarToolbarButtonCheckedHovered.Border = Color.FromArgb(51, 153, 255);
                 p.CommandBarToolbarButtonCheckedHovered.Text = Text;
-                p.CommandBarToolbarButtonDefault.Arrow = Text;
-                p.CommandBarToolbarButtonHovered.Arrow = Text;
-                p.CommandBarToolbarButtonHovered.Separator = Hover;
-                p.CommandBarToolbarButtonPressed.Arrow = Color.White;
                 p.CommandBarToolbarButtonPressed.Background = Accent;
                 p.CommandBarToolbarButtonPressed.Text = Color.White;
-                p.CommandBarToolbarOverflowHovered.Background = Hover;
-                p.CommandBarToolbarOverflowHovered.Glyph = Text;
                 p.CommandBarToolbarOverflowPressed.Background = Accent;
-                p.CommandBarToolbarOverflowPressed.Glyph = Color.White;
             }
 
-            static void SetButton(HoveredButtonPalette b, Color background, Color border, Color glyph)
+            static void SetButton(HoveredButtonPalette b, Color background, Color glyph)
             {
                 b.Background = background;
-                b.Border = border;
                 b.Glyph = glyph;
             }
 
-            static void SetTab(TabPalette t, Color background, Color text, Color button)
+            static void SetTab(TabPalette t, Color background, Color text)
             {
                 t.Background = background;
                 t.Text = text;
-                t.Button = button;
             }
 
-            static void SetCaption(ToolWindowCaptionPalette c, Color background, Color text, Color button, Color grip)
+            static void SetCaption(ToolWindowCaptionPalette c, Color background, Color text, Color button)
             {
                 c.Background = background;
                 c.Text = text;
                 c.Button = button;
-                c.Grip = grip;
             }
         }
     }
