@@ -613,27 +613,34 @@ namespace MelveNor
             bool isDefault = false;
             bool flag = ApplyAll;
             // Turned off so that each value from the file lands on its own axis instead of being
-            // copied to all of them. The earlier setting is put back afterwards.
+            // copied to all of them. The earlier setting is put back afterwards, even when the
+            // read throws.
             ApplyAll = false;
-            if (fileName == null)
+            try
             {
-                fileName = "DefaultParameterData.xml";
-                isDefault = true;
+                if (fileName == null)
+                {
+                    fileName = "DefaultParameterData.xml";
+                    isDefault = true;
+                }
+                empty = Path.GetExtension(fileName);
+                if (empty.Equals(".xml"))
+                {
+                    ReadParametersFromXml(filePath, fileName, controllerType);
+                }
+                else if (empty.Equals(".par"))
+                {
+                    ReadParametersFromIni(filePath, fileName);
+                }
+                if (isDefault)
+                {
+                    IsEdited = false;
+                }
             }
-            empty = Path.GetExtension(fileName);
-            if (empty.Equals(".xml"))
+            finally
             {
-                ReadParametersFromXml(filePath, fileName, controllerType);
+                ApplyAll = flag;
             }
-            else if (empty.Equals(".par"))
-            {
-                ReadParametersFromIni(filePath, fileName);
-            }
-            if (isDefault)
-            {
-                IsEdited = false;
-            }
-            ApplyAll = flag;
         }
 
         /// <summary>
@@ -819,9 +826,9 @@ namespace MelveNor
                 Logger.WriteLog("DefaultParmeter.CheckFileValidation", "Invalid controller type : " + productType.ToString(), 2);
                 return McsFileFormatErrorCode.McsFileInvalidFormat;
             }
-            // The file's controller type must equal controllerType exactly. No value of
-            // controllerType skips this comparison.
-            if (productType != controllerType)
+            // The file's controller type must equal controllerType exactly, unless
+            // controllerType is 0, which skips this comparison.
+            if (controllerType != 0 && productType != controllerType)
             {
                 Logger.WriteLog("DefaultParmeter.CheckFileValidation", "Controller type mimatch [target:" + productType.ToString() + "|expect:" + controllerType.ToString() + "]", 2);
                 return McsFileFormatErrorCode.McsFileControllerMismatch;
