@@ -193,8 +193,8 @@ namespace MelveNor
                 {
                     if ( Double.TryParse(data, out  number) )
                     {
-                        // "123.45" with AfterPoint 2 gives 12345. The cast drops any remaining
-                        // fraction. Values above int.MaxValue saturate to it.
+                        // "123.45" with AfterPoint 2 gives 12345. Any remaining fraction is
+                        // rounded to the nearest integer. Values above int.MaxValue saturate to it.
                         number = number * Math.Pow(10, number_Control.AfterPoint);
                         if ( number > int.MaxValue)
                         {
@@ -202,7 +202,7 @@ namespace MelveNor
                         }
                         else
                         {
-                            result = (int)number;
+                            result = (int)Math.Round(number);
                         }
                     }
                     else
