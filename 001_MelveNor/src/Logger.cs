@@ -179,6 +179,7 @@ namespace MelveNor
         {
             bool result = false;
 
+            lock (_lockObject)
             if (_logHistory.Count > 0)
             {
                 LogData logData = _logHistory.Dequeue();
