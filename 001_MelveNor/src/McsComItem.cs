@@ -467,7 +467,7 @@ namespace MelveNor
                     int maxFIndex = communicator.TotalCountOfFpoint - 2;
                     int maxTimerIndex = communicator.TotalCountOfTimerValue - 4 - 1;
                     int maxCounterIndex = communicator.TotalCountOfCounterValue - 4 - 1;
-                    int maxTCIndex = communicator.TotalCountOfCpoint + communicator.TotalCountOfCpoint - 4 - 1;
+                    int maxTCIndex = communicator.TotalCountOfTpoint + communicator.TotalCountOfCpoint - 4 - 1;
 
                     if (tpi[0] > maxFIndex) tpi[0] = maxFIndex;
                     if (tpi[1] > maxTimerIndex) tpi[1] = maxTimerIndex;
@@ -475,6 +475,8 @@ namespace MelveNor
                     if (tpi[3] > maxTCIndex) { tpi[3] = maxTCIndex; indexC = maxTCIndex; }
 
                     result = communicator.GetTcfPoint(tpi[0], tpi[1], tpi[2], tpi[3], out values[0]);
+                    if (result != (int)ErrorCode.None)
+                        break;
                     communicator.TcfPoints[VariableType.F].Copy(tpi[0], 2, values, 0);
                     communicator.TcfPoints[VariableType.TimerValue]?.Copy(tpi[1], 4, values, 10);// timer
                     communicator.TcfPoints[VariableType.TimerPreset]?.Copy(tpi[1], 4, values, 6);
