@@ -210,69 +210,78 @@ namespace MelveNor
         #region Protected Method
         protected int EventHandlerReadProgram(int fileNumber, [MarshalAs(UnmanagedType.LPStr)] StringBuilder filePath, int filePathSize)
         {
-            // First throws when no entry in Plcs has this file number.
+            // First throws when no entry in Plcs has this file number; like any exception here, it
+            // is logged and returns 1001.
             int result = 0;
-            (int FileNumber, string FileName) plc = Plcs.Where(x => x.FileNumber == fileNumber).First();
-
-            // The source is NAME.txt in uppercase; the editor gets a copy named NAME_temp.plc, or
-            // NAME_temp(0).plc, NAME_temp(1).plc and so on, the first free name.
-            string plcFilePath = Path.Combine(PlcDirectoryPath, plc.FileName.ToUpper() + ".txt");
-            string tempName = plc.FileName.ToUpper() + "_temp";
-            string ext = ".plc";
-            string tempPath = string.Empty;
-            int tempNum = 0;
-            tempPath = Path.Combine(PlcDirectoryPath, tempName) + ext;
-            while (File.Exists(tempPath))
+            try
             {
-                tempPath = Path.Combine(PlcDirectoryPath, tempName) + "(" + tempNum + ")" + ext;
-                tempNum++;
-            }
+                (int FileNumber, string FileName) plc = Plcs.Where(x => x.FileNumber == fileNumber).First();
 
-            FileInfo plcFileInfo = new FileInfo(plcFilePath);
-
-            if (plcFileInfo.Exists)
-            {
-                string data = string.Empty;
-                using (var reader = new StreamReader(plcFileInfo.OpenRead()))
+                // The source is NAME.txt in uppercase; the editor gets a copy named NAME_temp.plc, or
+                // NAME_temp(0).plc, NAME_temp(1).plc and so on, the first free name.
+                string plcFilePath = Path.Combine(PlcDirectoryPath, plc.FileName.ToUpper() + ".txt");
+                string tempName = plc.FileName.ToUpper() + "_temp";
+                string ext = ".plc";
+                string tempPath = string.Empty;
+                int tempNum = 0;
+                tempPath = Path.Combine(PlcDirectoryPath, tempName) + ext;
+                while (File.Exists(tempPath))
                 {
-                    data = reader.ReadToEnd();
+                    tempPath = Path.Combine(PlcDirectoryPath, tempName) + "(" + tempNum + ")" + ext;
+                    tempNum++;
                 }
 
-                // Any occurrence of END counts, not only a final line.
-                if (!data.Contains("END"))
-                {
-                    data += "\nEND";
+                FileInfo plcFileInfo = new FileInfo(plcFilePath);
 
-                    // OpenWrite does not truncate, but the text only grows, so no old tail
-                    // remains.
-                    using (var writer = new StreamWriter(plcFileInfo.OpenWrite()))
+                if (plcFileInfo.Exists)
+                {
+                    string data = string.Empty;
+                    using (var reader = new StreamReader(plcFileInfo.OpenRead()))
                     {
-                        writer.Write(data);
+                        data = reader.ReadToEnd();
                     }
-                }
-                plcFileInfo.CopyTo(tempPath, true);
 
-            }
-            else
-            {
-                // With no source file the editor gets an empty temp file, with its directory
-                // created if needed.
-                FileInfo newFileInfo = new FileInfo(tempPath);
-                if (!Directory.Exists(Path.GetDirectoryName(tempPath)))
+                    // Any occurrence of END counts, not only a final line.
+                    if (!data.Contains("END"))
+                    {
+                        data += "\nEND";
+
+                        // OpenWrite does not truncate, but the text only grows, so no old tail
+                        // remains.
+                        using (var writer = new StreamWriter(plcFileInfo.OpenWrite()))
+                        {
+                            writer.Write(data);
+                        }
+                    }
+                    plcFileInfo.CopyTo(tempPath, true);
+
+                }
+                else
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(tempPath));
+                    // With no source file the editor gets an empty temp file, with its directory
+                    // created if needed.
+                    FileInfo newFileInfo = new FileInfo(tempPath);
+                    if (!Directory.Exists(Path.GetDirectoryName(tempPath)))
+                    {
+                        Directory.CreateDirectory(Path.GetDirectoryName(tempPath));
+                    }
+                    newFileInfo.Create().Close();
                 }
-                newFileInfo.Create().Close();
-            }
 
-            // Returns 3 when the path exceeds the editor's buffer; the temp file has already been
-            // created.
-            if (tempPath.Length > filePathSize)
+                // Returns 3 when the path exceeds the editor's buffer; the temp file has already been
+                // created.
+                if (tempPath.Length > filePathSize)
+                {
+                    return 3;
+                }
+
+                filePath.Append(tempPath);
+            }
+            catch (Exception e)
             {
-                return 3;
+                Logger.WriteLog(nameof(McsLadderServer) + '.' + nameof(EventReadProgram), e.Message, 0u);
+                result = 1001;
             }
-
-            filePath.Append(tempPath);
 
             return result;
         }
