@@ -123,6 +123,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog($"{clsName}.{funName}", ex.Message, LogMessageType.Error);
+                result = (int)EMotionMessageServerReturnError.MESSAGE_SERVER_CODE_SYSTEM;
             }
             return result;
         }
