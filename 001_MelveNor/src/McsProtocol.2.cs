@@ -156,9 +156,10 @@ namespace MelveNor
             catch (Exception e)
             {
                 Logger.WriteLog("McsDevice.Connect by serial", e.Message, 0u);
+                ret = -1000;
             }
 
-            // The result is the native status, or -1 when already connected.
+            // The result is the native status, -1 when already connected, or -1000 on an exception.
             return ret;
         }
 
