@@ -526,7 +526,7 @@ namespace MelveNor
                 }
                 // Puts the configured reply timeout back after the longer one used for the
                 // initialize request.
-                returnValue = SetTimeoutToReply(TimeOut);
+                SetTimeoutToReply(TimeOut);
                 Thread.Sleep(Interval);
             }
             catch (Exception ex)
