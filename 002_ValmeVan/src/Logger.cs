@@ -224,8 +224,16 @@ namespace ValmeVan
             //Remove Old logfile
             try
             {
-                // Scans DirectoryPath\year\month; a folder created after the cutoff is skipped
-                // along with all its files.
+                // Scans DirectoryPath and DirectoryPath\year\month; a folder created after the
+                // cutoff is skipped along with all its files.
+                foreach (FileInfo fileinfo in resDirInfo.GetFiles())
+                {
+                    if (fileinfo.Extension == ".log" && fileinfo.CreationTime < removeDay)
+                    {
+                        fileinfo.Delete();
+                    }
+                }
+
                 DirectoryInfo[] yearDirArray = resDirInfo.GetDirectories();
 
                 foreach (DirectoryInfo yearDir in yearDirArray)
@@ -265,6 +273,7 @@ namespace ValmeVan
             {
                 threadLoopKeepLogFlag = true;
                 threadKeepLog = new Thread(LoopRemoveLogBeforeKeepingday);
+                threadKeepLog.IsBackground = true;
                 threadKeepLog.Start();
             }
         }
