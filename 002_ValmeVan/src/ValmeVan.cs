@@ -200,9 +200,9 @@ namespace ValmeVan
                 Devices.Add(deviceNameArray[i], device);
             }
 
-            // The returned code is the last device's log path lookup, or the GetDeviceList result
-            // when no devices were read.
-            return result;
+            // Per-device path lookup failures are only logged, so NoError is returned once the list
+            // was read.
+            return (int)eProjApiErrorCode.NoError;
         }
 
         /// <summary>
