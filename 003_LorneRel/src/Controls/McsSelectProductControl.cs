@@ -14,9 +14,9 @@ namespace LorneRel.Controls
 {
     public class McsSelectProductControl : UserControl
     {
-        private bool _buttonBackVisible;
+        private bool _buttonBackVisible = true;
 
-        private string _buttonNextText;
+        private string _buttonNextText = "Next";
 
         private List<EMotionMcsMainProduct> _mainProducts;
 
