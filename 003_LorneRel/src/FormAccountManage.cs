@@ -118,7 +118,7 @@ namespace LorneRel
             // rows in place.
             this.McsAccounts.Clear();
 
-            for (int i = 0; i < iAccountCount; i++)
+            for (int i = 0; i < OutFilledCount; i++)
             {
                 this.McsAccounts.Add(new McsAccount() { Id = strIds[i], AccountInfo = accountInfos[i] });
             }
