@@ -487,14 +487,14 @@ namespace LorneRel
       for (int index = 0; index < this.McsCommunicator.Channel.Length; ++index)
         intList.Add(index + 1);
       intList.Sort();
+      int selectedIndex = this.toolStripComboBoxChannelNumber.SelectedIndex;
       this.toolStripComboBoxChannelNumber.Items.Clear();
       foreach (int num in intList)
         this.toolStripComboBoxChannelNumber.Items.Add((object) num);
-      // SelectedIndex is -1 only when nothing is selected, so an existing choice survives the
-      // refill.
+      // The index taken before the refill is restored, so an existing choice survives the refill.
       if (this.toolStripComboBoxChannelNumber.SelectedIndex >= 0)
         return;
-      this.toolStripComboBoxChannelNumber.SelectedIndex = 0;
+      this.toolStripComboBoxChannelNumber.SelectedIndex = selectedIndex >= 0 && selectedIndex < this.toolStripComboBoxChannelNumber.Items.Count ? selectedIndex : 0;
     }
 
     /// <summary>
