@@ -107,7 +107,7 @@ namespace LorneRel
 
                     if (cellCombo != null)
                     {
-                        if (ParameterList.IsAxis(gridDefaultParameter.Rows[rowItr].Cells[colItr].Value.ToString()))
+                        if (ParameterList.IsAxis(gridDefaultParameter.Rows[rowItr].Cells[ColumParameterNo.Index].Value.ToString()))
                         {
                             // Nothing hides the drop-down button.
                             cellCombo.DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing;
