@@ -155,6 +155,10 @@ namespace LorneRel
                         }
                 }
             }
+            else
+            {
+                LadderPresenter.CloseLadder();
+            }
         }
 
         private void timerUpdateUI_Tick(object sender, EventArgs e)
