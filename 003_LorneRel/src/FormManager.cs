@@ -747,7 +747,10 @@ namespace LorneRel
         {
             for (int i = 0; i < PlcEditors.Count; i++)
             {
-                PlcEditors[i].WriteProgram();
+                if (!IsFormDead(PlcEditors[i] as Form))
+                {
+                    PlcEditors[i].WriteProgram();
+                }
             }
         }
 
