@@ -835,16 +835,18 @@ namespace LorneRel
                 if (openFile.ShowDialog() == DialogResult.OK)
                 {
                     ParameterList.ReadParameters(Path.GetDirectoryName(openFile.FileName), Path.GetFileName(openFile.FileName));
-                    // Only the page currently showing is refreshed here; the grids on other pages
-                    // re-read ParameterList when they are next painted. The watchdog boxes are
-                    // refreshed only while their page is showing, and both save paths read the
-                    // watchdogs back from these boxes.
-                    if (tabPlcParameter.SelectedTab == tabPagePlcTimes)
+                    // Only the grids on the page currently showing are repainted here; the grids on
+                    // other pages re-read ParameterList when they are next painted. The watchdog
+                    // boxes and master-table row counts are refreshed on every open, because both
+                    // save paths read the watchdogs back from these boxes.
+                    textBoxIntWatchDog.Text = ParameterList.IntWatchDog.ToString();
+                    textBoxScanWatchDog.Text = ParameterList.ScanWatchDog.ToString();
+                    UpdateEthernetMasterTableRows();
+                    if (listBoxMasterSerialPorts.SelectedIndex >= 0)
                     {
-                        textBoxIntWatchDog.Text = ParameterList.IntWatchDog.ToString();
-                        textBoxScanWatchDog.Text = ParameterList.ScanWatchDog.ToString();
+                        UpdateMasterTableRows(gridSerialMasterTable, ParameterList.SerialMasterTables[listBoxMasterSerialPorts.SelectedIndex].Count);
                     }
-                    else if (tabPlcParameter.SelectedTab == tabPageComs)
+                    if (tabPlcParameter.SelectedTab == tabPageComs)
                     {
                         gridEthernetComs.Invalidate();
                         gridSerialComs.Invalidate();
@@ -1103,7 +1105,16 @@ namespace LorneRel
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        WriteParametersToProject();
+                        try
+                        {
+                            WriteParametersToProject();
+                        }
+                        catch (Exception err)
+                        {
+                            Logger.WriteLog("Plc Parameter window closing", err.Message, Logger.ResultLevel.Error);
+                            MessageBox.Show(err.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            e.Cancel = true;
+                        }
                         break;
                     case DialogResult.No:
                         ParameterList.IsEdited = false;
