@@ -471,7 +471,7 @@ public partial class FormPlcPoint : DockContent
             {
                 if (address + i >= McsDataModel.TotalCountOfTpoint)
                 {
-                    newRow += (address + i - variableTypeLen).ToString();
+                    newRow += (address + i - McsDataModel.TotalCountOfTpoint).ToString();
                 }
                 else
                 {
