@@ -17,7 +17,7 @@ namespace LorneRel
         /// <summary>
         /// While true the refresh timer skips FullUpdate, so the 500 ms redraw does not disturb an
         /// in-place editor that is open in the tree. It is set when an editor shows and cleared
-        /// after a number edit is applied.
+        /// when the editor closes.
         /// </summary>
         private bool _isEditing = false;
 
@@ -66,6 +66,8 @@ namespace LorneRel
             nodeTextBoxComment.IsEditEnabledValueNeeded += Node_EditableNeeded;
             nodeTextBoxComment.EditorShowing += Node_EditorShowing;
             nodeIntegerTextBoxNumber.EditorShowing += Node_EditorShowing;
+            nodeTextBoxComment.EditorHided += Node_EditorHided;
+            nodeIntegerTextBoxNumber.EditorHided += Node_EditorHided;
 
             // A fixed persist string lets the dock layout restore this panel by name, whatever
             // instance is saved.
@@ -157,6 +159,11 @@ namespace LorneRel
         private void Node_EditorShowing(object sender, CancelEventArgs e)
         {
             _isEditing = true;
+        }
+
+        private void Node_EditorHided(object sender, EventArgs e)
+        {
+            _isEditing = false;
         }
 
         /// <summary>

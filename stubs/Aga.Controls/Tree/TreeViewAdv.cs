@@ -857,6 +857,7 @@ namespace Aga.Controls.Tree
 			Focus();
 			if (apply && control.ApplyEdit(node, text))
 				control.OnChangesApplied();
+			control.OnEditorHided();
 			Invalidate();
 		}
 

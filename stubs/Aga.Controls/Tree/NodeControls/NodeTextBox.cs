@@ -40,6 +40,9 @@ namespace Aga.Controls.Tree.NodeControls
 		/// <summary>Raised before the editor shows; Cancel keeps it closed.</summary>
 		public event CancelEventHandler EditorShowing;
 
+		/// <summary>Raised after the editor closes, whether or not its text was applied.</summary>
+		public event EventHandler EditorHided;
+
 		/// <summary>Asks whether the node may be edited (Value starts as EditEnabled).</summary>
 		public event EventHandler<NodeControlValueEventArgs> IsEditEnabledValueNeeded;
 
@@ -112,6 +115,11 @@ namespace Aga.Controls.Tree.NodeControls
 		internal void OnChangesApplied()
 		{
 			ChangesApplied?.Invoke(this, EventArgs.Empty);
+		}
+
+		internal void OnEditorHided()
+		{
+			EditorHided?.Invoke(this, EventArgs.Empty);
 		}
 	}
 
