@@ -150,7 +150,7 @@ namespace LorneRel
                 MessageBox.Show("Failed to find project", ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return; 
             }
-            this.ProjectFullName = Path.Combine(e.ProjectPath, e.ProjectName);
+            this.ProjectFullName = Path.Combine(e.ProjectPath, e.ProjectName + ".eproj");
             this.ProjectDialogResult = eProjWizardDialogResult.Open;
             this.DialogResult = DialogResult.OK;
         }
