@@ -457,7 +457,7 @@ namespace LorneRel
                 Program.WriteProgram(McsProject.McProgramWorkspacePath, Program.FileName, false);
                 McsProject.ProgramList[Program.ProgNo]?.ReadProgram(McsProject.McProgramWorkspacePath, Program.FileName, true);
             }
-            ReadProgramFromProject(McsProject.ProgramList[Program.ProgNo] as TextProgram);
+            if (McsProject.ProgramList[Program.ProgNo] is TextProgram listedProgram) ReadProgramFromProject(listedProgram);
             if (Program.IsPlc) FormManager.GetFormManager().UpdatePlcNodeInProgramEditor(Program.ProgNo);
             // Cleared last, after the reload, so the title drops its "*" only once the write has
             // finished.
@@ -495,7 +495,9 @@ namespace LorneRel
             {
                 filePath = McsProject.PlcProgramWorkspacePath;
                 comment = Program.Comment;
+                string editedText = program.Text;
                 program.ReadProgram(McsProject.PlcProgramWorkspacePath, Program.FileName, true);
+                program.Text = editedText;
             }
             else
             {
