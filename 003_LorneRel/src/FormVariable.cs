@@ -475,7 +475,12 @@ namespace LorneRel
                               }
                             else                                                            //扩展int32型变量
                             {
-                                valueE = Convert.ToInt32(valueL);
+                                if (valueL > Int32.MaxValue)
+                                    valueE = Int32.MaxValue;
+                                else if (valueL < Int32.MinValue)
+                                    valueE = Int32.MinValue;
+                                else
+                                    valueE = Convert.ToInt32(valueL);
                                 if (metroGridVariable.Rows[i].Cells[1].Value?.Equals(valueE) != true)
                                 {
                                     metroGridVariable.Rows[i].Cells[1].Value = valueE;
