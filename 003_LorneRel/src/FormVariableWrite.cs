@@ -281,6 +281,12 @@ public class FormVariableWrite : MetroForm
 
         for (int i = 0; i < totalCount; i++)
         {
+            if (OperationThreadExitFlag)
+            {
+                OperationRate = 0;
+                Status = OperationStatus.None;
+                return;
+            }
             nRet = McsCommunicator.SetLVariable(MinAddress + i, WriteData, true);
 
             // The loop stops at the first nonzero result, and the addresses after it are not
