@@ -310,9 +310,9 @@ namespace LorneRel
                     return 0;
                 }
 
-                // This delete is non-recursive: a folder that still holds files throws, and the
+                // This delete is recursive: the folder is removed with the files it holds, and any
                 // exception is swallowed.
-                dir.Delete();
+                dir.Delete(true);
             }
             catch
             {
