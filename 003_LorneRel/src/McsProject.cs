@@ -337,13 +337,17 @@ namespace LorneRel
                     foreach (var subDirInfo in subDirInfos)
                     {
                         var temppath = Path.Combine(dstDir, subDirInfo.Name);
-                        CopyDirectory(subDirInfo.FullName, temppath);
+                        ret = CopyDirectory(subDirInfo.FullName, temppath);
+                        if (ret != 0)
+                        {
+                            return ret;
+                        }
                     }
                 }
             }
             catch (Exception e)
             {
-                ret = 0;
+                ret = 10000;
                 Logger.WriteLog($"{ClassName}.{tag}", e.Message, 2);
             }
 
