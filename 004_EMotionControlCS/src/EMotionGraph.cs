@@ -710,10 +710,10 @@ namespace EMotionControlCS
                             }
                             else if ((XMaxValue < 0) && (XMinValue < 0))
                             {
-                                // When both X bounds are negative, the offset uses the negated
-                                // value. Example: range −100..−10 over 90 px with x = −40 gives 90
-                                // / 90 × 40 = 40 px.
-                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (-graph.XIntData[i]));
+                                // When both X bounds are negative, the offset is the distance from
+                                // XMinValue. Example: range −100..−10 over 90 px with x = −40 gives
+                                // 90 / 90 × 60 = 60 px.
+                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                             }
                             else
                             {
@@ -731,7 +731,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((YMaxValue < 0) && (YMinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (-graph.YIntData[i]));
+                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
                                 }
                                 else
                                 {
@@ -746,7 +746,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (-graph.YIntData[i]));
+                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
                                 }
                                 else
                                 {
@@ -782,7 +782,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((XMaxValue < 0) && (XMinValue < 0))
                                 {
-                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (-graph.XIntData[nCnt]));
+                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[nCnt] - XMinValue));
                                 }
                                 else
                                 {
@@ -798,7 +798,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((YMaxValue < 0) && (YMinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (-graph.YIntData[nCnt]));
+                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[nCnt] - YMinValue));
                                     }
                                     else
                                     {
@@ -813,7 +813,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (-graph.YIntData[nCnt]));
+                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[nCnt] - Y2MinValue));
                                     }
                                     else
                                     {
@@ -901,7 +901,7 @@ namespace EMotionControlCS
                             }
                             else if ((XMaxValue < 0) && (XMinValue < 0))
                             {
-                                XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (-graph.XIntData[i]));
+                                XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                             }
                             else
                             {
@@ -917,7 +917,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((YMaxValue < 0) && (YMinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[i]));
+                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                                 }
                                 else
                                 {
@@ -932,7 +932,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[i]));
+                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                                 }
                                 else
                                 {
@@ -961,7 +961,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((XMaxValue < 0) && (XMinValue < 0))
                                 {
-                                    XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (-graph.XIntData[nCnt]));
+                                    XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[nCnt] - XMinValue));
                                 }
                                 else
                                 {
@@ -977,7 +977,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((YMaxValue < 0) && (YMinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[nCnt]));
+                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[nCnt] - YMinValue));
                                     }
                                     else
                                     {
@@ -992,7 +992,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[nCnt]));
+                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[nCnt] - Y2MinValue));
                                     }
                                     else
                                     {
@@ -1072,7 +1072,7 @@ namespace EMotionControlCS
                         }
                         else if ((XMaxValue < 0) && (XMinValue < 0))
                         {
-                            XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (-graph.XIntData[i]));
+                            XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                         }
                         else
                         {
@@ -1088,7 +1088,7 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else
                             {
@@ -1103,7 +1103,7 @@ namespace EMotionControlCS
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else
                             {
@@ -1160,13 +1160,13 @@ namespace EMotionControlCS
                         if (i == 0)
                         {
                             graph.XIntData[i] = graph.XIntData[1];
-                            graph.Point[i].X = (_rectGraphArea.Left  + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                            graph.Point[i].X = (_rectGraphArea.Left  + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                             graph.YDoubleData[i] = graph.YDoubleData[1];
                         }
                         else
                         {
                             graph.XIntData[i] = XVal;
-                            graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                            graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                             graph.YDoubleData[i] = YVal;
                         }
 
@@ -1178,26 +1178,26 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)graph.YDoubleData[i]);
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - YMinValue));   
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));   
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)graph.YDoubleData[i]);
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                         }
                         graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
@@ -1250,7 +1250,7 @@ namespace EMotionControlCS
                     for (int i = 0; i < 2; i++)
                     {
                         graph.XIntData[i] = XVal;
-                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                         graph.YIntData[i] = YVal;
 
                         if (!graph.RightInterval)
@@ -1261,26 +1261,26 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - YMinValue));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * graph.YIntData[i]);
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                         }
                         graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
@@ -1323,7 +1323,7 @@ namespace EMotionControlCS
                     {
 
                         graph.XIntData[i] = XVal;
-                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                         graph.YDoubleData[i] = YVal;
 
                         if (!graph.RightInterval)
@@ -1334,26 +1334,26 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }   
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i]));
+                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                         }
                         graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
