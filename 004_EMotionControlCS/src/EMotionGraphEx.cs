@@ -579,6 +579,7 @@ namespace EMotionControlCS
             {
                 _YIntervalCnt = value;
                 _YIntervalValue = ((double)YMaxValue - (double)YMinValue) / YIntervalCount;
+                _Y2IntervalValue = ((double)Y2MaxValue - (double)Y2MinValue) / YIntervalCount;
                 if (_isInitControl)
                     Display();
             }
@@ -1860,7 +1861,15 @@ namespace EMotionControlCS
         private void EMotionGraph_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-            e.Graphics.DrawImage(_gdiBuffer.GetImages, new Point(0, 0));
+            _mtxDisplay.WaitOne();
+            try
+            {
+                e.Graphics.DrawImage(_gdiBuffer.GetImages, new Point(0, 0));
+            }
+            finally
+            {
+                _mtxDisplay.ReleaseMutex();
+            }
         }
         private void EMotionGraph_Disposed(object sender, EventArgs e)
         {
