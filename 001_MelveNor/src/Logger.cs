@@ -262,9 +262,10 @@ namespace MelveNor
         }
 
         /// <summary>
-        /// Walks DirectoryPath\&lt;year&gt;\&lt;month&gt;\*.log and deletes .log files created more
-        /// than keepDay days ago. A year or month folder created inside the window is skipped with
-        /// all its files. One try covers the whole walk, so the first error ends it.
+        /// Walks DirectoryPath\*.log and DirectoryPath\&lt;year&gt;\&lt;month&gt;\*.log and deletes .log
+        /// files created more than keepDay days ago. A year or month folder created inside the
+        /// window is skipped with all its files. One try covers the whole walk, so the first error
+        /// ends it.
         /// </summary>
         public static void RemoveLogFileBeforeKeepDay(uint keepDay)
         {
@@ -273,6 +274,14 @@ namespace MelveNor
 
             try
             {
+                foreach (FileInfo file in dirInfo.GetFiles())
+                {
+                    if (file.Extension == ".log" && file.CreationTime < dtKeepDay)
+                    {
+                        file.Delete();
+                    }
+                }
+
                 DirectoryInfo[] yearDirs = dirInfo.GetDirectories();
                 foreach (DirectoryInfo yearDir in yearDirs)
                 {
@@ -342,9 +351,8 @@ namespace MelveNor
             if (threadKeepLog == null)
             {
                 threadLoopKeepLogFlag = true;
-                // This is a foreground thread, so it keeps the process alive until
-                // StopThreadKeepingLog is called.
                 threadKeepLog = new Thread(LoopRemoveLogBeforeKeepingday);
+                threadKeepLog.IsBackground = true;
                 threadKeepLog.Start();
             }
             return;

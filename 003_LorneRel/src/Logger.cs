@@ -322,9 +322,9 @@ namespace LorneRel
         }
 
         /// <summary>
-        /// Walks a DirectoryPath\year\month layout and enters a folder only if it was created
-        /// before the cutoff. Only .log files created more than keepDay days ago are deleted, and
-        /// the first exception ends the whole sweep.
+        /// Walks DirectoryPath and a DirectoryPath\year\month layout and enters a folder only if it
+        /// was created before the cutoff. Only .log files created more than keepDay days ago are
+        /// deleted, and the first exception ends the whole sweep.
         /// </summary>
         static public void RemoveLogFileBeforeKeepDay(UInt32 keepDay)
         {
@@ -333,6 +333,14 @@ namespace LorneRel
 
             try
             {
+                foreach (FileInfo file in dir.GetFiles())
+                {
+                    if (file.Extension == ".log" && file.CreationTime < keepDate)
+                    {
+                        file.Delete();
+                    }
+                }
+
                 foreach (DirectoryInfo yearDir in dir.GetDirectories())
                 {
                     if (yearDir.CreationTime < keepDate)
@@ -392,8 +400,8 @@ namespace LorneRel
 
         #region // Public Method(thread)
         /// <summary>
-        /// A second call does nothing while a thread exists. The thread is a foreground thread, so
-        /// the process stays alive until StopThreadKeepingLog runs.
+        /// A second call does nothing while a thread exists. The thread is a background thread, so
+        /// it does not keep the process alive.
         /// </summary>
         static public void StartThreadKeepingLog()
         {
@@ -401,6 +409,7 @@ namespace LorneRel
             {
                 threadLoopKeepLogFlag = true;
                 threadKeepLog = new Thread(LoopRemoveLogBeforeKeepingday);
+                threadKeepLog.IsBackground = true;
                 threadKeepLog.Start();
             }
         }
