@@ -38,7 +38,7 @@ namespace LorneRel.Controls
 
         #region Property
 
-        private bool _buttonPrevIsVisible;
+        private bool _buttonPrevIsVisible = true;
         [Category("Behavior")]
         [Browsable(true)]
         [DefaultValue(true)]
@@ -53,7 +53,7 @@ namespace LorneRel.Controls
             }
         }
 
-        private string _buttonNextText;
+        private string _buttonNextText = "Next";
         [Category("Behavior")]
         [Browsable(true)]
         [DefaultValue("Next")]
