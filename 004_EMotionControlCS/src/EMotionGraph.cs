@@ -348,6 +348,7 @@ namespace EMotionControlCS
             {
                 _YIntervalCnt = value;
                 _YIntervalValue = (YMaxValue - YMinValue) / (double)YIntervalCount;
+                _Y2IntervalValue = (Y2MaxValue - Y2MinValue) / (double)YIntervalCount;
 
                 if (_isInitControl)
                 {
@@ -1679,7 +1680,15 @@ namespace EMotionControlCS
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             // The whole buffer is drawn at the origin. The buffer matches the client size because
             // ResizeGraph resizes it before each repaint.
-            e.Graphics.DrawImage(_gdiBuffer.GetImages, new Point(0, 0));
+            _mtxDisplay.WaitOne();
+            try
+            {
+                e.Graphics.DrawImage(_gdiBuffer.GetImages, new Point(0, 0));
+            }
+            finally
+            {
+                _mtxDisplay.ReleaseMutex();
+            }
         }
 
         private void EMotionGraph_Disposed(object sender, EventArgs e)
