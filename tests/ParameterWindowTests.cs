@@ -45,18 +45,13 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The window's Open: the file's name typed in the open dialog and Open pressed; the .par
-		/// warning closed. Bit fields of one parameter (21.0, 21.1) are packed together.
+		/// The window's Open: the file's name typed in the open dialog and Open pressed. Message
+		/// boxes are closed, and their texts are returned.
 		/// </summary>
-		[Fact]
-		public void ParFileImportsIntoTheList()
+		static List<string> OpenInDialog(object window, string file)
 		{
-			string par = Path.Combine(_root, "old.par");
-			File.WriteAllText(par, "[Axis No]\r\nNo=3\r\n[Max Feed]\r\nAxis0=500\r\nAxis3=700\r\n[JOG Feed]\r\nAxis0 = 1200\r\n"
-				+ "[Origin Direction]\r\nAxis1=1\r\n[Origin Enable]\r\nAxis1=1\r\nAxis2=0\r\n");
 			var shown = new List<string>();
 			int ticks = 0;
-			using (var window = new FormDefaultParameter(_communicator, _project))
 			using (var user = new Timer { Interval = 100 })
 			{
 				user.Tick += (s, e) =>
@@ -72,14 +67,28 @@ namespace Tests
 						}
 						// Pressed after the tick, so a message box the dialog shows is closed by the next one.
 						var open = Member(dialog, "owner");
-						((Control)Member(open, "fileNameComboBox")).Text = par;
+						((Control)Member(open, "fileNameComboBox")).Text = file;
 						dialog.BeginInvoke(new Action(((Button)Member(open, "openSaveButton")).PerformClick));
 					}
 				};
 				user.Start();
 				Click(window, "toolStripButtonOpen_Click");
+			}
+			return shown;
+		}
 
-				Assert.Equal(new[] { ExtraString.DefaultParamParFileWarning }, shown);
+		/// <summary>
+		/// The .par warning is closed. Bit fields of one parameter (21.0, 21.1) are packed together.
+		/// </summary>
+		[Fact]
+		public void ParFileImportsIntoTheList()
+		{
+			string par = Path.Combine(_root, "old.par");
+			File.WriteAllText(par, "[Axis No]\r\nNo=3\r\n[Max Feed]\r\nAxis0=500\r\nAxis3=700\r\n[JOG Feed]\r\nAxis0 = 1200\r\n"
+				+ "[Origin Direction]\r\nAxis1=1\r\n[Origin Enable]\r\nAxis1=1\r\nAxis2=0\r\n");
+			using (var window = new FormDefaultParameter(_communicator, _project))
+			{
+				Assert.Equal(new[] { ExtraString.DefaultParamParFileWarning }, OpenInDialog(window, par));
 				var list = window.ParameterList;
 				Assert.Equal("3", list["1", 0]);
 				Assert.Equal("500", list["32", 0]);
@@ -139,9 +148,10 @@ namespace Tests
 		[Fact]
 		public void PlcWatchDogEditIsSaved()
 		{
+			var edited = new[] { ("textBoxIntWatchDog", "25"), ("textBoxScanWatchDog", "150") };
 			using (var window = new FormPlcParameter(_communicator, _project))
 			{
-				foreach (var (field, text) in new[] { ("textBoxIntWatchDog", "25"), ("textBoxScanWatchDog", "150") })
+				foreach (var (field, text) in edited)
 				{
 					((Control)Member(window, field)).Text = text;
 				}
@@ -154,6 +164,22 @@ namespace Tests
 			Assert.Equal("150", watchDog.Element(ns + "Scan").Value);
 			_project.PlcParameterList.ReadParameters(_project.ParameterWorkspacePath);
 			Assert.Equal(25, _project.PlcParameterList.IntWatchDog);
+
+			// A file opened while the com page shows, as it does when the window opens, sets the
+			// watchdog boxes too, so saving keeps the file's values.
+			watchDog.Element(ns + "Int").Value = "40";
+			watchDog.Document.Save(Path.Combine(_root, "other.xml"));
+			using (var window = new FormPlcParameter(_communicator, _project))
+			{
+				foreach (var (field, text) in edited)
+				{
+					((Control)Member(window, field)).Text = text;
+				}
+				((TabControl)Member(window, "tabPlcParameter")).SelectedTab = (TabPage)Member(window, "tabPageComs");
+				Assert.Equal(new[] { ExtraString.CompleteOpenParameter }, OpenInDialog(window, Path.Combine(_root, "other.xml")));
+				window.WriteParametersToProject();
+			}
+			Assert.Equal("40", XDocument.Load(_project.PlcParameterDataFileFullName).Root.Element(ns + "WatchDog").Element(ns + "Int").Value);
 		}
 	}
 }
