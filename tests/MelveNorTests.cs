@@ -234,6 +234,10 @@ P 0xF0000000 0x10000000
 			Assert.Equal(0, prog.RedoCount);
 
 			Assert.Throws<Exception>(() => read.ReadProgram(dir, "Program.rtx"));
+
+			// 1.15 × 100 is 114.999… in binary, and the stored value is the nearest whole number.
+			prog.SetCellText(0, 1, "1.15");
+			Assert.Equal(115, prog.Rows[0].ToArray()[1]);
 		}
 
 		[Fact]
