@@ -102,6 +102,16 @@ namespace Tests
 
 			Assert.Equal("L20023", grid.Rows[3].Cells[0].Value);
 			Assert.Equal(2.75, ReadL(20023)[0]);
+
+			// An extension int row takes hex above the Int32 range, and the grid then shows it
+			// clamped.
+			Set(form, "GridStartAddress", Member(form, "AddressLVariableExtensionInt"));
+			grid.CurrentCell = grid.Rows[0].Cells[2];
+			grid.BeginEdit(true);
+			grid.EditingControl.Text = "FFFFFFFFFF";
+			grid.EndEdit();
+			Click(form, "timerUpdateVariableGrid_Tick");
+			Assert.Equal(int.MaxValue, grid.Rows[0].Cells[1].Value);
 		}
 
 		[Fact]
