@@ -348,6 +348,7 @@ namespace EMotionControlCS
             {
                 _YIntervalCnt = value;
                 _YIntervalValue = (YMaxValue - YMinValue) / (double)YIntervalCount;
+                _Y2IntervalValue = (Y2MaxValue - Y2MinValue) / (double)YIntervalCount;
 
                 if (_isInitControl)
                 {
@@ -710,10 +711,10 @@ namespace EMotionControlCS
                             }
                             else if ((XMaxValue < 0) && (XMinValue < 0))
                             {
-                                // When both X bounds are negative, the offset uses the negated
-                                // value. Example: range −100..−10 over 90 px with x = −40 gives 90
-                                // / 90 × 40 = 40 px.
-                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (-graph.XIntData[i]));
+                                // When both X bounds are negative, the offset is the distance from
+                                // XMinValue. Example: range −100..−10 over 90 px with x = −40 gives
+                                // 90 / 90 × 60 = 60 px.
+                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                             }
                             else
                             {
@@ -731,7 +732,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((YMaxValue < 0) && (YMinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (-graph.YIntData[i]));
+                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
                                 }
                                 else
                                 {
@@ -746,7 +747,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (-graph.YIntData[i]));
+                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
                                 }
                                 else
                                 {
@@ -782,7 +783,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((XMaxValue < 0) && (XMinValue < 0))
                                 {
-                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (-graph.XIntData[nCnt]));
+                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[nCnt] - XMinValue));
                                 }
                                 else
                                 {
@@ -798,7 +799,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((YMaxValue < 0) && (YMinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (-graph.YIntData[nCnt]));
+                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[nCnt] - YMinValue));
                                     }
                                     else
                                     {
@@ -813,7 +814,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (-graph.YIntData[nCnt]));
+                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[nCnt] - Y2MinValue));
                                     }
                                     else
                                     {
@@ -901,7 +902,7 @@ namespace EMotionControlCS
                             }
                             else if ((XMaxValue < 0) && (XMinValue < 0))
                             {
-                                XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (-graph.XIntData[i]));
+                                XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                             }
                             else
                             {
@@ -917,7 +918,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((YMaxValue < 0) && (YMinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[i]));
+                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                                 }
                                 else
                                 {
@@ -932,7 +933,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[i]));
+                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                                 }
                                 else
                                 {
@@ -961,7 +962,7 @@ namespace EMotionControlCS
                                 }
                                 else if ((XMaxValue < 0) && (XMinValue < 0))
                                 {
-                                    XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (-graph.XIntData[nCnt]));
+                                    XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[nCnt] - XMinValue));
                                 }
                                 else
                                 {
@@ -977,7 +978,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((YMaxValue < 0) && (YMinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[nCnt]));
+                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[nCnt] - YMinValue));
                                     }
                                     else
                                     {
@@ -992,7 +993,7 @@ namespace EMotionControlCS
                                     }
                                     else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[nCnt]));
+                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[nCnt] - Y2MinValue));
                                     }
                                     else
                                     {
@@ -1072,7 +1073,7 @@ namespace EMotionControlCS
                         }
                         else if ((XMaxValue < 0) && (XMinValue < 0))
                         {
-                            XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (-graph.XIntData[i]));
+                            XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                         }
                         else
                         {
@@ -1088,7 +1089,7 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else
                             {
@@ -1103,7 +1104,7 @@ namespace EMotionControlCS
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else
                             {
@@ -1160,13 +1161,13 @@ namespace EMotionControlCS
                         if (i == 0)
                         {
                             graph.XIntData[i] = graph.XIntData[1];
-                            graph.Point[i].X = (_rectGraphArea.Left  + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                            graph.Point[i].X = (_rectGraphArea.Left  + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                             graph.YDoubleData[i] = graph.YDoubleData[1];
                         }
                         else
                         {
                             graph.XIntData[i] = XVal;
-                            graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                            graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                             graph.YDoubleData[i] = YVal;
                         }
 
@@ -1178,26 +1179,26 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)graph.YDoubleData[i]);
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - YMinValue));   
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));   
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)graph.YDoubleData[i]);
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                         }
                         graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
@@ -1250,7 +1251,7 @@ namespace EMotionControlCS
                     for (int i = 0; i < 2; i++)
                     {
                         graph.XIntData[i] = XVal;
-                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                         graph.YIntData[i] = YVal;
 
                         if (!graph.RightInterval)
@@ -1261,26 +1262,26 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - YMinValue));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (-graph.YIntData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * graph.YIntData[i]);
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                         }
                         graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
@@ -1323,7 +1324,7 @@ namespace EMotionControlCS
                     {
 
                         graph.XIntData[i] = XVal;
-                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * graph.XIntData[i]));
+                        graph.Point[i].X = (_rectGraphArea.Left + (int)(_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue)));
                         graph.YDoubleData[i] = YVal;
 
                         if (!graph.RightInterval)
@@ -1334,26 +1335,26 @@ namespace EMotionControlCS
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
                             }   
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(-graph.YDoubleData[i]));
+                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i]));
+                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
                             }
                         }
                         graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
@@ -1679,7 +1680,15 @@ namespace EMotionControlCS
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             // The whole buffer is drawn at the origin. The buffer matches the client size because
             // ResizeGraph resizes it before each repaint.
-            e.Graphics.DrawImage(_gdiBuffer.GetImages, new Point(0, 0));
+            _mtxDisplay.WaitOne();
+            try
+            {
+                e.Graphics.DrawImage(_gdiBuffer.GetImages, new Point(0, 0));
+            }
+            finally
+            {
+                _mtxDisplay.ReleaseMutex();
+            }
         }
 
         private void EMotionGraph_Disposed(object sender, EventArgs e)
