@@ -12,7 +12,7 @@ using static Tests.ShippedProject;
 namespace Tests
 {
 	/// <summary>
-	/// The graph windows (issue 13) through their presenters against the controller stand-in:
+	/// The graph windows through their presenters against the controller stand-in:
 	/// analog graph, position track graph, motion profile and memory explorer.
 	/// </summary>
 	public class GraphTests : IDisposable

@@ -12,7 +12,7 @@ using static Tests.ShippedProject;
 namespace Tests
 {
 	/// <summary>
-	/// Operation and monitoring (issue 12) against the controller stand-in: the control panel and
+	/// Operation and monitoring against the controller stand-in: the control panel and
 	/// the presenters of the position, all-position, channel and alarm history windows, driven the
 	/// way their windows drive them.
 	/// </summary>

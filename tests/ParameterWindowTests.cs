@@ -12,7 +12,7 @@ using static Tests.ShippedProject;
 namespace Tests
 {
 	/// <summary>
-	/// The parameter windows (issue 10) on a project made by McsProject from the shipped data: the
+	/// The parameter windows on a project made by McsProject from the shipped data: the
 	/// calls each window makes on open, save, save as and open-file.
 	/// </summary>
 	public class ParameterWindowTests : DemoProjectTests

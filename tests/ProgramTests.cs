@@ -11,7 +11,7 @@ using static Tests.ShippedProject;
 namespace Tests
 {
 	/// <summary>
-	/// Programs (issue 9) through the classes the program explorer and the editors call, on a
+	/// Programs through the classes the program explorer and the editors call, on a
 	/// project made by McsProject from the shipped data (its product makes job programs).
 	/// </summary>
 	public class ProgramTests : DemoProjectTests

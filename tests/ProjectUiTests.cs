@@ -12,7 +12,7 @@ using static Tests.ShippedProject;
 namespace Tests
 {
 	/// <summary>
-	/// Projects in the program (issue 8): McsProject driven the way FormMain drives it, with the
+	/// Projects in the program: McsProject driven the way FormMain drives it, with the
 	/// shipped Config data; the account dialog and the start wizard through their own handlers.
 	/// </summary>
 	public class ProjectUiTests : IDisposable

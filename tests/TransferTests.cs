@@ -11,7 +11,7 @@ using static LorneRel.ControllerReadWrite;
 namespace Tests
 {
 	/// <summary>
-	/// Controller transfer (issue 11): ControllerReadWrite and ControllerVerify driven the way
+	/// Controller transfer: ControllerReadWrite and ControllerVerify driven the way
 	/// FormReadWrite2 drives them (queues from the checked nodes, then Start*), against the
 	/// controller stand-in, on projects of the shipped product made by McsProject: job (EMD) programs.
 	/// </summary>
