@@ -67,9 +67,9 @@ namespace LorneRel
       this.McsProgramList = programList;
       // Image 0 is the emergency-off picture.
       this._currentEmgImg = this.emgImgList.Images[0];
-      this.PositionPresenter = new McsPositionPresenter(mcsCommunicator, (IMcsPositionView) this);
+      this.PositionPresenter = new McsPositionPresenter(mcsCommunicator, this);
       this.ControlPanelStatus = controlPanelStatus;
-      this.DockHandler.GetPersistStringCallback = (GetPersistStringCallback) (() => "ControlPanel");
+      this.DockHandler.GetPersistStringCallback = () => "ControlPanel";
       try
       {
         FileInfo fileInfo = new FileInfo("logo.ico");
@@ -79,13 +79,13 @@ namespace LorneRel
       }
       catch (Exception ex)
       {
-        int num = (int) MessageBox.Show(ex.Message);
+        MessageBox.Show(ex.Message);
       }
     }
 
     public void ApplyTheme()
     {
-      this.toolStripExtender.SetStyle((ToolStrip) this.toolStripOperation, VisualStudioToolStripExtender.VsVersion.Vs2015, this.DockPanel.Theme);
+      this.toolStripExtender.SetStyle(this.toolStripOperation, VisualStudioToolStripExtender.VsVersion.Vs2015, this.DockPanel.Theme);
     }
 
     public void InitAutoModeContols()
@@ -108,9 +108,9 @@ namespace LorneRel
         for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
         {
           this.metroGridJog.Rows.Add(new DataGridViewRow());
-          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = (object) this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
-          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[2].Value = (object) "+";
-          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1].Value = (object) "-";
+          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
+          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[2].Value = "+";
+          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1].Value = "-";
         }
       }
     }
@@ -132,15 +132,15 @@ namespace LorneRel
         for (int index = 0; index < this.McsCommunicator.EnabledAxisCount; ++index)
         {
           this.metroGridStep.Rows.Add(new DataGridViewRow());
-          this.metroGridStep.Rows[index].Cells[0].Value = (object) this.McsCommunicator.AxisName[index];
+          this.metroGridStep.Rows[index].Cells[0].Value = this.McsCommunicator.AxisName[index];
           DataGridViewCheckBoxCell cell1 = this.metroGridStep.Rows[index].Cells[2] as DataGridViewCheckBoxCell;
-          cell1.TrueValue = (object) true;
-          cell1.FalseValue = (object) false;
-          cell1.Value = (object) this.ControlPanelStatus.StepPositive[index];
+          cell1.TrueValue = true;
+          cell1.FalseValue = false;
+          cell1.Value = this.ControlPanelStatus.StepPositive[index];
           DataGridViewCheckBoxCell cell2 = this.metroGridStep.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
-          cell2.TrueValue = (object) true;
-          cell2.FalseValue = (object) false;
-          cell2.Value = (object) this.ControlPanelStatus.StepNegative[index];
+          cell2.TrueValue = true;
+          cell2.FalseValue = false;
+          cell2.Value = this.ControlPanelStatus.StepNegative[index];
         }
       }
     }
@@ -157,9 +157,9 @@ namespace LorneRel
         for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
         {
           this.metroGridOrigin.Rows.Add(new DataGridViewRow());
-          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = (object) this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
-          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[2].Value = (object) "+";
-          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1].Value = (object) "-";
+          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
+          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[2].Value = "+";
+          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1].Value = "-";
         }
       }
     }
@@ -172,7 +172,7 @@ namespace LorneRel
     /// </summary>
     public void InitMpgGrid()
     {
-      DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell) null;
+      DataGridViewCheckBoxCell cell = null;
       if (this.McsCommunicator.Connection == McsComStatus.Disconnected)
         return;
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridMpg.RowCount)
@@ -182,10 +182,10 @@ namespace LorneRel
         for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
         {
           this.metroGridMpg.Rows.Add(new DataGridViewRow());
-          this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = (object) this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
+          this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
           cell = this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1] as DataGridViewCheckBoxCell;
-          cell.TrueValue = (object) true;
-          cell.FalseValue = (object) false;
+          cell.TrueValue = true;
+          cell.FalseValue = false;
           if (this.ControlPanelStatus.Mpg[this.McsCommunicator.EnabledAxisCount - enabledAxisCount])
             cell.Value = cell.TrueValue;
           else
@@ -200,11 +200,11 @@ namespace LorneRel
     /// </summary>
     public void LoadMpgStatus()
     {
-      DataGridViewCheckBoxCell cell = (DataGridViewCheckBoxCell) null;
+      DataGridViewCheckBoxCell cell = null;
       this.toolStripComboBoxMpgRatio.Text = this.ControlPanelStatus.MpgRatio.ToString();
       for (int index = 0; index < this.metroGridMpg.RowCount; ++index)
       {
-        this.metroGridMpg.Rows[index].Cells[0].Value = (object) this.McsCommunicator.AxisName[index];
+        this.metroGridMpg.Rows[index].Cells[0].Value = this.McsCommunicator.AxisName[index];
         cell = this.metroGridMpg.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
         if (this.ControlPanelStatus.Mpg[index])
           cell.Value = cell.TrueValue;
@@ -221,11 +221,11 @@ namespace LorneRel
       this.toolStripComboBoxStepDistance.Text = this.ControlPanelStatus.StepDistance;
       for (int index = 0; index < this.metroGridStep.RowCount; ++index)
       {
-        this.metroGridStep.Rows[index].Cells[0].Value = (object) this.McsCommunicator.AxisName[index];
+        this.metroGridStep.Rows[index].Cells[0].Value = this.McsCommunicator.AxisName[index];
         DataGridViewCheckBoxCell cell1 = this.metroGridStep.Rows[index].Cells[2] as DataGridViewCheckBoxCell;
         DataGridViewCheckBoxCell cell2 = this.metroGridStep.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
-        cell1.Value = (object) this.ControlPanelStatus.StepPositive[index];
-        cell2.Value = (object) this.ControlPanelStatus.StepNegative[index];
+        cell1.Value = this.ControlPanelStatus.StepPositive[index];
+        cell2.Value = this.ControlPanelStatus.StepNegative[index];
       }
     }
 
@@ -287,7 +287,7 @@ namespace LorneRel
         for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
         {
           this.gridMonitor.Rows.Add(new DataGridViewRow());
-          this.gridMonitor.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = (object) this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
+          this.gridMonitor.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
         }
       }
       // Bounded by both the row count and the position array, so a short position array leaves the
@@ -305,7 +305,7 @@ namespace LorneRel
             str = "0.00000";
           else if (this.McsCommunicator.DispUnitPos == 4)
             str = "0.0000";
-          this.gridMonitor.Rows[index].Cells[1].Value = (object) (positionViewModel?.Position ?? str);
+          this.gridMonitor.Rows[index].Cells[1].Value = positionViewModel?.Position ?? str;
         }
       }
       string str4 = FormControlPanel.VelocityText(this.McsCommunicator, this.McsCommunicator.OperationVelocity);
@@ -313,7 +313,7 @@ namespace LorneRel
         this.labelVelocity.Text = str4;
       this.UpdateOverrideOption(this.trackBarFeedOverride, this.labelFeedOverridePercent, this._isScrollingFeedOverride, this.McsCommunicator.FeedOverride);
       this.UpdateOverrideOption(this.trackBarRapidOverride, this.labelRapidOverridePercent, this._isScrollingRapidOverride, this.McsCommunicator.RapidOverride);
-      this.UpdateRapidModeOption((MetroFramework.Controls.MetroCheckBox) this.checkBoxRapidMove, this._isChangingRapidMove);
+      this.UpdateRapidModeOption(this.checkBoxRapidMove, this._isChangingRapidMove);
       // Image 1 is shown while emergency is active and image 0 otherwise.
       if (this.McsCommunicator.Connection == McsComStatus.Connected && this.McsCommunicator.Emergency)
       {
@@ -346,7 +346,7 @@ namespace LorneRel
       // Scales the raw velocity by the display unit: 1 divides by 10 and shows one decimal, 2
       // divides by 100 and shows two decimals, any other value is shown raw. Example: 12345 with
       // unit 2 and mm/min becomes "123.45mm/min", with no space before the unit.
-      string str3 = communicator.DispUnitVel != 1 ? (communicator.DispUnitVel != 2 ? velocity.ToString() : ((float) velocity / 100f).ToString("F2")) : ((float) velocity / 10f).ToString("F1");
+      string str3 = communicator.DispUnitVel != 1 ? (communicator.DispUnitVel != 2 ? velocity.ToString() : (velocity / 100f).ToString("F2")) : (velocity / 10f).ToString("F1");
       return str3 + str1;
     }
 
@@ -410,7 +410,7 @@ namespace LorneRel
         // The label shows the slider value as a percentage. Example: 120 becomes 1.2 and is shown
         // as "120%". Values above the slider's Maximum (150 in the designer) are clamped for the
         // thumb, but the red warning colour is judged on the raw override, so 0 shows red.
-        float num = (float) trackBar.Value / 100f;
+        float num = trackBar.Value / 100f;
         if (!overrideLabel.Text.Equals(num.ToString("0%")))
           overrideLabel.Text = num.ToString("0%");
         Color color = Color.White;
@@ -490,7 +490,7 @@ namespace LorneRel
       int selectedIndex = this.toolStripComboBoxChannelNumber.SelectedIndex;
       this.toolStripComboBoxChannelNumber.Items.Clear();
       foreach (int num in intList)
-        this.toolStripComboBoxChannelNumber.Items.Add((object) num);
+        this.toolStripComboBoxChannelNumber.Items.Add(num);
       // The index taken before the refill is restored, so an existing choice survives the refill.
       if (this.toolStripComboBoxChannelNumber.SelectedIndex >= 0)
         return;
@@ -511,15 +511,15 @@ namespace LorneRel
       // controller order. UpdateProgramList adds 1..n in ascending order into a sorted combo.
       int fileNumber = this.McsCommunicator.Channel[selectedIndex].FileNumber;
       this.listBoxProgram.Items.Clear();
-      MelveNor.McsProgram mcsProgram = (MelveNor.McsProgram) null;
+      MelveNor.McsProgram mcsProgram = null;
       if (this.McsProgramList.ProgramType == McsProgramType.Emd)
       {
-        mcsProgram = (MelveNor.McsProgram) new MelveNor.EmdProgram(fileNumber, this.McsProgramList.AxisCount);
+        mcsProgram = new MelveNor.EmdProgram(fileNumber, this.McsProgramList.AxisCount);
         mcsProgram.ReadProgram(this.McsProgramList.JobWorkspacePath, mcsProgram.FileName, false);
       }
       else
       {
-        mcsProgram = (MelveNor.McsProgram) new MelveNor.TextProgram(fileNumber, false);
+        mcsProgram = new MelveNor.TextProgram(fileNumber, false);
         mcsProgram.ReadProgram(this.McsProgramList.McWorkspacePath, mcsProgram.FileName, false);
       }
       if (num1 == 0)
@@ -535,7 +535,7 @@ namespace LorneRel
         items.AddRange(items1);
       }
       else
-        this.listBoxProgram.Items.Add((object) ("Program " + fileNumber.ToString() + " was not found on this project"));
+        this.listBoxProgram.Items.Add("Program " + fileNumber.ToString() + " was not found on this project");
       // The file watcher is pointed at this program's file so an outside edit triggers a reload.
       this._operationAutoProgramNo = fileNumber;
       this.InitFileWatch(mcsProgram.FileName);
@@ -659,7 +659,7 @@ namespace LorneRel
       }
       else
       {
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -708,7 +708,7 @@ namespace LorneRel
       }
       else
       {
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -760,7 +760,7 @@ namespace LorneRel
         // The click has already toggled the box, so it is flipped back when the command cannot be
         // sent.
         this.checkBoxRapidMove.Checked = !this.checkBoxRapidMove.Checked;
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -787,7 +787,7 @@ namespace LorneRel
       }
       else
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -877,7 +877,7 @@ namespace LorneRel
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set auto mode Error code : " + status.ToString());
-                int num = (int) MessageBox.Show(string.Format(ExtraString.AutoModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format(ExtraString.AutoModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
                 return;
               }
@@ -891,7 +891,7 @@ namespace LorneRel
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set jog mode Error code : " + status.ToString());
-                int num = (int) MessageBox.Show(string.Format(ExtraString.JogModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format(ExtraString.JogModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
                 return;
               }
@@ -905,7 +905,7 @@ namespace LorneRel
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set step mode Error code : " + status.ToString());
-                int num = (int) MessageBox.Show(string.Format(ExtraString.StepModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format(ExtraString.StepModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
                 return;
               }
@@ -919,7 +919,7 @@ namespace LorneRel
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set origin mode Error code : " + status.ToString());
-                int num = (int) MessageBox.Show(string.Format(ExtraString.OrgModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format(ExtraString.OrgModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
                 return;
               }
@@ -933,7 +933,7 @@ namespace LorneRel
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set mpg mode Error code : " + status.ToString());
-                int num = (int) MessageBox.Show(string.Format(ExtraString.MpgModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format(ExtraString.MpgModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
                 return;
               }
@@ -954,7 +954,7 @@ namespace LorneRel
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set mdi mode Error code " + status.ToString());
-                int num = (int) MessageBox.Show(string.Format(ExtraString.MdiModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(string.Format(ExtraString.MdiModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
                 return;
               }
@@ -968,7 +968,7 @@ namespace LorneRel
             if (status != 0)
             {
               Logger.WriteLog("Control Panel", "Failed to set dnc mode Error code " + status.ToString());
-              int num = (int) MessageBox.Show(string.Format(ExtraString.MdiModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+              MessageBox.Show(string.Format(ExtraString.MdiModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
               this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
               return;
             }
@@ -981,7 +981,7 @@ namespace LorneRel
               // report, request the old mode and let the selection stand.
               e.Cancel = true;
               Logger.WriteLog("Control Panel", "Failed to set null mode Error code " + status.ToString());
-              int num = (int) MessageBox.Show(string.Format(ExtraString.NullModeSettingFail, (object) status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+              MessageBox.Show(string.Format(ExtraString.NullModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
               this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
               return;
             }
@@ -990,7 +990,7 @@ namespace LorneRel
       }
       else
       {
-        int num1 = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1009,13 +1009,13 @@ namespace LorneRel
       // The line index is re-read only on a channel or program-number change. The text is reloaded
       // only when the program number changes, the file watcher fires, or the channel combo changes
       // while the program is READY.
-      if (this._oldChannelNo != this._curChannelNo || this._oldAutoProgramNo != (int) this.McsCommunicator.Channel[this._curChannelNo].FileNumber)
+      if (this._oldChannelNo != this._curChannelNo || this._oldAutoProgramNo != this.McsCommunicator.Channel[this._curChannelNo].FileNumber)
       {
         this._oldChannelNo = this._curChannelNo;
         this._operationAutoLineNo = this.McsCommunicator.Channel[this._curChannelNo].FileStep;
-        if (this._oldAutoProgramNo != (int) this.McsCommunicator.Channel[this._curChannelNo].FileNumber)
+        if (this._oldAutoProgramNo != this.McsCommunicator.Channel[this._curChannelNo].FileNumber)
         {
-          this._oldAutoProgramNo = (int) this.McsCommunicator.Channel[this._curChannelNo].FileNumber;
+          this._oldAutoProgramNo = this.McsCommunicator.Channel[this._curChannelNo].FileNumber;
           this._updateProgram = true;
         }
       }
@@ -1036,7 +1036,7 @@ namespace LorneRel
       if (this.McsCommunicator.Connection != McsComStatus.Connected && this.toolStripComboBoxChannelNumber.Items.Count > 1)
       {
         this.toolStripComboBoxChannelNumber.Items.Clear();
-        this.toolStripComboBoxChannelNumber.Items.Add((object) "1");
+        this.toolStripComboBoxChannelNumber.Items.Add("1");
         this.toolStripComboBoxChannelNumber.SelectedIndex = 0;
       }
       // The channel list is rebuilt whenever its size differs from the controller's channel count,
@@ -1046,7 +1046,7 @@ namespace LorneRel
       this.toolStripComboBoxChannelNumber.Items.Clear();
       for (int index2 = 0; index2 < this.McsCommunicator.Channel.Count<Channel>(); ++index2)
       {
-        this.toolStripComboBoxChannelNumber.Items.Add((object) (index2 + 1).ToString());
+        this.toolStripComboBoxChannelNumber.Items.Add((index2 + 1).ToString());
         this.toolStripComboBoxChannelNumber.SelectedIndex = 0;
       }
     }
@@ -1069,7 +1069,7 @@ namespace LorneRel
       int result = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1084,7 +1084,7 @@ namespace LorneRel
         if (error == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to start auto mode Error code : " + error.ToString());
-        int num = (int) MessageBox.Show(string.Format(ExtraString.AutoRunFail, (object) error.ToString()), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(string.Format(ExtraString.AutoRunFail, error.ToString()), "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
     }
 
@@ -1093,7 +1093,7 @@ namespace LorneRel
       int error = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1101,7 +1101,7 @@ namespace LorneRel
         if (error == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to stop auto mode Error code : " + error.ToString());
-        int num = (int) MessageBox.Show(string.Format(ExtraString.AutoStopFail, (object) error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(string.Format(ExtraString.AutoStopFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
     }
 
@@ -1123,7 +1123,7 @@ namespace LorneRel
       int status = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1136,7 +1136,7 @@ namespace LorneRel
           status = this.McsCommunicator.StartJogOperation(e.RowIndex, true);
         if (status == 0)
           return;
-        Logger.WriteLog("Control Panel", string.Format("Failed to move jog (Axis No.{0} button index {1})", (object) e.RowIndex, (object) e.ColumnIndex));
+        Logger.WriteLog("Control Panel", string.Format("Failed to move jog (Axis No.{0} button index {1})", e.RowIndex, e.ColumnIndex));
       }
     }
 
@@ -1178,7 +1178,7 @@ namespace LorneRel
         if (!this.ControlPanelStatus.StepNegative[e.RowIndex])
           return;
         this.ControlPanelStatus.StepPositive[e.RowIndex] = false;
-        this.metroGridStep[2, e.RowIndex].Value = (object) false;
+        this.metroGridStep[2, e.RowIndex].Value = false;
       }
       else
       {
@@ -1188,7 +1188,7 @@ namespace LorneRel
         if (!this.ControlPanelStatus.StepPositive[e.RowIndex])
           return;
         this.ControlPanelStatus.StepNegative[e.RowIndex] = false;
-        this.metroGridStep[1, e.RowIndex].Value = (object) false;
+        this.metroGridStep[1, e.RowIndex].Value = false;
       }
     }
 
@@ -1199,7 +1199,7 @@ namespace LorneRel
       int num2 = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num3 = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1231,7 +1231,7 @@ namespace LorneRel
         // text is reported.
         if (!int.TryParse(this.toolStripComboBoxStepDistance.Text, out result))
         {
-          int num3 = (int) MessageBox.Show(string.Format(ExtraString.InvalidInput, (object) this.toolStripComboBoxStepDistance.Text), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          MessageBox.Show(string.Format(ExtraString.InvalidInput, this.toolStripComboBoxStepDistance.Text), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         else
         {
@@ -1239,7 +1239,7 @@ namespace LorneRel
           if (num1 == 0)
             return;
           Logger.WriteLog("Control Panel", "Failed to move step");
-          int num4 = (int) MessageBox.Show(string.Format(ExtraString.MoveStepFail, (object) num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MoveStepFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
       }
     }
@@ -1260,7 +1260,7 @@ namespace LorneRel
       int status = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1272,7 +1272,7 @@ namespace LorneRel
           status = this.McsCommunicator.StartJogOperation(e.RowIndex, true);
         if (status == 0)
           return;
-        Logger.WriteLog("Control Panel", string.Format("Failed to move origin (Axis No.{0} button index {1})", (object) e.RowIndex, (object) e.ColumnIndex));
+        Logger.WriteLog("Control Panel", string.Format("Failed to move origin (Axis No.{0} button index {1})", e.RowIndex, e.ColumnIndex));
       }
     }
 
@@ -1295,7 +1295,7 @@ namespace LorneRel
       int error = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num1 = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1303,7 +1303,7 @@ namespace LorneRel
         if (error == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to move all axes " + error.ToString());
-        int num2 = (int) MessageBox.Show(string.Format(ExtraString.MoveAllAxisFail, (object) error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(string.Format(ExtraString.MoveAllAxisFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
     }
 
@@ -1324,11 +1324,11 @@ namespace LorneRel
     {
       int num1 = 0;
       int num2 = 0;
-      DataGridViewCheckBoxCell dataGridViewCheckBoxCell = (DataGridViewCheckBoxCell) null;
+      DataGridViewCheckBoxCell dataGridViewCheckBoxCell = null;
       if (e.RowIndex < 0 || e.ColumnIndex != 1)
         return;
       dataGridViewCheckBoxCell = this.metroGridMpg.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
-      foreach (DataGridViewRow row in (IEnumerable) this.metroGridMpg.Rows)
+      foreach (DataGridViewRow row in this.metroGridMpg.Rows)
       {
         if (num2 != e.RowIndex)
           this.metroGridMpg.Rows[num2].Cells[1].Value = dataGridViewCheckBoxCell.FalseValue;
@@ -1344,7 +1344,7 @@ namespace LorneRel
         if (num1 != 0)
         {
           Logger.WriteLog("Control Panel", "Failed to clear mpg port");
-          int num3 = (int) MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, (object) num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           return;
         }
       }
@@ -1357,14 +1357,14 @@ namespace LorneRel
         if (num1 != 0)
         {
           Logger.WriteLog("Control Panel", "Failed to set mpg ratio " + num1.ToString());
-          int num4 = (int) MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, (object) num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           return;
         }
         num1 = this.McsCommunicator.SetMpgPort(e.RowIndex);
         if (num1 != 0)
         {
           Logger.WriteLog("Control Panel", "Failed to set mpg port");
-          int num5 = (int) MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, (object) num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           return;
         }
       }
@@ -1386,7 +1386,7 @@ namespace LorneRel
       if (status != 0)
       {
         Logger.WriteLog("Control Panel", "Failed to set mpg ratio " + status.ToString());
-        int num1 = (int) MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, (object) status.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, status.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       // The ratio is stored even when the controller rejected it.
       this.ControlPanelStatus.MpgRatio = num;
@@ -1455,7 +1455,7 @@ namespace LorneRel
       int error2 = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1465,7 +1465,7 @@ namespace LorneRel
         if (error1 != 0)
         {
           Logger.WriteLog("Control Panel", "Failed to save mdi program Error code : " + error1.ToString());
-          int num1 = (int) MessageBox.Show(string.Format(ExtraString.MdiProgramSaveFail, (object) error1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MdiProgramSaveFail, error1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
@@ -1473,7 +1473,7 @@ namespace LorneRel
           if (error2 == 0)
             return;
           Logger.WriteLog("Control Panel", "Failed to start mdi program Error code : " + error2.ToString());
-          int num2 = (int) MessageBox.Show(string.Format(ExtraString.MdiProgramRunFail, (object) error2.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MdiProgramRunFail, error2.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
       }
     }
@@ -1483,7 +1483,7 @@ namespace LorneRel
       int error = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
-        int num = (int) MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -1491,7 +1491,7 @@ namespace LorneRel
         if (error == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to stop auto mode error code " + error.ToString());
-        int num1 = (int) MessageBox.Show(string.Format(ExtraString.AutoStopFail, (object) error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        MessageBox.Show(string.Format(ExtraString.AutoStopFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
     }
 
@@ -1547,7 +1547,7 @@ namespace LorneRel
       }
       else
       {
-        int num = (int) MessageBox.Show((IWin32Window) this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
     }
 
@@ -1580,7 +1580,7 @@ namespace LorneRel
       // A cell in the position column drags one axis. A click on that column's header (row -1)
       // drags every axis as an array.
       if (rowIndex >= 0 && columnIndex == 1)
-        this.gridMonitor.DoDragDrop((object) new McsPositionDragDropItem(this.gridMonitor[0, rowIndex].Value.ToString(), this.gridMonitor[columnIndex, rowIndex]?.Value.ToString() ?? "0"), DragDropEffects.Copy | DragDropEffects.Move);
+        this.gridMonitor.DoDragDrop(new McsPositionDragDropItem(this.gridMonitor[0, rowIndex].Value.ToString(), this.gridMonitor[columnIndex, rowIndex]?.Value.ToString() ?? "0"), DragDropEffects.Copy | DragDropEffects.Move);
       else
       {
         if (rowIndex >= 0 || columnIndex != 1)
@@ -1588,7 +1588,7 @@ namespace LorneRel
         McsPositionDragDropItem[] data = new McsPositionDragDropItem[this.gridMonitor.RowCount];
         for (int index = 0; index < this.gridMonitor.RowCount; ++index)
           data[index] = new McsPositionDragDropItem(this.gridMonitor[0, index].Value.ToString(), this.gridMonitor[columnIndex, index].Value.ToString());
-        this.gridMonitor.DoDragDrop((object) data, DragDropEffects.Copy | DragDropEffects.Move);
+        this.gridMonitor.DoDragDrop(data, DragDropEffects.Copy | DragDropEffects.Move);
       }
     }
 
@@ -1598,7 +1598,7 @@ namespace LorneRel
     /// </summary>
     private void richTextBoxMdiProgram_TextChanged(object sender, EventArgs e)
     {
-      if (this.richTextBoxMdiProgram.Text?.Any<char>((Func<char, bool>) (x => char.IsLower(x))) == true)
+      if (this.richTextBoxMdiProgram.Text?.Any<char>(x => char.IsLower(x)) == true)
         this.richTextBoxMdiProgram.Text = this.richTextBoxMdiProgram.Text.ToUpper();
       // Every edit is stored so the MDI text survives tab switches and is restored in Load and on
       // tab entry.
