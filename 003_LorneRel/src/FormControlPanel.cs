@@ -105,12 +105,12 @@ namespace LorneRel
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridJog.RowCount)
       {
         this.metroGridJog.Rows.Clear();
-        for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
+        for (int rowsLeft = this.McsCommunicator.EnabledAxisCount; rowsLeft > 0; --rowsLeft)
         {
           this.metroGridJog.Rows.Add(new DataGridViewRow());
-          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
-          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[2].Value = "+";
-          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1].Value = "-";
+          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - rowsLeft];
+          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[2].Value = "+";
+          this.metroGridJog.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[1].Value = "-";
         }
       }
     }
@@ -133,14 +133,14 @@ namespace LorneRel
         {
           this.metroGridStep.Rows.Add(new DataGridViewRow());
           this.metroGridStep.Rows[index].Cells[0].Value = this.McsCommunicator.AxisName[index];
-          DataGridViewCheckBoxCell cell1 = this.metroGridStep.Rows[index].Cells[2] as DataGridViewCheckBoxCell;
-          cell1.TrueValue = true;
-          cell1.FalseValue = false;
-          cell1.Value = this.ControlPanelStatus.StepPositive[index];
-          DataGridViewCheckBoxCell cell2 = this.metroGridStep.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
-          cell2.TrueValue = true;
-          cell2.FalseValue = false;
-          cell2.Value = this.ControlPanelStatus.StepNegative[index];
+          DataGridViewCheckBoxCell positiveCell = this.metroGridStep.Rows[index].Cells[2] as DataGridViewCheckBoxCell;
+          positiveCell.TrueValue = true;
+          positiveCell.FalseValue = false;
+          positiveCell.Value = this.ControlPanelStatus.StepPositive[index];
+          DataGridViewCheckBoxCell negativeCell = this.metroGridStep.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
+          negativeCell.TrueValue = true;
+          negativeCell.FalseValue = false;
+          negativeCell.Value = this.ControlPanelStatus.StepNegative[index];
         }
       }
     }
@@ -154,12 +154,12 @@ namespace LorneRel
       if (this.McsCommunicator.EnabledAxisCount != this.metroGridOrigin.RowCount)
       {
         this.metroGridOrigin.Rows.Clear();
-        for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
+        for (int rowsLeft = this.McsCommunicator.EnabledAxisCount; rowsLeft > 0; --rowsLeft)
         {
           this.metroGridOrigin.Rows.Add(new DataGridViewRow());
-          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
-          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[2].Value = "+";
-          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1].Value = "-";
+          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - rowsLeft];
+          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[2].Value = "+";
+          this.metroGridOrigin.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[1].Value = "-";
         }
       }
     }
@@ -179,14 +179,14 @@ namespace LorneRel
       {
         this.toolStripComboBoxMpgRatio.Text = this.ControlPanelStatus.MpgRatio.ToString();
         this.metroGridMpg.Rows.Clear();
-        for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
+        for (int rowsLeft = this.McsCommunicator.EnabledAxisCount; rowsLeft > 0; --rowsLeft)
         {
           this.metroGridMpg.Rows.Add(new DataGridViewRow());
-          this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
-          cell = this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[1] as DataGridViewCheckBoxCell;
+          this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - rowsLeft];
+          cell = this.metroGridMpg.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[1] as DataGridViewCheckBoxCell;
           cell.TrueValue = true;
           cell.FalseValue = false;
-          if (this.ControlPanelStatus.Mpg[this.McsCommunicator.EnabledAxisCount - enabledAxisCount])
+          if (this.ControlPanelStatus.Mpg[this.McsCommunicator.EnabledAxisCount - rowsLeft])
             cell.Value = cell.TrueValue;
           else
             cell.Value = cell.FalseValue;
@@ -222,10 +222,10 @@ namespace LorneRel
       for (int index = 0; index < this.metroGridStep.RowCount; ++index)
       {
         this.metroGridStep.Rows[index].Cells[0].Value = this.McsCommunicator.AxisName[index];
-        DataGridViewCheckBoxCell cell1 = this.metroGridStep.Rows[index].Cells[2] as DataGridViewCheckBoxCell;
-        DataGridViewCheckBoxCell cell2 = this.metroGridStep.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
-        cell1.Value = this.ControlPanelStatus.StepPositive[index];
-        cell2.Value = this.ControlPanelStatus.StepNegative[index];
+        DataGridViewCheckBoxCell positiveCell = this.metroGridStep.Rows[index].Cells[2] as DataGridViewCheckBoxCell;
+        DataGridViewCheckBoxCell negativeCell = this.metroGridStep.Rows[index].Cells[1] as DataGridViewCheckBoxCell;
+        positiveCell.Value = this.ControlPanelStatus.StepPositive[index];
+        negativeCell.Value = this.ControlPanelStatus.StepNegative[index];
       }
     }
 
@@ -284,10 +284,10 @@ namespace LorneRel
       if (this.McsCommunicator.EnabledAxisCount != this.gridMonitor.RowCount)
       {
         this.gridMonitor.Rows.Clear();
-        for (int enabledAxisCount = this.McsCommunicator.EnabledAxisCount; enabledAxisCount > 0; --enabledAxisCount)
+        for (int rowsLeft = this.McsCommunicator.EnabledAxisCount; rowsLeft > 0; --rowsLeft)
         {
           this.gridMonitor.Rows.Add(new DataGridViewRow());
-          this.gridMonitor.Rows[this.McsCommunicator.EnabledAxisCount - enabledAxisCount].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - enabledAxisCount];
+          this.gridMonitor.Rows[this.McsCommunicator.EnabledAxisCount - rowsLeft].Cells[0].Value = this.McsCommunicator.AxisName[this.McsCommunicator.EnabledAxisCount - rowsLeft];
         }
       }
       // Bounded by both the row count and the position array, so a short position array leaves the
@@ -300,17 +300,17 @@ namespace LorneRel
           // This fallback text is shown only when the presenter has no value for the axis. Its
           // decimals follow DispUnitPos: 5 gives five places, 4 gives four, any other value gives
           // three.
-          string str = "0.000";
+          string fallbackPosition = "0.000";
           if (this.McsCommunicator.DispUnitPos == 5)
-            str = "0.00000";
+            fallbackPosition = "0.00000";
           else if (this.McsCommunicator.DispUnitPos == 4)
-            str = "0.0000";
-          this.gridMonitor.Rows[index].Cells[1].Value = positionViewModel?.Position ?? str;
+            fallbackPosition = "0.0000";
+          this.gridMonitor.Rows[index].Cells[1].Value = positionViewModel?.Position ?? fallbackPosition;
         }
       }
-      string str4 = FormControlPanel.VelocityText(this.McsCommunicator, this.McsCommunicator.OperationVelocity);
-      if (!str4.Equals(this.labelVelocity.Text))
-        this.labelVelocity.Text = str4;
+      string velocityText = FormControlPanel.VelocityText(this.McsCommunicator, this.McsCommunicator.OperationVelocity);
+      if (!velocityText.Equals(this.labelVelocity.Text))
+        this.labelVelocity.Text = velocityText;
       this.UpdateOverrideOption(this.trackBarFeedOverride, this.labelFeedOverridePercent, this._isScrollingFeedOverride, this.McsCommunicator.FeedOverride);
       this.UpdateOverrideOption(this.trackBarRapidOverride, this.labelRapidOverridePercent, this._isScrollingRapidOverride, this.McsCommunicator.RapidOverride);
       this.UpdateRapidModeOption(this.checkBoxRapidMove, this._isChangingRapidMove);
@@ -334,20 +334,20 @@ namespace LorneRel
     /// </summary>
     public static string VelocityText(McsCommunicator communicator, int velocity)
     {
-      string str1 = "mm/min";
+      string unit = "mm/min";
       if (communicator.SynthesisVelocityUnit == VelocityUnit.MmPerSec)
-        str1 = "mm/sec";
+        unit = "mm/sec";
       else if (communicator.SynthesisVelocityUnit == VelocityUnit.InchPerMm)
-        str1 = "inch/min";
+        unit = "inch/min";
       else if (communicator.SynthesisVelocityUnit == VelocityUnit.RevPerMin)
-        str1 = "rev/min";
+        unit = "rev/min";
       else if (communicator.SynthesisVelocityUnit == VelocityUnit.PulsePerSec)
-        str1 = "pulse/sec";
+        unit = "pulse/sec";
       // Scales the raw velocity by the display unit: 1 divides by 10 and shows one decimal, 2
       // divides by 100 and shows two decimals, any other value is shown raw. Example: 12345 with
       // unit 2 and mm/min becomes "123.45mm/min", with no space before the unit.
-      string str3 = communicator.DispUnitVel != 1 ? (communicator.DispUnitVel != 2 ? velocity.ToString() : (velocity / 100f).ToString("F2")) : (velocity / 10f).ToString("F1");
-      return str3 + str1;
+      string scaledVelocity = communicator.DispUnitVel != 1 ? (communicator.DispUnitVel != 2 ? velocity.ToString() : (velocity / 100f).ToString("F2")) : (velocity / 10f).ToString("F1");
+      return scaledVelocity + unit;
     }
 
     /// <summary>
@@ -410,9 +410,9 @@ namespace LorneRel
         // The label shows the slider value as a percentage. Example: 120 becomes 1.2 and is shown
         // as "120%". Values above the slider's Maximum (150 in the designer) are clamped for the
         // thumb, but the red warning colour is judged on the raw override, so 0 shows red.
-        float num = trackBar.Value / 100f;
-        if (!overrideLabel.Text.Equals(num.ToString("0%")))
-          overrideLabel.Text = num.ToString("0%");
+        float ratio = trackBar.Value / 100f;
+        if (!overrideLabel.Text.Equals(ratio.ToString("0%")))
+          overrideLabel.Text = ratio.ToString("0%");
         Color color = Color.White;
         if (overrideValue == 0)
           color = Color.Red;
@@ -481,16 +481,16 @@ namespace LorneRel
     /// </summary>
     protected void UpdateProgramList()
     {
-      List<int> intList = new List<int>();
+      List<int> channelNumbers = new List<int>();
       if (this.McsCommunicator.Channel == null)
         return;
       for (int index = 0; index < this.McsCommunicator.Channel.Length; ++index)
-        intList.Add(index + 1);
-      intList.Sort();
+        channelNumbers.Add(index + 1);
+      channelNumbers.Sort();
       int selectedIndex = this.toolStripComboBoxChannelNumber.SelectedIndex;
       this.toolStripComboBoxChannelNumber.Items.Clear();
-      foreach (int num in intList)
-        this.toolStripComboBoxChannelNumber.Items.Add(num);
+      foreach (int channelNumber in channelNumbers)
+        this.toolStripComboBoxChannelNumber.Items.Add(channelNumber);
       // The index taken before the refill is restored, so an existing choice survives the refill.
       if (this.toolStripComboBoxChannelNumber.SelectedIndex >= 0)
         return;
@@ -504,7 +504,7 @@ namespace LorneRel
     public void UpdateProgramText()
     {
       int selectedIndex = this.toolStripComboBoxChannelNumber.SelectedIndex;
-      int num1 = 0;
+      int readStatus = 0;
       if (selectedIndex < 0)
         return;
       // Channel is indexed by the combo position, so the combo must list the channels in
@@ -522,17 +522,15 @@ namespace LorneRel
         mcsProgram = new MelveNor.TextProgram(fileNumber, false);
         mcsProgram.ReadProgram(this.McsProgramList.McWorkspacePath, mcsProgram.FileName, false);
       }
-      if (num1 == 0)
+      if (readStatus == 0)
       {
         // Splits on '\n' only, so each list item is one program line and the list index matches
         // FileStep. With CRLF files, each item keeps its trailing '\r'.
-        string[] strArray = mcsProgram.GetProgram().Split(new char[1]
+        string[] lines = mcsProgram.GetProgram().Split(new char[1]
         {
           '\n'
         });
-        ListBox.ObjectCollection items = this.listBoxProgram.Items;
-        object[] items1 = (object[]) strArray;
-        items.AddRange(items1);
+        this.listBoxProgram.Items.AddRange(lines);
       }
       else
         this.listBoxProgram.Items.Add("Program " + fileNumber.ToString() + " was not found on this project");
@@ -739,10 +737,10 @@ namespace LorneRel
         // are sent back unchanged. The bits are single block 1, dry run 2, block skip 4, machine
         // lock 8, aux function lock 16, emergency 32 and rapid move 256. Example: dry run with
         // machine lock and rapid checked gives 2|8|256 = 266.
-        int num = status | (this.McsCommunicator.SingleBlock ? 1 : 0) | (this.McsCommunicator.DryRun ? 2 : 0) | (this.McsCommunicator.BlockSkip ? 4 : 0) | (this.McsCommunicator.MachineLock ? 8 : 0) | (this.McsCommunicator.AuxFunctionLock ? 16 : 0) | (this.McsCommunicator.Emergency ? 32 : 0);
+        int options = status | (this.McsCommunicator.SingleBlock ? 1 : 0) | (this.McsCommunicator.DryRun ? 2 : 0) | (this.McsCommunicator.BlockSkip ? 4 : 0) | (this.McsCommunicator.MachineLock ? 8 : 0) | (this.McsCommunicator.AuxFunctionLock ? 16 : 0) | (this.McsCommunicator.Emergency ? 32 : 0);
         if (this.checkBoxRapidMove.Checked)
-          num |= 256;
-        if (this.McsCommunicator.SetOperationOption(num) != 0)
+          options |= 256;
+        if (this.McsCommunicator.SetOperationOption(options) != 0)
         {
           Logger.WriteLog("Control panel", "rapid move check event");
         }
@@ -798,73 +796,73 @@ namespace LorneRel
     private void metroTabControlOperation_Selecting(object sender, TabControlCancelEventArgs e)
     {
       int status = 0;
-      bool flag = false;
+      bool alreadyInMode = false;
       switch (e.TabPageIndex)
       {
         case 0:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Auto)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 1:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Jog)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 2:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Step)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 3:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Org)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 4:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Mpg)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 5:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Mdi)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 6:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Dnc)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
         case 7:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.NULL)
           {
-            flag = true;
+            alreadyInMode = true;
             break;
           }
           break;
       }
-      if (flag)
+      if (alreadyInMode)
         return;
       if (this.McsCommunicator != null && this.McsCommunicator.Connection == McsComStatus.Connected)
       {
         // The mode is captured before the switch so a failed change can ask the controller to
         // return to it.
-        MelveNor.McsOperationMode mcsOperationMode = this.McsCommunicator.OperationMode;
+        MelveNor.McsOperationMode previousMode = this.McsCommunicator.OperationMode;
         // The mode code sent equals the tab index, 0 auto through 7 null. This must stay in step
         // with OperationTabIndex, the designer's tab order and the mapping in
         // UpdateSelectedTabPage.
@@ -878,7 +876,7 @@ namespace LorneRel
               {
                 Logger.WriteLog("Control Panel", "Failed to set auto mode Error code : " + status.ToString());
                 MessageBox.Show(string.Format(ExtraString.AutoModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+                this.McsCommunicator.SetOperationMode((uint) previousMode);
                 return;
               }
               break;
@@ -892,7 +890,7 @@ namespace LorneRel
               {
                 Logger.WriteLog("Control Panel", "Failed to set jog mode Error code : " + status.ToString());
                 MessageBox.Show(string.Format(ExtraString.JogModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+                this.McsCommunicator.SetOperationMode((uint) previousMode);
                 return;
               }
               break;
@@ -906,7 +904,7 @@ namespace LorneRel
               {
                 Logger.WriteLog("Control Panel", "Failed to set step mode Error code : " + status.ToString());
                 MessageBox.Show(string.Format(ExtraString.StepModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+                this.McsCommunicator.SetOperationMode((uint) previousMode);
                 return;
               }
               break;
@@ -920,7 +918,7 @@ namespace LorneRel
               {
                 Logger.WriteLog("Control Panel", "Failed to set origin mode Error code : " + status.ToString());
                 MessageBox.Show(string.Format(ExtraString.OrgModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+                this.McsCommunicator.SetOperationMode((uint) previousMode);
                 return;
               }
               break;
@@ -934,7 +932,7 @@ namespace LorneRel
               {
                 Logger.WriteLog("Control Panel", "Failed to set mpg mode Error code : " + status.ToString());
                 MessageBox.Show(string.Format(ExtraString.MpgModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+                this.McsCommunicator.SetOperationMode((uint) previousMode);
                 return;
               }
               break;
@@ -955,7 +953,7 @@ namespace LorneRel
               {
                 Logger.WriteLog("Control Panel", "Failed to set mdi mode Error code " + status.ToString());
                 MessageBox.Show(string.Format(ExtraString.MdiModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+                this.McsCommunicator.SetOperationMode((uint) previousMode);
                 return;
               }
               break;
@@ -969,7 +967,7 @@ namespace LorneRel
             {
               Logger.WriteLog("Control Panel", "Failed to set dnc mode Error code " + status.ToString());
               MessageBox.Show(string.Format(ExtraString.MdiModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-              this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+              this.McsCommunicator.SetOperationMode((uint) previousMode);
               return;
             }
             break;
@@ -982,7 +980,7 @@ namespace LorneRel
               e.Cancel = true;
               Logger.WriteLog("Control Panel", "Failed to set null mode Error code " + status.ToString());
               MessageBox.Show(string.Format(ExtraString.NullModeSettingFail, status), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-              this.McsCommunicator.SetOperationMode((uint) mcsOperationMode);
+              this.McsCommunicator.SetOperationMode((uint) previousMode);
               return;
             }
             break;
@@ -1030,9 +1028,9 @@ namespace LorneRel
       // Clamps the controller's line index to the last loaded line. Example: with 40 lines and
       // FileStep 57 the selection goes to 39. The Count check below skips the -1 that an empty
       // list would give.
-      int index1 = fileStep >= this.listBoxProgram.Items.Count ? this.listBoxProgram.Items.Count - 1 : fileStep;
-      if (this.listBoxProgram.SelectedIndex != index1 && this.listBoxProgram.Items.Count > 0)
-        this.listBoxProgram.SelectedIndex = index1;
+      int lineIndex = fileStep >= this.listBoxProgram.Items.Count ? this.listBoxProgram.Items.Count - 1 : fileStep;
+      if (this.listBoxProgram.SelectedIndex != lineIndex && this.listBoxProgram.Items.Count > 0)
+        this.listBoxProgram.SelectedIndex = lineIndex;
       if (this.McsCommunicator.Connection != McsComStatus.Connected && this.toolStripComboBoxChannelNumber.Items.Count > 1)
       {
         this.toolStripComboBoxChannelNumber.Items.Clear();
@@ -1044,9 +1042,9 @@ namespace LorneRel
       if (this.McsCommunicator.Connection != McsComStatus.Connected || this.toolStripComboBoxChannelNumber.Items.Count == this.McsCommunicator.Channel.Count<Channel>())
         return;
       this.toolStripComboBoxChannelNumber.Items.Clear();
-      for (int index2 = 0; index2 < this.McsCommunicator.Channel.Count<Channel>(); ++index2)
+      for (int index = 0; index < this.McsCommunicator.Channel.Count<Channel>(); ++index)
       {
-        this.toolStripComboBoxChannelNumber.Items.Add((index2 + 1).ToString());
+        this.toolStripComboBoxChannelNumber.Items.Add((index + 1).ToString());
         this.toolStripComboBoxChannelNumber.SelectedIndex = 0;
       }
     }
@@ -1066,7 +1064,7 @@ namespace LorneRel
     private void toolStripButtonAutoModeStart_Click(object sender, EventArgs e)
     {
       int error = 0;
-      int result = 0;
+      int channelNo = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         MessageBox.Show(this, ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1076,11 +1074,11 @@ namespace LorneRel
         // The combo text is the 1-based channel number. With a single channel, 0 is sent instead.
         // Stop uses the same convention through MaxChannelCount, so the second entry stops channel
         // 2 and a single-channel setup always stops 0.
-        if (!int.TryParse(this.toolStripComboBoxChannelNumber.Text, out result))
+        if (!int.TryParse(this.toolStripComboBoxChannelNumber.Text, out channelNo))
           return;
         if (this.toolStripComboBoxChannelNumber.Items.Count == 1)
-          result = 0;
-        error = this.McsCommunicator.StartAutoOperation(result);
+          channelNo = 0;
+        error = this.McsCommunicator.StartAutoOperation(channelNo);
         if (error == 0)
           return;
         Logger.WriteLog("Control Panel", "Failed to start auto mode Error code : " + error.ToString());
@@ -1194,9 +1192,9 @@ namespace LorneRel
 
     private void toolStripButtonStepModeStart_Click(object sender, EventArgs e)
     {
-      int num1 = 0;
-      int val = 0;
-      int num2 = 0;
+      int error = 0;
+      int directionMask = 0;
+      int axis = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1211,35 +1209,35 @@ namespace LorneRel
             // negative. Axes 8–15 use bits 16–23 for positive and bits 24–31 for negative. Axes
             // from 16 up add no bits. Examples: axis 2 positive sets bit 2 (4), axis 2 negative
             // sets bit 10 (1024), axis 9 positive sets bit 17 and axis 9 negative sets bit 25. The
-            // counter num2 tracks the row index, so the grid rows must stay in axis order.
-            if (num2 < 8)
-              val |= 1 << num2;
-            else if (num2 >= 8 && num2 < 16)
-              val |= 1 << num2 + 8;
+            // axis counter tracks the row index, so the grid rows must stay in axis order.
+            if (axis < 8)
+              directionMask |= 1 << axis;
+            else if (axis >= 8 && axis < 16)
+              directionMask |= 1 << axis + 8;
           }
           if (this.ControlPanelStatus.StepNegative[index])
           {
-            if (num2 < 8)
-              val |= 1 << num2 + 8;
-            else if (num2 >= 8 && num2 < 16)
-              val |= 1 << num2 + 8 + 8;
+            if (axis < 8)
+              directionMask |= 1 << axis + 8;
+            else if (axis >= 8 && axis < 16)
+              directionMask |= 1 << axis + 8 + 8;
           }
-          ++num2;
+          ++axis;
         }
-        int result = 0;
+        int distance = 0;
         // The step distance must parse as an integer. Otherwise nothing is sent and the invalid
         // text is reported.
-        if (!int.TryParse(this.toolStripComboBoxStepDistance.Text, out result))
+        if (!int.TryParse(this.toolStripComboBoxStepDistance.Text, out distance))
         {
           MessageBox.Show(string.Format(ExtraString.InvalidInput, this.toolStripComboBoxStepDistance.Text), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         else
         {
-          num1 = this.McsCommunicator.StartStepOperation(val, result);
-          if (num1 == 0)
+          error = this.McsCommunicator.StartStepOperation(directionMask, distance);
+          if (error == 0)
             return;
           Logger.WriteLog("Control Panel", "Failed to move step");
-          MessageBox.Show(string.Format(ExtraString.MoveStepFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MoveStepFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
       }
     }
@@ -1322,74 +1320,74 @@ namespace LorneRel
     /// </summary>
     private void metroGridMpg_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
-      int num1 = 0;
-      int num2 = 0;
-      DataGridViewCheckBoxCell dataGridViewCheckBoxCell = null;
+      int error = 0;
+      int index = 0;
+      DataGridViewCheckBoxCell clickedCell = null;
       if (e.RowIndex < 0 || e.ColumnIndex != 1)
         return;
-      dataGridViewCheckBoxCell = this.metroGridMpg.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
+      clickedCell = this.metroGridMpg.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewCheckBoxCell;
       foreach (DataGridViewRow row in this.metroGridMpg.Rows)
       {
-        if (num2 != e.RowIndex)
-          this.metroGridMpg.Rows[num2].Cells[1].Value = dataGridViewCheckBoxCell.FalseValue;
-        ++num2;
+        if (index != e.RowIndex)
+          this.metroGridMpg.Rows[index].Cells[1].Value = clickedCell.FalseValue;
+        ++index;
       }
       this.ControlPanelStatus.ClearMpg();
       // The cell value is read before the click is committed, so TrueValue here means the box was
       // on and is being turned off. The log text names SetMpgPort(100) as clearing the port.
-      if (dataGridViewCheckBoxCell.Value.Equals(dataGridViewCheckBoxCell.TrueValue))
+      if (clickedCell.Value.Equals(clickedCell.TrueValue))
       {
-        dataGridViewCheckBoxCell.Value = dataGridViewCheckBoxCell.FalseValue;
-        num1 = this.McsCommunicator.SetMpgPort(100);
-        if (num1 != 0)
+        clickedCell.Value = clickedCell.FalseValue;
+        error = this.McsCommunicator.SetMpgPort(100);
+        if (error != 0)
         {
           Logger.WriteLog("Control Panel", "Failed to clear mpg port");
-          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           return;
         }
       }
-      else if (dataGridViewCheckBoxCell.Value.Equals(dataGridViewCheckBoxCell.FalseValue))
+      else if (clickedCell.Value.Equals(clickedCell.FalseValue))
       {
-        dataGridViewCheckBoxCell.Value = dataGridViewCheckBoxCell.TrueValue;
+        clickedCell.Value = clickedCell.TrueValue;
         // When enabling, the multiplier is sent before the port, which is the row index. A failure
         // in either step returns before the status flag is stored.
-        num1 = this.McsCommunicator.SetMpgMultiply(Convert.ToInt32(this.toolStripComboBoxMpgRatio.SelectedItem));
-        if (num1 != 0)
+        error = this.McsCommunicator.SetMpgMultiply(Convert.ToInt32(this.toolStripComboBoxMpgRatio.SelectedItem));
+        if (error != 0)
         {
-          Logger.WriteLog("Control Panel", "Failed to set mpg ratio " + num1.ToString());
-          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          Logger.WriteLog("Control Panel", "Failed to set mpg ratio " + error.ToString());
+          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           return;
         }
-        num1 = this.McsCommunicator.SetMpgPort(e.RowIndex);
-        if (num1 != 0)
+        error = this.McsCommunicator.SetMpgPort(e.RowIndex);
+        if (error != 0)
         {
           Logger.WriteLog("Control Panel", "Failed to set mpg port");
-          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, num1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, error.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
           return;
         }
       }
       // Value is a bool because InitMpgGrid sets TrueValue and FalseValue to bools.
-      if (!(dataGridViewCheckBoxCell.Value is bool))
+      if (!(clickedCell.Value is bool))
         return;
-      this.ControlPanelStatus.Mpg[e.RowIndex] = (bool) dataGridViewCheckBoxCell.Value;
+      this.ControlPanelStatus.Mpg[e.RowIndex] = (bool) clickedCell.Value;
     }
 
     private void toolStripComboBoxMpgRatio_SelectedIndexChanged(object sender, EventArgs e)
     {
       int status = 0;
-      int num = 1;
+      int ratio = 1;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
         return;
       // The ratio item is converted from its text. A non-numeric item makes Convert.ToInt32 throw.
-      num = Convert.ToInt32(this.toolStripComboBoxMpgRatio.SelectedItem);
-      status = this.McsCommunicator.SetMpgMultiply(num);
+      ratio = Convert.ToInt32(this.toolStripComboBoxMpgRatio.SelectedItem);
+      status = this.McsCommunicator.SetMpgMultiply(ratio);
       if (status != 0)
       {
         Logger.WriteLog("Control Panel", "Failed to set mpg ratio " + status.ToString());
         MessageBox.Show(string.Format(ExtraString.MpgRatioSettingFail, status.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
       }
       // The ratio is stored even when the controller rejected it.
-      this.ControlPanelStatus.MpgRatio = num;
+      this.ControlPanelStatus.MpgRatio = ratio;
     }
 
     private void tabPageMdi_Enter(object sender, EventArgs e)
@@ -1416,16 +1414,16 @@ namespace LorneRel
           // -1 means no line is highlighted yet, so there is nothing to clear.
           if (this._operationAutoLineNo >= 0)
           {
-            int firstCharIndexFromLine = this.richTextBoxMdiProgram.GetFirstCharIndexFromLine(this._operationAutoLineNo);
-            int num3 = this.richTextBoxMdiProgram.Text.IndexOf("\n", firstCharIndexFromLine);
-            this.richTextBoxMdiProgram.Select(firstCharIndexFromLine, num3 - firstCharIndexFromLine + 1);
+            int previousStart = this.richTextBoxMdiProgram.GetFirstCharIndexFromLine(this._operationAutoLineNo);
+            int previousEnd = this.richTextBoxMdiProgram.Text.IndexOf("\n", previousStart);
+            this.richTextBoxMdiProgram.Select(previousStart, previousEnd - previousStart + 1);
             this.richTextBoxMdiProgram.SelectionBackColor = this.richTextBoxMdiProgram.BackColor;
             this.richTextBoxMdiProgram.Select(0, 0);
           }
           this._operationAutoLineNo = this.McsCommunicator.CurrentLineNo;
-          int firstCharIndexFromLine1 = this.richTextBoxMdiProgram.GetFirstCharIndexFromLine(this._operationAutoLineNo);
-          int num4 = this.richTextBoxMdiProgram.Text.IndexOf("\n", firstCharIndexFromLine1);
-          this.richTextBoxMdiProgram.Select(firstCharIndexFromLine1, num4 - firstCharIndexFromLine1 + 1);
+          int currentStart = this.richTextBoxMdiProgram.GetFirstCharIndexFromLine(this._operationAutoLineNo);
+          int currentEnd = this.richTextBoxMdiProgram.Text.IndexOf("\n", currentStart);
+          this.richTextBoxMdiProgram.Select(currentStart, currentEnd - currentStart + 1);
           this.richTextBoxMdiProgram.SelectionBackColor = Color.FromArgb(0, 174, 219);
           this.richTextBoxMdiProgram.Select(0, 0);
           this.isColorChanged = true;
@@ -1451,8 +1449,8 @@ namespace LorneRel
 
     private void toolStripButtonMdiModeStart_Click(object sender, EventArgs e)
     {
-      int error1 = 0;
-      int error2 = 0;
+      int saveError = 0;
+      int startError = 0;
       if (this.McsCommunicator == null || this.McsCommunicator.Connection != McsComStatus.Connected)
       {
         MessageBox.Show(ExtraString.NotConnected, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1461,19 +1459,19 @@ namespace LorneRel
       {
         // The editor text is saved to the controller first; the run is started only if the save
         // succeeded.
-        error1 = this.McsCommunicator.SaveMdiProgramA(this.richTextBoxMdiProgram.Text);
-        if (error1 != 0)
+        saveError = this.McsCommunicator.SaveMdiProgramA(this.richTextBoxMdiProgram.Text);
+        if (saveError != 0)
         {
-          Logger.WriteLog("Control Panel", "Failed to save mdi program Error code : " + error1.ToString());
-          MessageBox.Show(string.Format(ExtraString.MdiProgramSaveFail, error1.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          Logger.WriteLog("Control Panel", "Failed to save mdi program Error code : " + saveError.ToString());
+          MessageBox.Show(string.Format(ExtraString.MdiProgramSaveFail, saveError.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
-          error2 = this.McsCommunicator.StartAutoOperation(0);
-          if (error2 == 0)
+          startError = this.McsCommunicator.StartAutoOperation(0);
+          if (startError == 0)
             return;
-          Logger.WriteLog("Control Panel", "Failed to start mdi program Error code : " + error2.ToString());
-          MessageBox.Show(string.Format(ExtraString.MdiProgramRunFail, error2.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+          Logger.WriteLog("Control Panel", "Failed to start mdi program Error code : " + startError.ToString());
+          MessageBox.Show(string.Format(ExtraString.MdiProgramRunFail, startError.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
       }
     }
@@ -1568,14 +1566,14 @@ namespace LorneRel
         return;
       int rowIndex = this.gridMonitor.HitTest(e.X, e.Y).RowIndex;
       int columnIndex = this.gridMonitor.HitTest(e.X, e.Y).ColumnIndex;
-      int num1 = 0;
-      int num2 = 0;
+      int columnLeft = 0;
+      int columnRight = 0;
       for (int index = 0; index <= columnIndex; ++index)
       {
-        num1 = num2;
-        num2 += this.gridMonitor.Columns[index].Width;
+        columnLeft = columnRight;
+        columnRight += this.gridMonitor.Columns[index].Width;
       }
-      if (e.X <= num1 + 5 || e.X >= num2 - 5)
+      if (e.X <= columnLeft + 5 || e.X >= columnRight - 5)
         return;
       // A cell in the position column drags one axis. A click on that column's header (row -1)
       // drags every axis as an array.
