@@ -239,21 +239,21 @@ namespace LorneRel
     {
       switch (this.metroTabControlOperation.SelectedIndex)
       {
-        case 0:
+        case (int) OperationTabIndex.Auto:
           if (this.timerAuto.Enabled)
             break;
           this.timerJog.Stop();
           this.timerStep.Stop();
           this.timerAuto.Start();
           break;
-        case 1:
+        case (int) OperationTabIndex.Jog:
           if (this.timerJog.Enabled)
             break;
           this.timerAuto.Stop();
           this.timerStep.Stop();
           this.timerJog.Start();
           break;
-        case 2:
+        case (int) OperationTabIndex.Step:
           if (this.timerStep.Enabled)
             break;
           this.timerAuto.Stop();
@@ -448,28 +448,28 @@ namespace LorneRel
           // tab changes.
           this.UpdateProgramList();
           this.listBoxProgram.Focus();
-          this.metroTabControlOperation.SelectedIndex = 0;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Auto;
           break;
         case MelveNor.McsOperationMode.Jog:
-          this.metroTabControlOperation.SelectedIndex = 1;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Jog;
           break;
         case MelveNor.McsOperationMode.Step:
-          this.metroTabControlOperation.SelectedIndex = 2;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Step;
           break;
         case MelveNor.McsOperationMode.Org:
-          this.metroTabControlOperation.SelectedIndex = 3;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Org;
           break;
         case MelveNor.McsOperationMode.Mpg:
-          this.metroTabControlOperation.SelectedIndex = 4;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Mpg;
           break;
         case MelveNor.McsOperationMode.Mdi:
-          this.metroTabControlOperation.SelectedIndex = 5;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Mdi;
           break;
         case MelveNor.McsOperationMode.Dnc:
-          this.metroTabControlOperation.SelectedIndex = 6;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Dnc;
           break;
         case MelveNor.McsOperationMode.NULL:
-          this.metroTabControlOperation.SelectedIndex = 7;
+          this.metroTabControlOperation.SelectedIndex = (int) OperationTabIndex.Null;
           break;
       }
     }
@@ -606,10 +606,10 @@ namespace LorneRel
       // Enter handlers.
       switch (this.metroTabControlOperation.SelectedIndex)
       {
-        case 0:
+        case (int) OperationTabIndex.Auto:
           this.timerAuto.Start();
           break;
-        case 5:
+        case (int) OperationTabIndex.Mdi:
           this.timerMdi.Start();
           break;
       }
@@ -799,56 +799,56 @@ namespace LorneRel
       bool alreadyInMode = false;
       switch (e.TabPageIndex)
       {
-        case 0:
+        case (int) OperationTabIndex.Auto:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Auto)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 1:
+        case (int) OperationTabIndex.Jog:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Jog)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 2:
+        case (int) OperationTabIndex.Step:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Step)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 3:
+        case (int) OperationTabIndex.Org:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Org)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 4:
+        case (int) OperationTabIndex.Mpg:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Mpg)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 5:
+        case (int) OperationTabIndex.Mdi:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Mdi)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 6:
+        case (int) OperationTabIndex.Dnc:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.Dnc)
           {
             alreadyInMode = true;
             break;
           }
           break;
-        case 7:
+        case (int) OperationTabIndex.Null:
           if (this.McsCommunicator.OperationMode == MelveNor.McsOperationMode.NULL)
           {
             alreadyInMode = true;
@@ -868,10 +868,10 @@ namespace LorneRel
         // UpdateSelectedTabPage.
         switch (this.metroTabControlOperation.SelectedIndex)
         {
-          case 0:
+          case (int) OperationTabIndex.Auto:
             if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Auto)
             {
-              status = this.McsCommunicator.SetOperationMode(0U);
+              status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Auto);
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set auto mode Error code : " + status.ToString());
@@ -882,10 +882,10 @@ namespace LorneRel
               break;
             }
             break;
-          case 1:
+          case (int) OperationTabIndex.Jog:
             if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Jog)
             {
-              status = this.McsCommunicator.SetOperationMode(1U);
+              status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Jog);
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set jog mode Error code : " + status.ToString());
@@ -896,10 +896,10 @@ namespace LorneRel
               break;
             }
             break;
-          case 2:
+          case (int) OperationTabIndex.Step:
             if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Step)
             {
-              status = this.McsCommunicator.SetOperationMode(2U);
+              status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Step);
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set step mode Error code : " + status.ToString());
@@ -910,10 +910,10 @@ namespace LorneRel
               break;
             }
             break;
-          case 3:
+          case (int) OperationTabIndex.Org:
             if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Org)
             {
-              status = this.McsCommunicator.SetOperationMode(3U);
+              status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Org);
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set origin mode Error code : " + status.ToString());
@@ -924,10 +924,10 @@ namespace LorneRel
               break;
             }
             break;
-          case 4:
+          case (int) OperationTabIndex.Mpg:
             if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Mpg)
             {
-              status = this.McsCommunicator.SetOperationMode(4U);
+              status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Mpg);
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set mpg mode Error code : " + status.ToString());
@@ -938,7 +938,7 @@ namespace LorneRel
               break;
             }
             break;
-          case 5:
+          case (int) OperationTabIndex.Mdi:
             // The MDI tab cannot be entered for EMD-type program lists; the selection is cancelled
             // before any mode command is sent.
             if (this.McsProgramList.ProgramType == McsProgramType.Emd)
@@ -948,7 +948,7 @@ namespace LorneRel
             }
             if (this.McsCommunicator.OperationMode != MelveNor.McsOperationMode.Mdi)
             {
-              status = this.McsCommunicator.SetOperationMode(5U);
+              status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Mdi);
               if (status != 0)
               {
                 Logger.WriteLog("Control Panel", "Failed to set mdi mode Error code " + status.ToString());
@@ -959,10 +959,10 @@ namespace LorneRel
               break;
             }
             break;
-          case 6:
+          case (int) OperationTabIndex.Dnc:
             // Unlike tabs 0–5, the DNC and null cases send the mode command without first
             // comparing against the current mode.
-            status = this.McsCommunicator.SetOperationMode(6U);
+            status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.Dnc);
             if (status != 0)
             {
               Logger.WriteLog("Control Panel", "Failed to set dnc mode Error code " + status.ToString());
@@ -971,8 +971,8 @@ namespace LorneRel
               return;
             }
             break;
-          case 7:
-            status = this.McsCommunicator.SetOperationMode(7U);
+          case (int) OperationTabIndex.Null:
+            status = this.McsCommunicator.SetOperationMode((uint) MelveNor.McsOperationMode.NULL);
             if (status != 0)
             {
               // Only this branch cancels the tab selection on failure. The other branches log,
