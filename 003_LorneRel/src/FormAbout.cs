@@ -82,13 +82,12 @@ namespace LorneRel
 		/// The build number is days after 2000-01-01 and the revision counts 2-second steps after
 		/// midnight. A revision of 1800 adds 3600 s, which is 01:00.
 		/// </summary>
-		public string GetBuildDate(int verBuild, int revesion)
+		public string GetBuildDate(int verBuild, int revision)
 		{
-			int num = verBuild;
-			DateTime dateTime = new DateTime(2000, 1, 1).AddDays(num);
-			int num2 = revesion;
-			num2 *= 2;
-			dateTime = dateTime.AddSeconds(num2);
+			DateTime dateTime = new DateTime(2000, 1, 1).AddDays(verBuild);
+			int seconds = revision;
+			seconds *= 2;
+			dateTime = dateTime.AddSeconds(seconds);
 			// The daylight delta is added only when the computed time falls inside this machine's
 			// daylight period for that year.
 			DaylightTime daylightChanges = TimeZone.CurrentTimeZone.GetDaylightChanges(dateTime.Year);
@@ -101,11 +100,11 @@ namespace LorneRel
 
 		public string GetApiVersionText(int apiVersion)
 		{
-			int num = (apiVersion >> 24) & 0xFF;
-			int num2 = (apiVersion >> 16) & 0xFF;
-			int num3 = (apiVersion >> 8) & 0xFF;
-			int num4 = apiVersion & 0xFF;
-			return num + "." + num2 + "." + num3 + "." + num4;
+			int major = (apiVersion >> 24) & 0xFF;
+			int minor = (apiVersion >> 16) & 0xFF;
+			int build = (apiVersion >> 8) & 0xFF;
+			int revision = apiVersion & 0xFF;
+			return major + "." + minor + "." + build + "." + revision;
 		}
 
 		private void linkLabelICon_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -119,7 +118,6 @@ namespace LorneRel
 		/// </summary>
 		private void FormAbout_Load(object sender, EventArgs e)
 		{
-			string text = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 			string fileVersion = FileVersionInfo.GetVersionInfo(Assembly.GetExecutingAssembly().Location).FileVersion;
 			labelSwVersion.Text = labelSwVersion.Text + " : " + fileVersion;
 			labelApiVersion.Text = labelApiVersion.Text + " " + GetApiVersionText(McsDevice.GetApiVersion());
@@ -128,30 +126,27 @@ namespace LorneRel
 
 			if (McsDevice.Connection == McsComStatus.Connected)
 			{
-				EMotionProduct.ProductInfo defaultProductInfo = EMotionProduct.GetDefaultProductInfo();
-				EMotionProduct.SwType result;
-				bool present = false;
-				result.Number = 0;
-				result.Desc = string.Empty;
-				result.File = string.Empty;
-				result.Number = 0;
-				result.Desc = string.Empty;
-				result.File = string.Empty;
+				EMotionProduct.ProductInfo productInfo = EMotionProduct.GetDefaultProductInfo();
+				EMotionProduct.SwType swType;
+				bool swTypeFound = false;
+				swType.Number = 0;
+				swType.Desc = string.Empty;
+				swType.File = string.Empty;
 				// Both lookups use OsVersionMinor plus the same fixed offset as the key. When a
 				// lookup fails, the raw controller number is shown instead.
-				bool productInfo = ProjectWizard.EmotionProduct.GetProductInfo(McsDevice.OsVersionMinor + 805310464, ref defaultProductInfo);
-				present = ProjectWizard.EmotionProduct.GetSwType(McsDevice.OsVersionMinor + 805310464, McsDevice.OsVersionSub, ref result);
-				if (productInfo)
+				bool productFound = ProjectWizard.EmotionProduct.GetProductInfo(McsDevice.OsVersionMinor + 805310464, ref productInfo);
+				swTypeFound = ProjectWizard.EmotionProduct.GetSwType(McsDevice.OsVersionMinor + 805310464, McsDevice.OsVersionSub, ref swType);
+				if (productFound)
 				{
-					labelProduct.Text += " " + defaultProductInfo.Title;
+					labelProduct.Text += " " + productInfo.Title;
 				}
 				else
                 {
 					labelProduct.Text += McsDevice.OsVersionMinor.ToString();
 				}
-				if (present)
+				if (swTypeFound)
 				{
-					labelOsType.Text += " " + result.Desc;
+					labelOsType.Text += " " + swType.Desc;
 				}
 				else
 				{
