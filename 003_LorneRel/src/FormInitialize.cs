@@ -33,7 +33,7 @@ namespace LorneRel
     /// </summary>
     private string _status = string.Empty;
     private string _errorMsg = string.Empty;
-    private IContainer components = (IContainer) null;
+    private IContainer components = null;
     private Button buttonInitialize;
     private Button buttonCheckAll;
     private Label labelStatus;
@@ -54,30 +54,30 @@ namespace LorneRel
 
     private void buttonCheckAll_Click(object sender, EventArgs e)
     {
-      bool flag = true;
+      bool checkAll = true;
       // This toggles: when all six boxes are checked it clears them all, and otherwise it checks
       // them all.
       if (this.checkBoxLVar.Checked && this.checkBoxDefaultParameter.Checked && (this.checkBoxExtParameter.Checked && this.checkBoxStringParameter.Checked) && (this.checkBoxProgram.Checked && this.checkBoxPlcParameter.Checked))
-        flag = false;
-      this.checkBoxLVar.Checked = flag;
-      this.checkBoxDefaultParameter.Checked = flag;
-      this.checkBoxExtParameter.Checked = flag;
-      this.checkBoxStringParameter.Checked = flag;
-      this.checkBoxProgram.Checked = flag;
-      this.checkBoxPlcParameter.Checked = flag;
+        checkAll = false;
+      this.checkBoxLVar.Checked = checkAll;
+      this.checkBoxDefaultParameter.Checked = checkAll;
+      this.checkBoxExtParameter.Checked = checkAll;
+      this.checkBoxStringParameter.Checked = checkAll;
+      this.checkBoxProgram.Checked = checkAll;
+      this.checkBoxPlcParameter.Checked = checkAll;
     }
 
     public void InitializeLvariable()
     {
-      int num1 = 400000;
-      int num2 = 200;
-      int num3 = 0;
+      int startAddress = 400000;
+      int chunkSize = 200;
+      int errorCode = 0;
       // The total of the three L variable counts is doubled because the table is filled in units
       // of half a variable; the status text divides by 2 to show variable numbers again. With 150
       // variables there are 300 units, written as 0–200 and 200–300 and shown as "0–100" and
       // "100–150".
-      int int32 = (this.McsCommunicator.CountOfLVariableFloat32 + this.McsCommunicator.CountOfLVariableFloat64 + this.McsCommunicator.CountOfLVariableInt32) * 2;
-      for (int index = 0; index < int32; index += num2)
+      int unitCount = (this.McsCommunicator.CountOfLVariableFloat32 + this.McsCommunicator.CountOfLVariableFloat64 + this.McsCommunicator.CountOfLVariableInt32) * 2;
+      for (int index = 0; index < unitCount; index += chunkSize)
       {
         // _isStop is shared by every step and cleared only at the end of buttonInitialize_Click,
         // so a stop in an earlier step makes each later step quit at its first check.
@@ -90,19 +90,19 @@ namespace LorneRel
         }
         if (this.McsCommunicator.Connection == McsComStatus.Connected && !this._isStop)
         {
-          int num4 = int32 - index;
-          // The last chunk is cut to the units that are left. num2 only shrinks on the final pass,
-          // so earlier chunks keep the full 200.
-          if (num4 < num2)
-            num2 = num4;
-          this._status = string.Format(ExtraString.InitializingLVariables, (object) (index / 2).ToString(), (object) ((index + num2) / 2).ToString());
-          num3 = this.McsCommunicator.FillDataToVirtualTable((uint) (num1 + index), (uint) num2, 0);
+          int remaining = unitCount - index;
+          // The last chunk is cut to the units that are left. chunkSize only shrinks on the final
+          // pass, so earlier chunks keep the full 200.
+          if (remaining < chunkSize)
+            chunkSize = remaining;
+          this._status = string.Format(ExtraString.InitializingLVariables, (index / 2).ToString(), ((index + chunkSize) / 2).ToString());
+          errorCode = this.McsCommunicator.FillDataToVirtualTable((uint) (startAddress + index), (uint) chunkSize, 0);
           // There is no break here; the connection and stop check at the top of the next pass ends
           // the loop.
-          if (num3 != 0)
+          if (errorCode != 0)
           {
             this._isStop = true;
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) num3.ToString());
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
             Logger.WriteLog("Initialize Window ", this._errorMsg, LogType.Error);
           }
         }
@@ -130,14 +130,13 @@ namespace LorneRel
             Logger.WriteLog("Initialize Window", this._errorMsg, LogType.Error);
             break;
           }
-          this._status = string.Format(ExtraString.InitializingParameter, (object) parameterActualNumber.ToString());
-          int num = parameterList.WriteParameter(parameterActualNumber, this.McsCommunicator);
-          if (num != 0)
+          this._status = string.Format(ExtraString.InitializingParameter, parameterActualNumber.ToString());
+          int errorCode = parameterList.WriteParameter(parameterActualNumber, this.McsCommunicator);
+          if (errorCode != 0)
           {
             this._isStop = true;
-            string str = "Failed to initialize default parameter Error code : " + num.ToString();
-            Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) num.ToString());
+            Logger.WriteLog("Initialize Parameter", "Failed to initialize default parameter Error code : " + errorCode.ToString(), LogType.Warning);
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
           }
         }
       }
@@ -160,7 +159,7 @@ namespace LorneRel
         for (int index = 0; index < parameterList.Count; ++index)
         {
           // The parameter address is the list's StartAddress plus the position in the list.
-          int num1 = parameterList.StartAddress + index;
+          int address = parameterList.StartAddress + index;
           if (this.McsCommunicator.Connection != McsComStatus.Connected || this._isStop)
           {
             this._isStop = true;
@@ -168,14 +167,13 @@ namespace LorneRel
             Logger.WriteLog("Initialize Window", this._errorMsg, LogType.Error);
             break;
           }
-          this._status = string.Format(ExtraString.InitializingParameter, (object) num1.ToString());
-          int num2 = parameterList.WriteParameter(num1, this.McsCommunicator);
-          if (num2 != 0)
+          this._status = string.Format(ExtraString.InitializingParameter, address.ToString());
+          int errorCode = parameterList.WriteParameter(address, this.McsCommunicator);
+          if (errorCode != 0)
           {
             this._isStop = true;
-            string str = "Failed to initialize extended parameter Error code : " + num2.ToString();
-            Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) num2.ToString());
+            Logger.WriteLog("Initialize Parameter", "Failed to initialize extended parameter Error code : " + errorCode.ToString(), LogType.Warning);
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
           }
         }
       }
@@ -197,7 +195,7 @@ namespace LorneRel
         parameterList.ReadParameters(configPath, xmlFileName);
         for (int index = 0; index < parameterList.Count; ++index)
         {
-          int num1 = parameterList.StartAddress + index;
+          int address = parameterList.StartAddress + index;
           if (this.McsCommunicator.Connection != McsComStatus.Connected || this._isStop)
           {
             this._isStop = true;
@@ -205,14 +203,13 @@ namespace LorneRel
             Logger.WriteLog("Initialize Window", this._errorMsg, LogType.Error);
             break;
           }
-          this._status = string.Format(ExtraString.InitializingParameter, (object) num1.ToString());
-          int num2 = parameterList.WriteParameter(num1, this.McsCommunicator);
-          if (num2 != 0)
+          this._status = string.Format(ExtraString.InitializingParameter, address.ToString());
+          int errorCode = parameterList.WriteParameter(address, this.McsCommunicator);
+          if (errorCode != 0)
           {
             this._isStop = true;
-            string str = "Failed to initialize string parameter Error code : " + num2.ToString();
-            Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) num2.ToString());
+            Logger.WriteLog("Initialize Parameter", "Failed to initialize string parameter Error code : " + errorCode.ToString(), LogType.Warning);
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
           }
         }
       }
@@ -262,9 +259,8 @@ namespace LorneRel
         if (errorCode == 0)
           return;
         this._isStop = true;
-        string str = "Failed to initialize string parameter Error code : " + errorCode.ToString();
-        Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-        this._errorMsg = string.Format(ExtraString.ErrorCode, (object) errorCode.ToString());
+        Logger.WriteLog("Initialize Parameter", "Failed to initialize string parameter Error code : " + errorCode.ToString(), LogType.Warning);
+        this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
       }
     }
 
@@ -281,14 +277,13 @@ namespace LorneRel
         }
         // Serial port numbers are shown one-based. Ethernet ports below are shown with a running
         // counter starting at 1 instead of their Number.
-        this._status = string.Format(ExtraString.InitializePlcCom, (object) (serialComPort.Number + 1).ToString());
+        this._status = string.Format(ExtraString.InitializePlcCom, (serialComPort.Number + 1).ToString());
         int errorCode = parameterList.WriteSerialPort(serialComPort.Number, McsCommunicator);
         if (errorCode != 0)
         {
           this._isStop = true;
-          string str = "Failed to initialize Serial port Error code : " + errorCode.ToString();
-          Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-          this._errorMsg = string.Format(ExtraString.ErrorCode, (object) errorCode.ToString());
+          Logger.WriteLog("Initialize Parameter", "Failed to initialize Serial port Error code : " + errorCode.ToString(), LogType.Warning);
+          this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
           break;
         }
       }
@@ -303,14 +298,13 @@ namespace LorneRel
           break;
         }
         ++index;
-        this._status = string.Format(ExtraString.InitializePlcLan, (object) index.ToString());
+        this._status = string.Format(ExtraString.InitializePlcLan, index.ToString());
         int errorCode = parameterList.WriteEthernetPort(ethernetComPort.Number, McsCommunicator);
         if (errorCode != 0)
         {
           this._isStop = true;
-          string str = "Failed to initialize Ethernet port Error code : " + errorCode.ToString();
-          Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-          this._errorMsg = string.Format(ExtraString.ErrorCode, (object) errorCode.ToString());
+          Logger.WriteLog("Initialize Parameter", "Failed to initialize Ethernet port Error code : " + errorCode.ToString(), LogType.Warning);
+          this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
           break;
         }
       }
@@ -331,22 +325,21 @@ namespace LorneRel
             Logger.WriteLog("Initialize Window", this._errorMsg, LogType.Error);
             break;
           }
-          this._status = string.Format(ExtraString.InitializeSerialMasterTable, (object) (serialMasterTable.PortNo + 1).ToString(), (object) commandNo.ToString());
+          this._status = string.Format(ExtraString.InitializeSerialMasterTable, (serialMasterTable.PortNo + 1).ToString(), commandNo.ToString());
           int errorCode = parameterList.WriteSerialMasterTable(serialMasterTable.PortNo, commandNo, McsCommunicator);
           if (errorCode != 0)
           {
             this._isStop = true;
-            string str = "Failed to initialize Serial master table Error code : " + errorCode.ToString();
-            Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) errorCode.ToString());
+            Logger.WriteLog("Initialize Parameter", "Failed to initialize Serial master table Error code : " + errorCode.ToString(), LogType.Warning);
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
             break;
           }
         }
       }
-      int num1 = 0;
+      int tableNo = 0;
       foreach (MasterTableList ethernetMasterTable in parameterList.EthernetMasterTables)
       {
-        ++num1;
+        ++tableNo;
         for (int commandNo = 0; commandNo < ethernetMasterTable.Count; ++commandNo)
         {
           if (McsCommunicator.Connection != McsComStatus.Connected || this._isStop)
@@ -356,15 +349,14 @@ namespace LorneRel
             Logger.WriteLog("Initialize Window", this._errorMsg, LogType.Error);
             break;
           }
-          // num1 counts Ethernet tables from 1, while commandNo is shown zero-based.
-          this._status = string.Format(ExtraString.InitializeEthenetMasterTable, (object) num1.ToString(), (object) commandNo.ToString());
+          // tableNo counts Ethernet tables from 1, while commandNo is shown zero-based.
+          this._status = string.Format(ExtraString.InitializeEthenetMasterTable, tableNo.ToString(), commandNo.ToString());
           int errorCode = parameterList.WriteEthernetMasterTable(ethernetMasterTable.PortNo, commandNo, McsCommunicator);
           if (errorCode != 0)
           {
             this._isStop = true;
-            string str = "Failed to initialize Serial master table Error code : " + errorCode.ToString();
-            Logger.WriteLog("Initialize Parameter", str, LogType.Warning);
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) errorCode.ToString());
+            Logger.WriteLog("Initialize Parameter", "Failed to initialize Serial master table Error code : " + errorCode.ToString(), LogType.Warning);
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
             break;
           }
         }
@@ -388,9 +380,8 @@ namespace LorneRel
         this._isStop = true;
         // This step reports its own failure in a message box. It runs on a background task, so the
         // box is shown from that task's thread.
-        MessageBox.Show(string.Format(ExtraString.InitializeProgramFail, (object) errorCode.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-        string str = "Failed to init program Error code : " + errorCode.ToString();
-        Logger.WriteLog("Initialize Program", str, LogType.Warning);
+        MessageBox.Show(string.Format(ExtraString.InitializeProgramFail, errorCode.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        Logger.WriteLog("Initialize Program", "Failed to init program Error code : " + errorCode.ToString(), LogType.Warning);
       }
     }
 
@@ -411,7 +402,7 @@ namespace LorneRel
       }
       else if (this.McsCommunicator.AutoModeStatus == McsProtocol.ProgramStatus.Run)
       {
-        MessageBox.Show((IWin32Window) this, ExtraString.ProgramWriteWhileRunning, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(this, ExtraString.ProgramWriteWhileRunning, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
       }
       else
       {
@@ -483,14 +474,14 @@ namespace LorneRel
         // written before the stop is still saved.
         if (this.checkBoxDefaultParameter.Checked || this.checkBoxExtParameter.Checked || (this.checkBoxPlcParameter.Checked || this.checkBoxStringParameter.Checked) || this.checkBoxProgram.Checked)
         {
-          Task<int> flushMemoryTask = Task<int>.Factory.StartNew((Func<int>) (() => this.McsCommunicator.FlushFlashMemory()));
-          int num = await flushMemoryTask;
+          Task<int> flushMemoryTask = Task<int>.Factory.StartNew(() => this.McsCommunicator.FlushFlashMemory());
+          await flushMemoryTask;
           // The task has already completed after the await, so Result returns without blocking.
           int errorCode = flushMemoryTask.Result;
           if (errorCode != 0)
           {
             this._isStop = true;
-            this._errorMsg = string.Format(ExtraString.ErrorCode, (object) errorCode.ToString());
+            this._errorMsg = string.Format(ExtraString.ErrorCode, errorCode.ToString());
           }
         }
         this.Cursor = Cursors.Default;
@@ -509,7 +500,7 @@ namespace LorneRel
         else
         {
           this._status = ExtraString.Fail;
-          MessageBox.Show(string.Format(ExtraString.InitializeSuspended, (object) this._errorMsg), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+          MessageBox.Show(string.Format(ExtraString.InitializeSuspended, this._errorMsg), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
         // Only _isStop is reset, so the next run starts without the stop left by this one.
         this._isStop = false;
