@@ -204,9 +204,9 @@ namespace LorneRel
         /// <param name="e">事件参数</param>
         private void metroGridVariable_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            var flag = false;
-            long value2 = 0;
-            double value3 = 0;
+            var isValid = false;
+            long hexValue = 0;
+            double parsedValue = 0;
             string value;
 
             if (e.RowIndex < 0)
@@ -215,21 +215,21 @@ namespace LorneRel
             value = metroGridVariable.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             switch (e.ColumnIndex)
             {
-                case 1:
+                case (int)GridVariableColumnIndex.ValueDec:
                     // Parsed with the current culture, like decimal entry in CellEndEdit.
-                    flag = double.TryParse(value, out value3);
+                    isValid = double.TryParse(value, out parsedValue);
                     break;
 
-                case 2:
-                    flag = long.TryParse(value, NumberStyles.HexNumber, null, out value2);
-                    value3 = BitConverter.Int64BitsToDouble(value2);
+                case (int)GridVariableColumnIndex.ValueHex:
+                    isValid = long.TryParse(value, NumberStyles.HexNumber, null, out hexValue);
+                    parsedValue = BitConverter.Int64BitsToDouble(hexValue);
                     break;
             }
-            if (flag)
+            if (isValid)
             {
                 // Remembered so CellEndEdit can restore the cell after invalid input. An
                 // unparsable old value restores as 0.
-                EditData = value3;
+                EditData = parsedValue;
             }
             else
             {
@@ -244,9 +244,9 @@ namespace LorneRel
         /// <param name="e">事件参数</param>
         private void metroGridVariable_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            var flag = false;
-            long value2 = 0;
-            double value3 = 0;
+            var isValid = false;
+            long hexValue = 0;
+            double parsedValue = 0;
             var value = string.Empty;
 
             if (e.RowIndex < 0)
@@ -257,17 +257,17 @@ namespace LorneRel
             if (value == null) return;
             switch (e.ColumnIndex)
             {
-                case 1:
-                    flag = double.TryParse(value, out value3);
+                case (int)GridVariableColumnIndex.ValueDec:
+                    isValid = double.TryParse(value, out parsedValue);
                     break;
 
-                case 2:
-                    flag = long.TryParse(value, NumberStyles.HexNumber, null, out value2);
+                case (int)GridVariableColumnIndex.ValueHex:
+                    isValid = long.TryParse(value, NumberStyles.HexNumber, null, out hexValue);
                     if ((GridStartAddress + e.RowIndex) < AddressLVariableInt)         //float32变量
                     {
                         // Float32 rows accept the full 16-digit pattern of a double, the same form
                         // ConvertDoubleToHexString shows in the refresh timer.
-                        value3 = BitConverter.Int64BitsToDouble(value2);
+                        parsedValue = BitConverter.Int64BitsToDouble(hexValue);
                     }
                     else if((GridStartAddress + e.RowIndex) >= AddressLVariableInt &&
                             (GridStartAddress + e.RowIndex) < AddressLVariableFloat64
@@ -275,21 +275,21 @@ namespace LorneRel
                     {
                         // Keeps only the low 32 bits of the parsed hex on a little-endian host, so
                         // "FFFFFFFF" (4294967295 as a long) becomes -1.
-                        value3 = BitConverter.ToInt32(BitConverter.GetBytes(value2), 0);
+                        parsedValue = BitConverter.ToInt32(BitConverter.GetBytes(hexValue), 0);
                     }
                     else if((GridStartAddress + e.RowIndex) >= AddressLVariableFloat64 &&
                             (GridStartAddress + e.RowIndex) < AddressLVariableExtensionInt)  //double型变量
                     {
-                        value3 = BitConverter.Int64BitsToDouble(value2);
+                        parsedValue = BitConverter.Int64BitsToDouble(hexValue);
                     }
                     else //Int32扩展变量
                     {
                         // Extension rows take the hex text as a plain number, so "10" stores 16.
-                        value3 =Convert.ToDouble(value2);
+                        parsedValue =Convert.ToDouble(hexValue);
                     }
                     break;
             }
-            if (flag)
+            if (isValid)
             {
                 switch (VariableType)
                 {
@@ -297,15 +297,15 @@ namespace LorneRel
                         // Clamped first because Convert.ToInt32 throws OverflowException outside
                         // the Int32 range. Inside it, values round half to even, so 2.5 stores 2
                         // and 3.5 stores 4.
-                        if (value3 > Int32.MaxValue)
+                        if (parsedValue > Int32.MaxValue)
                         {
-                            value3 = Int32.MaxValue;
+                            parsedValue = Int32.MaxValue;
                         }
-                        else if (value3 < Int32.MinValue)
+                        else if (parsedValue < Int32.MinValue)
                         {
-                            value3 = Int32.MinValue;
+                            parsedValue = Int32.MinValue;
                         }
-                        McsDataModel.Evariables[GridStartAddress + e.RowIndex] = Convert.ToInt32(value3);
+                        McsDataModel.Evariables[GridStartAddress + e.RowIndex] = Convert.ToInt32(parsedValue);
                         break;
 
                     case McsProtocol.VariableType.LVariable:
@@ -317,17 +317,17 @@ namespace LorneRel
                             // Same clamp as for E variables, but the value stays a double in
                             // Lvariables. Only the int32 block is limited; the other blocks are
                             // stored unclamped.
-                            if (value3 > Int32.MaxValue)
+                            if (parsedValue > Int32.MaxValue)
                             {
-                                value3 = Int32.MaxValue;
+                                parsedValue = Int32.MaxValue;
                             }
-                            else if (value3 < Int32.MinValue)
+                            else if (parsedValue < Int32.MinValue)
                             {
-                                value3 = Int32.MinValue;
+                                parsedValue = Int32.MinValue;
                             }
 
                         }
-                        McsDataModel.Lvariables[GridStartAddress + e.RowIndex] = value3;
+                        McsDataModel.Lvariables[GridStartAddress + e.RowIndex] = parsedValue;
                         break;
                 }
             }
@@ -645,7 +645,7 @@ namespace LorneRel
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("FromVariable.InitGrid", ex.Message, 2);
+                Logger.WriteLog("FromVariable.InitGrid", ex.Message, LogType.Warning);
             }
         }
 
@@ -797,7 +797,7 @@ namespace LorneRel
             catch (Exception ex)
             {
                 MessageBox.Show(this, ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("GridVarible.DragDrop", ex.Message, 3);
+                Logger.WriteLog("GridVarible.DragDrop", ex.Message, LogType.Error);
             }
         }
 
