@@ -401,7 +401,7 @@ namespace LorneRel
                 {
                     OperationThread.Abort();
                     Status = OperationStatus.None;
-                    Logger.WriteLog("FormVariableFile.StopOpertionThread", "Thread is terminated abnormally", 2);
+                    Logger.WriteLog("FormVariableFile.StopOpertionThread", "Thread is terminated abnormally", LogType.Warning);
                 }
             }
         }
@@ -415,10 +415,10 @@ namespace LorneRel
         protected void ThreadOperation()
         {
             int result = 0, i = 0, j = 0, loopCount = 0, readCount = 0, totalCount = 0;
-            double[] vData = new double[10];
-            string sendStr = "";
-            string[] arrSubStr = new string[512];
-            int arrAddress = 0, arrCount = 0;
+            double[] values = new double[10];
+            string line = "";
+            string[] fields = new string[512];
+            int parsedNumber = 0, rowAddress = 0;
 
             // 1번 요청에 L 변수 Read Count = 10
             readCount = 10;
@@ -440,7 +440,7 @@ namespace LorneRel
                             using (StreamReader sr = new StreamReader(FilePath + FileName))
                             {
                                 int lineNo = -1;
-                                for (i = 0; (sendStr = sr.ReadLine()) != null; ++i)
+                                for (i = 0; (line = sr.ReadLine()) != null; ++i)
                                 {
                                     // Thread out check
                                     if (OperationThreadExitFlag == true)
@@ -449,36 +449,36 @@ namespace LorneRel
                                         break;
                                     }
 
-                                    Array.Clear(arrSubStr, 0, arrSubStr.Length);
-                                    arrSubStr = sendStr.Split(',');
+                                    Array.Clear(fields, 0, fields.Length);
+                                    fields = line.Split(',');
                                     // lineNo stays -1 until the header has been parsed. The
                                     // header's numbers are at fields 1, 3 and 5, and they replace
                                     // the MinAddress and MaxAddress chosen in the dialog.
                                     if (lineNo == -1)
                                     {
                                         // 첫 번째 라인
-                                        if (int.TryParse(arrSubStr[1], out arrAddress) == false)
+                                        if (int.TryParse(fields[1], out parsedNumber) == false)
                                         {
                                             OperationThreadExitFlag = true;
                                             result = -1;
                                             break;
                                         }
-                                        MinAddress = arrAddress;
-                                        if (int.TryParse(arrSubStr[3], out arrAddress) == false)
+                                        MinAddress = parsedNumber;
+                                        if (int.TryParse(fields[3], out parsedNumber) == false)
                                         {
                                             OperationThreadExitFlag = true;
                                             result = -1;
                                             break;
                                         }
-                                        totalCount = arrAddress;
+                                        totalCount = parsedNumber;
                                         MaxAddress = MinAddress + totalCount - 1;
-                                        if (int.TryParse(arrSubStr[5], out arrAddress) == false)
+                                        if (int.TryParse(fields[5], out parsedNumber) == false)
                                         {
                                             OperationThreadExitFlag = true;
                                             result = -1;
                                             break;
                                         }
-                                        loopCount = arrAddress;
+                                        loopCount = parsedNumber;
 
                                         readCount = 10;
 
@@ -487,13 +487,13 @@ namespace LorneRel
                                     }
                                     else
                                     {
-                                        if (int.TryParse(arrSubStr[0], out arrAddress) == false)
+                                        if (int.TryParse(fields[0], out parsedNumber) == false)
                                         {
                                             OperationThreadExitFlag = true;
                                             result = -1;
                                             break;
                                         }
-                                        arrCount = arrAddress;
+                                        rowAddress = parsedNumber;
 
                                         // The values of one row go to consecutive addresses,
                                         // starting at the row's first field. Writing stops once j
@@ -504,24 +504,24 @@ namespace LorneRel
                                             // A row with fewer fields than it is expected to hold
                                             // throws here, and the outer catch reports it as a
                                             // file error.
-                                            if (double.TryParse(arrSubStr[1 + k], out vData[0]) == false)
+                                            if (double.TryParse(fields[1 + k], out values[0]) == false)
                                             {
                                                 OperationThreadExitFlag = true;
                                                 result = -1;
                                                 break;
                                             }
-                                            arrCount = arrAddress;
+                                            rowAddress = parsedNumber;
 
                                             // Addresses outside 0 to CountOfLVariableUserArea - 1
                                             // are logged and skipped. They do not advance j, so
                                             // they do not count toward progress.
-                                            if (((arrCount + k) >= 0) && ((arrCount + k) < McsCommunicator.CountOfLVariableUserArea))
+                                            if (((rowAddress + k) >= 0) && ((rowAddress + k) < McsCommunicator.CountOfLVariableUserArea))
                                             {
-                                                result = McsCommunicator.SetLVariable(arrCount + k, vData[0], true);
+                                                result = McsCommunicator.SetLVariable(rowAddress + k, values[0], true);
                                                 if (result != 0)
                                                 {
                                                     Logger.WriteLog("FormVariableFile.ThreadOperation",
-                                                     string.Format("Failed to set L variable(error: {0})", result.ToString()), 1);
+                                                     string.Format("Failed to set L variable(error: {0})", result.ToString()), Logger.ResultLevel.Fatal);
                                                     OperationThreadExitFlag = true;
                                                     break;
                                                 }
@@ -536,7 +536,7 @@ namespace LorneRel
                                             else
                                             {
                                                 Logger.WriteLog("FormVariableFile.ThreadOperation",
-                                                    string.Format("Out of range (address: {0})", (arrCount + k).ToString()), 1);
+                                                    string.Format("Out of range (address: {0})", (rowAddress + k).ToString()), Logger.ResultLevel.Fatal);
                                             }
                                         }
 
@@ -555,7 +555,7 @@ namespace LorneRel
                             result = -1;
                             MessageBox.Show(string.Format(ExtraString.FileOpenError, ex.Message),
                                 ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            Logger.WriteLog("FormVariable open L variable file", ex.Message, 3);
+                            Logger.WriteLog("FormVariable open L variable file", ex.Message, LogType.Error);
                         }
                     }
                     break;
@@ -574,25 +574,25 @@ namespace LorneRel
                                 using (StreamWriter fsw = new StreamWriter(FilePath + FileName))
                                 {
                                     // Save data header
-                                    sendStr = "#StartAddress," + MinAddress.ToString() +
+                                    line = "#StartAddress," + MinAddress.ToString() +
                                         ",#TotalCount," + totalCount.ToString() + ",#CommunicationCount," + loopCount.ToString();
-                                    fsw.WriteLine(sendStr);
+                                    fsw.WriteLine(line);
                                     for (i = 0, j = 0; i < loopCount; ++i)
                                     {
                                         // The first field is the block's start address, and
                                         // download reads it back as the target address.
-                                        sendStr = (MinAddress + (i * readCount)).ToString();
+                                        line = (MinAddress + (i * readCount)).ToString();
 
-                                        Array.Clear(vData, 0, vData.Length);
+                                        Array.Clear(values, 0, values.Length);
 
-                                        // vData is cleared before each request, and values are
-                                        // then taken from vData[0] to vData[readCount - 1]. An
-                                        // entry the call leaves untouched is saved as 0.
-                                        result = McsCommunicator.GetLVariableP(MinAddress + (i * readCount), out vData[0]);
+                                        // values is cleared before each request, and the row then
+                                        // takes values[0] to values[readCount - 1]. An entry the
+                                        // call leaves untouched is saved as 0.
+                                        result = McsCommunicator.GetLVariableP(MinAddress + (i * readCount), out values[0]);
                                         if (result != 0)
                                         {
                                             Logger.WriteLog("FormVariableFile.ThreadOperation",
-                                             string.Format("Failed to get L variable(error: {0})", result.ToString()), 1);
+                                             string.Format("Failed to get L variable(error: {0})", result.ToString()), Logger.ResultLevel.Fatal);
                                             OperationThreadExitFlag = true;
                                             break;
                                         }
@@ -612,7 +612,7 @@ namespace LorneRel
                                             // has 3 values.
                                             if (j == totalCount) break;
 
-                                            sendStr = sendStr + "," + vData[k].ToString();
+                                            line = line + "," + values[k].ToString();
 
                                             OperationContents = "Read data " + (MinAddress + j).ToString() + " from " + MaxAddress.ToString();
                                             ++j;
@@ -620,7 +620,7 @@ namespace LorneRel
                                             OperationRate = (int)(((double)j / (double)totalCount) * 100);
                                         }
 
-                                        fsw.WriteLine(sendStr);
+                                        fsw.WriteLine(line);
 
                                         #region Sleep
                                         Thread.Sleep(1);
@@ -633,7 +633,7 @@ namespace LorneRel
                                 result = -1;
                                 MessageBox.Show(string.Format(ExtraString.FileWriteError, ex.Message),
                                     ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                                Logger.WriteLog("FormVariableFile write file", ex.Message, 3);
+                                Logger.WriteLog("FormVariableFile write file", ex.Message, LogType.Error);
                             }
                         }
 
