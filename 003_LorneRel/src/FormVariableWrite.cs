@@ -112,7 +112,7 @@ public class FormVariableWrite : MetroForm
     private void metroButtonStart_Click(object sender, EventArgs e)
     {
         double value = 0;
-        int readCount = 0;
+        int writeCount = 0;
 
         if (McsCommunicator.Connection != McsComStatus.Connected)
         {
@@ -158,11 +158,11 @@ public class FormVariableWrite : MetroForm
             MaxAddress = Convert.ToInt32(numericUpDownEndAddress.Value);
 
             // Both ends are inclusive, so 10 to 19 gives 10 writes.
-            readCount = MaxAddress - MinAddress + 1;
+            writeCount = MaxAddress - MinAddress + 1;
 
-            if (readCount > McsCommunicator.CountOfLVariableUserArea)
+            if (writeCount > McsCommunicator.CountOfLVariableUserArea)
             {
-                MessageBox.Show(string.Format(ExtraString.DataCountOverflow, readCount, MinAddress, MaxAddress),
+                MessageBox.Show(string.Format(ExtraString.DataCountOverflow, writeCount, MinAddress, MaxAddress),
                     ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
@@ -260,7 +260,7 @@ public class FormVariableWrite : MetroForm
             {
                 OperationThread.Abort();
                 Status = OperationStatus.None;
-                Logger.WriteLog("FormVariableWrite.StopOpertionThread", "Thread is terminated abnormally", 2u);
+                Logger.WriteLog("FormVariableWrite.StopOpertionThread", "Thread is terminated abnormally", LogType.Warning);
             }
         }
     }
@@ -293,7 +293,7 @@ public class FormVariableWrite : MetroForm
             // written.
             if (nRet != 0)
             {
-                Logger.WriteLog("FormVariableFile.ThreadOperation", "Failed to set L variable(error: " + nRet + ")", 1u);                
+                Logger.WriteLog("FormVariableFile.ThreadOperation", "Failed to set L variable(error: " + nRet + ")", Logger.ResultLevel.Fatal);
                 OperationThreadExitFlag = true;
                 break;
             }
