@@ -180,75 +180,75 @@ namespace MelveNor
         /// <returns></returns>
         public int ReadParameterInfo(string filePath, string fileName)
         {
-            DirectoryInfo source = new DirectoryInfo(filePath);
-            FileInfo source2 = new FileInfo(Path.Combine(filePath, fileName));
+            DirectoryInfo directoryInfo = new DirectoryInfo(filePath);
+            FileInfo fileInfo = new FileInfo(Path.Combine(filePath, fileName));
             CultureInfo cultureInfo = Thread.CurrentThread.CurrentUICulture;
             int result = 0;
             // Both tables are cleared before the file is checked, so a missing directory or file
             // leaves the list empty, while Axis keeps its previous value.
             _data.Clear();
             _parameterDictionary.Clear();
-            if (!source.Exists)
+            if (!directoryInfo.Exists)
             {
                 throw new Exception("Can not find directory " + filePath);
             }
-            if (!source2.Exists)
+            if (!fileInfo.Exists)
             {
                 throw new Exception("Can not find file " + Path.Combine(filePath, fileName));
             }
             // Read default parameter list
             XElement defaultParameterList = XDocument.Load(Path.Combine(filePath, fileName)).Root;
-            XAttribute xAttribute = defaultParameterList.Attribute("axis");
+            XAttribute axisAttribute = defaultParameterList.Attribute("axis");
             int axis = 0;
-            if (xAttribute == null)
+            if (axisAttribute == null)
             {
                 throw new Exception("Can not find axis");
             }
-            if (!int.TryParse(xAttribute.Value, out axis))
+            if (!int.TryParse(axisAttribute.Value, out axis))
             {
-                throw new Exception("Invalid Axis" + xAttribute.Value);
+                throw new Exception("Invalid Axis" + axisAttribute.Value);
             }
             Axis = axis;
             foreach (XElement item in defaultParameterList.Elements())
             {
-                int num = 0;
+                int actualNumber = 0;
                 int min = 0;
                 int max = 0;
                 bool readOnly = false;
                 bool isAxisParam = true;
                 int enable = 0;
-                int num2 = 0;
+                int mask = 0;
                 DefaultParameterInfo defaultParameterInfo = null;
-                XAttribute xAttribute2 = item.Attribute("no");
-                XAttribute xAttribute3 = item.Attribute("actualNo");
-                XAttribute xAttribute4 = item.Attribute("readonly");
-                XAttribute xAttribute5 = item.Attribute("type");
-                XAttribute xAttribute6 = item.Attribute("enable");
-                XAttribute xAttribute7 = item.Attribute("mask");
-                XElement xElement = null;
+                XAttribute noAttribute = item.Attribute("no");
+                XAttribute actualNoAttribute = item.Attribute("actualNo");
+                XAttribute readOnlyAttribute = item.Attribute("readonly");
+                XAttribute typeAttribute = item.Attribute("type");
+                XAttribute enableAttribute = item.Attribute("enable");
+                XAttribute maskAttribute = item.Attribute("mask");
+                XElement nameElement = null;
                 // Korean UI culture reads Name_kor and falls back to Name with a logged warning.
                 if (cultureInfo.Name.Equals("ko-KR"))
                 {
-                    xElement = item.Element(xNamespace + "Name_kor");
+                    nameElement = item.Element(xNamespace + "Name_kor");
                 }
                 else
                 {
-                    xElement = item.Element(xNamespace + "Name");
+                    nameElement = item.Element(xNamespace + "Name");
                 }
-                if (xElement == null)
+                if (nameElement == null)
                 {
-                    Logger.WriteLog("DefaultParameter read information", "Failed to get parameter" + xAttribute2?.Value + " name(" + cultureInfo.Name + ")", 3u);
-                    xElement = item.Element(xNamespace + "Name");
+                    Logger.WriteLog("DefaultParameter read information", "Failed to get parameter" + noAttribute?.Value + " name(" + cultureInfo.Name + ")", 3u);
+                    nameElement = item.Element(xNamespace + "Name");
                 }
-                XElement xElement2 = item.Element(xNamespace + "Max");
-                XElement xElement3 = item.Element(xNamespace + "Min");
-                XElement xElement4 = item.Element(xNamespace + "unit");
-                XElement xElement5 = item.Element(xNamespace + "Items");
+                XElement maxElement = item.Element(xNamespace + "Max");
+                XElement minElement = item.Element(xNamespace + "Min");
+                XElement unitElement = item.Element(xNamespace + "unit");
+                XElement itemsElement = item.Element(xNamespace + "Items");
                 // Entries without "no" or with a non-integer "actualNo" are skipped without
                 // logging.
-                if (xAttribute2 != null && xAttribute3 != null && int.TryParse(xAttribute3.Value, out num))
+                if (noAttribute != null && actualNoAttribute != null && int.TryParse(actualNoAttribute.Value, out actualNumber))
                 {
-                    if (xElement5 != null)
+                    if (itemsElement != null)
                     {
                         defaultParameterInfo = new DefaultParameterComboInfo();
                     }
@@ -256,13 +256,13 @@ namespace MelveNor
                     {
                         defaultParameterInfo = new DefaultParameterInfo();
                     }
-                    if (xAttribute4 == null)
+                    if (readOnlyAttribute == null)
                     {
                         readOnly = false;
-                        result = num;
-                        Logger.WriteLog("DefaultParameterList", "P" + xAttribute3.Value + " have not readonly", 2u);
+                        result = actualNumber;
+                        Logger.WriteLog("DefaultParameterList", "P" + actualNoAttribute.Value + " have not readonly", 2u);
                     }
-                    else if (xAttribute4.Value.Contains("true"))
+                    else if (readOnlyAttribute.Value.Contains("true"))
                     {
                         readOnly = true;
                     }
@@ -270,13 +270,13 @@ namespace MelveNor
                     {
                         readOnly = false;
                     }
-                    if (xAttribute5 == null)
+                    if (typeAttribute == null)
                     {
                         isAxisParam = true;
-                        result = num;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " have not type", 2u);
+                        result = actualNumber;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " have not type", 2u);
                     }
-                    else if (xAttribute5.Value.Contains("common"))
+                    else if (typeAttribute.Value.Contains("common"))
                     {
                         isAxisParam = false;
                     }
@@ -284,13 +284,13 @@ namespace MelveNor
                     {
                         isAxisParam = true;
                     }
-                    if (xAttribute6 == null)
+                    if (enableAttribute == null)
                     {
                         enable = 0;
-                        result = num;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " have not enable", 2u);
+                        result = actualNumber;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " have not enable", 2u);
                     }
-                    else if (!int.TryParse(xAttribute6.Value, out enable))
+                    else if (!int.TryParse(enableAttribute.Value, out enable))
                     {
                         enable = 0;
                     }
@@ -298,48 +298,48 @@ namespace MelveNor
                     {
                         enable = 1;
                     }
-                    if (xAttribute7 == null)
+                    if (maskAttribute == null)
                     {
-                        num2 = -1;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " does not have mask", 2u);
+                        mask = -1;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " does not have mask", 2u);
                     }
-                    else if (!int.TryParse(xAttribute7.Value, NumberStyles.HexNumber, null, out num2))
+                    else if (!int.TryParse(maskAttribute.Value, NumberStyles.HexNumber, null, out mask))
                     {
-                        num2 = -1;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " invalid mask", 2u);
+                        mask = -1;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " invalid mask", 2u);
                     }
-                    if (xElement2 == null)
-                    {
-                        max = int.MaxValue;
-                        result = num;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " does not have max", 2u);
-                    }
-                    else if (!int.TryParse(xElement2.Value, out max))
+                    if (maxElement == null)
                     {
                         max = int.MaxValue;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " invalid max", 2u);
+                        result = actualNumber;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " does not have max", 2u);
                     }
-                    if (xElement3 == null)
+                    else if (!int.TryParse(maxElement.Value, out max))
+                    {
+                        max = int.MaxValue;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " invalid max", 2u);
+                    }
+                    if (minElement == null)
                     {
                         min = int.MinValue;
-                        result = num;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " does not have min", 2u);
+                        result = actualNumber;
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " does not have min", 2u);
                     }
-                    else if (!int.TryParse(xElement3.Value, out min))
+                    else if (!int.TryParse(minElement.Value, out min))
                     {
                         min = int.MinValue;
-                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + xAttribute3.Value + " invalid min", 2u);
+                        Logger.WriteLog("DefaultParameterList read parameter info", "P" + actualNoAttribute.Value + " invalid min", 2u);
                     }
-                    defaultParameterInfo.ActualNumber = num;
-                    defaultParameterInfo.Number = xAttribute2.Value;
+                    defaultParameterInfo.ActualNumber = actualNumber;
+                    defaultParameterInfo.Number = noAttribute.Value;
                     defaultParameterInfo.ReadOnly = readOnly;
                     defaultParameterInfo.IsAxis = isAxisParam;
                     defaultParameterInfo.Use = (DefaultParamerEnable)enable;
-                    defaultParameterInfo.Mask = num2;
-                    defaultParameterInfo.Name = xElement?.Value ?? string.Empty;
+                    defaultParameterInfo.Mask = mask;
+                    defaultParameterInfo.Name = nameElement?.Value ?? string.Empty;
                     defaultParameterInfo.Max = max;
                     defaultParameterInfo.Min = min;
-                    defaultParameterInfo.Unit = xElement4?.Value ?? string.Empty;
+                    defaultParameterInfo.Unit = unitElement?.Value ?? string.Empty;
                     // For a duplicate string number the first definition wins. For a duplicate
                     // actual number the first definition also fixes whether the word is per axis
                     // or common.
@@ -351,18 +351,18 @@ namespace MelveNor
                     {
                         _data.Add(defaultParameterInfo.ActualNumber, new DefaultAxisData(defaultParameterInfo.ActualNumber, Axis, defaultParameterInfo.IsAxis));
                     }
-                    if (xElement5 != null)
+                    if (itemsElement != null)
                     {
                         DefaultParameterComboInfo info = (DefaultParameterComboInfo)defaultParameterInfo;
                         // Descendants goes through every nesting level. Items whose "no" is
                         // missing or not valid hex are dropped, and the rest keep file order.
-                        foreach (XElement item2 in xElement5.Descendants())
+                        foreach (XElement itemElement in itemsElement.Descendants())
                         {
-                            XAttribute xAttribute8 = item2.Attribute("no");
+                            XAttribute itemNoAttribute = itemElement.Attribute("no");
                             int value;
-                            if (xAttribute8 != null && int.TryParse(xAttribute8.Value, NumberStyles.HexNumber, null, out value))
+                            if (itemNoAttribute != null && int.TryParse(itemNoAttribute.Value, NumberStyles.HexNumber, null, out value))
                             {
-                                info.Items.Add(new ValueTuple<string,int>(item2.Value, value));
+                                info.Items.Add(new ValueTuple<string,int>(itemElement.Value, value));
                             }
                         }
                     }
@@ -381,57 +381,57 @@ namespace MelveNor
             if (fileInfo.Exists)
             {
                 XElement root = XDocument.Load(Path.Combine(filePath, fileName)).Root;
-                string text = "Name";
+                string nameTag = "Name";
                 if (root != null)
                 {
                     if (Thread.CurrentThread.CurrentUICulture.Name.Equals("ko-KR"))
                     {
-                        text = "Name_kor";
+                        nameTag = "Name_kor";
                     }
                     foreach (XElement item in root.Elements())
                     {
                         // The first character of the element name is dropped and the rest must be
                         // an integer. "P123", for example, gives actual number 123, and "123" is
                         // also used as the string number.
-                        string text2 = item.Name.LocalName.Remove(0, 1);
+                        string number = item.Name.LocalName.Remove(0, 1);
                         int actualNumber = 0;
-                        int num = 0;
-                        if (int.TryParse(text2, out actualNumber))
+                        int enable = 0;
+                        if (int.TryParse(number, out actualNumber))
                         {
-                            XElement xElement = item.Element(xNamespace + text);
-                            XAttribute xAttribute = item.Attribute("enable");
-                            if (xElement == null)
+                            XElement nameElement = item.Element(xNamespace + nameTag);
+                            XAttribute enableAttribute = item.Attribute("enable");
+                            if (nameElement == null)
                             {
                                 Logger.WriteLog("DefaultParameter read extend file", item.Name.LocalName + " name is null", 3u);
                             }
                             else
                             {
-                                num = 0;
+                                enable = 0;
                                 // A missing or out-of-range enable leaves Use at 0
                                 // (ApplyAfterSwReset).
-                                if (xAttribute == null)
+                                if (enableAttribute == null)
                                 {
                                     Logger.WriteLog("DefaultParameter read extend file", item.Name.LocalName + " name is null", 3u);
                                 }
-                                else if (!int.TryParse(xAttribute.Value, out num))
+                                else if (!int.TryParse(enableAttribute.Value, out enable))
                                 {
-                                    Logger.WriteLog("DefaultParameter read extend file", item.Name.LocalName + " enable node is invalid " + xAttribute.Value, 3u);
+                                    Logger.WriteLog("DefaultParameter read extend file", item.Name.LocalName + " enable node is invalid " + enableAttribute.Value, 3u);
                                 }
-                                else if (num < 0 || num > 2)
+                                else if (enable < 0 || enable > 2)
                                 {
-                                    Logger.WriteLog("DefaultParameter read extend file", item.Name.LocalName + " enable node is invalid " + xAttribute.Value, 3u);
-                                    num = 0;
+                                    Logger.WriteLog("DefaultParameter read extend file", item.Name.LocalName + " enable node is invalid " + enableAttribute.Value, 3u);
+                                    enable = 0;
                                 }
                                 DefaultParameterInfo defaultParameterInfo = new DefaultParameterInfo();
                                 defaultParameterInfo.ActualNumber = actualNumber;
-                                defaultParameterInfo.Number = text2;
+                                defaultParameterInfo.Number = number;
                                 defaultParameterInfo.Mask = -1;
                                 defaultParameterInfo.Max = 99999999;
                                 defaultParameterInfo.Min = -99999999;
-                                defaultParameterInfo.Name = xElement.Value;
+                                defaultParameterInfo.Name = nameElement.Value;
                                 defaultParameterInfo.IsAxis = true;
                                 defaultParameterInfo.ReadOnly = false;
-                                defaultParameterInfo.Use = (DefaultParamerEnable)num;
+                                defaultParameterInfo.Use = (DefaultParamerEnable)enable;
                                 defaultParameterInfo.Format = "00000000;-00000000";
                                 if (!_parameterDictionary.ContainsKey(defaultParameterInfo.Number))
                                 {
@@ -563,11 +563,11 @@ namespace MelveNor
                 DefaultAxisData param = _data[paramNo];
                 // The array is sized by Axis and its first element is passed by reference. Only a
                 // zero result copies it into the stored values.
-                int[] param2 = new int[Axis];
-                result = mcsDevice.ReadParameters((uint)paramNo, out param2[0]);
+                int[] values = new int[Axis];
+                result = mcsDevice.ReadParameters((uint)paramNo, out values[0]);
                 if (result == 0)
                 {
-                    param2.CopyTo(param.AxisData, 0);
+                    values.CopyTo(param.AxisData, 0);
                 }
                 else
                 {
@@ -609,9 +609,9 @@ namespace MelveNor
         /// <param name="fileName">file name</param>
         public void ReadParameters(string filePath, string fileName, int controllerType)
         {
-            string empty = string.Empty;
+            string extension = string.Empty;
             bool isDefault = false;
-            bool flag = ApplyAll;
+            bool applyAll = ApplyAll;
             // Turned off so that each value from the file lands on its own axis instead of being
             // copied to all of them. The earlier setting is put back afterwards, even when the
             // read throws.
@@ -623,12 +623,12 @@ namespace MelveNor
                     fileName = "DefaultParameterData.xml";
                     isDefault = true;
                 }
-                empty = Path.GetExtension(fileName);
-                if (empty.Equals(".xml"))
+                extension = Path.GetExtension(fileName);
+                if (extension.Equals(".xml"))
                 {
                     ReadParametersFromXml(filePath, fileName, controllerType);
                 }
-                else if (empty.Equals(".par"))
+                else if (extension.Equals(".par"))
                 {
                     ReadParametersFromIni(filePath, fileName);
                 }
@@ -639,7 +639,7 @@ namespace MelveNor
             }
             finally
             {
-                ApplyAll = flag;
+                ApplyAll = applyAll;
             }
         }
 
@@ -663,39 +663,39 @@ namespace MelveNor
                 throw new Exception("Can not find " + info.FullName);
             }
             XElement defaultParameterList = XDocument.Load(Path.Combine(filePath, fileName)).Root;
-            XAttribute xAttribute = defaultParameterList.Attribute("axis");
-            XAttribute xAttribute2 = defaultParameterList.Attribute("controller");
-            XAttribute xAttribute3 = defaultParameterList.Attribute("format");
+            XAttribute axisAttribute = defaultParameterList.Attribute("axis");
+            XAttribute controllerAttribute = defaultParameterList.Attribute("controller");
+            XAttribute formatAttribute = defaultParameterList.Attribute("format");
 
             if (!defaultParameterList.Name.LocalName.Equals("EMotionDefaultParameterData"))
             {
                 throw new Exception("Invalid file format");
             }
-            if (xAttribute == null)
+            if (axisAttribute == null)
             {
                 Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " doesn't have axis", 3u);
                 throw new Exception("Invalid file format");
             }
-            if (!int.TryParse(xAttribute.Value, out axis))
+            if (!int.TryParse(axisAttribute.Value, out axis))
             {
-                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " invalid axis " + xAttribute.Value, 3u);
-                throw new Exception("Invalid axis : " + xAttribute.Value);
+                Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " invalid axis " + axisAttribute.Value, 3u);
+                throw new Exception("Invalid axis : " + axisAttribute.Value);
             }
             // A mismatch is only logged. Reading continues with the current Axis, so extra axes in
             // the file are ignored and missing ones are logged and read as empty.
             if (axis != Axis)
             {
-                Logger.WriteLog("Default parameter read xml", "Axis mismatch current/file " + xAttribute.Value + "/" + Axis.ToString(), 2u);
+                Logger.WriteLog("Default parameter read xml", "Axis mismatch current/file " + axisAttribute.Value + "/" + Axis.ToString(), 2u);
             }
             // Files without a "format" attribute use the formatted-string layout keyed by string
             // number. Format 1 uses raw integers keyed by actual number, and any other number
             // throws.
-            if (xAttribute3 == null)
+            if (formatAttribute == null)
             {
                 ReadParametersXmlStr(defaultParameterList);
                 return;
             }
-            if (int.TryParse(xAttribute3.Value, out format))
+            if (int.TryParse(formatAttribute.Value, out format))
             {
                 switch (format)
                 {
@@ -707,7 +707,7 @@ namespace MelveNor
                 }
                 return;
             }
-            Logger.WriteLog("Default parameter read xml", "Invalid file format : " + xAttribute3.Value, 2u);
+            Logger.WriteLog("Default parameter read xml", "Invalid file format : " + formatAttribute.Value, 2u);
             throw new Exception("Invalid file format");
         }
         /// <summary>
@@ -720,19 +720,19 @@ namespace MelveNor
             // passed over. Unknown numbers are skipped.
             foreach (XElement item in root.Descendants())
             {
-                XAttribute xAttribute = item.Attribute("no");
-                if (xAttribute != null && _parameterDictionary.ContainsKey(xAttribute.Value))
+                XAttribute noAttribute = item.Attribute("no");
+                if (noAttribute != null && _parameterDictionary.ContainsKey(noAttribute.Value))
                 {
                     for (int i = 0; i < Axis; i++)
                     {
-                        XElement xElement = item.Element(xNamespace + "Axis" + i.ToString());
-                        if (xElement == null)
+                        XElement axisElement = item.Element(xNamespace + "Axis" + i.ToString());
+                        if (axisElement == null)
                         {
                             Logger.WriteLog("DefaultParameter read xml file", "Axis" + i.ToString() + " is missing", 2u);
                         }
                         // A missing axis element passes an empty string to the masked setter,
                         // which converts it through ConvertToInt.
-                        this[xAttribute.Value, i] = xElement?.Value ?? string.Empty;
+                        this[noAttribute.Value, i] = axisElement?.Value ?? string.Empty;
                     }
                 }
             }
@@ -747,29 +747,29 @@ namespace MelveNor
             int value = 0;
             foreach (XElement element in root.Elements())
             {
-                XAttribute item = element.Attribute("no");
-                if (item == null)
+                XAttribute noAttribute = element.Attribute("no");
+                if (noAttribute == null)
                 {
                     Logger.WriteLog("DefaultParameter read xml file", element.Name.LocalName + " node no is not found", 2u);
                     continue;
                 }
-                if (!int.TryParse(item.Value, out param))
+                if (!int.TryParse(noAttribute.Value, out param))
                 {
-                    Logger.WriteLog("DefaultParameter read xml file", element.Name.LocalName + " no is invalid : " + item.Value, 2u);
+                    Logger.WriteLog("DefaultParameter read xml file", element.Name.LocalName + " no is invalid : " + noAttribute.Value, 2u);
                     continue;
                 }
                 for (int i = 0; i < Axis; i++)
                 {
 
-                    XElement xElement = element.Element(xNamespace + "Axis" + i.ToString());
+                    XElement axisElement = element.Element(xNamespace + "Axis" + i.ToString());
                     value = 0;
-                    if (xElement == null)
+                    if (axisElement == null)
                     {
                         Logger.WriteLog("DefaultParameter read xml file", "Axis" + i.ToString() + " is missing", 2u);
                     }
-                    else if (!int.TryParse(xElement.Value, out value))
+                    else if (!int.TryParse(axisElement.Value, out value))
                     {
-                        Logger.WriteLog("DefaultParameter read xml file", "data is invalid : " + xElement.Value, 2u);
+                        Logger.WriteLog("DefaultParameter read xml file", "data is invalid : " + axisElement.Value, 2u);
                     }
                     this[param, i] = value;
                 }
@@ -802,10 +802,10 @@ namespace MelveNor
             {
                 throw new Exception("Can not find " + info.FullName);
             }
-            XElement xElement = XDocument.Load(Path.Combine(filePath, fileName)).Root;
-            XAttribute axisAttribute = xElement.Attribute("axis");
-            XAttribute xAttribute2 = xElement.Attribute("controller");
-            XAttribute formatAttribute = xElement.Attribute("format");
+            XElement root = XDocument.Load(Path.Combine(filePath, fileName)).Root;
+            XAttribute axisAttribute = root.Attribute("axis");
+            XAttribute controllerAttribute = root.Attribute("controller");
+            XAttribute formatAttribute = root.Attribute("format");
             if (axisAttribute == null || !int.TryParse(axisAttribute.Value, out axis))
             {
                 Logger.WriteLog("DefaultParmeter.CheckFileValidation", "Axis no invalid " + axisAttribute?.Value,2);
@@ -816,12 +816,12 @@ namespace MelveNor
                 Logger.WriteLog("DefaultParmeter.CheckFileValidation", string.Format("Axis mismatch [File:{0}|Expect:{1}]", axis, Axis), 2);
                 return McsFileFormatErrorCode.McsFileAxisMismatch;
             }
-            if (formatAttribute == null || xAttribute2 == null)
+            if (formatAttribute == null || controllerAttribute == null)
             {
                 Logger.WriteLog("DefaultParmeter.CheckFileValidation", "File " + info.FullName + " is old file format", 2);
                 return McsFileFormatErrorCode.McsFileObsolete;
             }
-            if (!int.TryParse(xAttribute2.Value, out productType))
+            if (!int.TryParse(controllerAttribute.Value, out productType))
             {
                 Logger.WriteLog("DefaultParmeter.CheckFileValidation", "Invalid controller type : " + productType.ToString(), 2);
                 return McsFileFormatErrorCode.McsFileInvalidFormat;
@@ -928,39 +928,39 @@ namespace MelveNor
                 }
             }
             XElement defaultParameterList = document.Root;
-            XAttribute xAttribute2 = defaultParameterList.Attribute("axis");
+            XAttribute axisAttribute = defaultParameterList.Attribute("axis");
             if (!defaultParameterList.Name.LocalName.Equals("EMotionDefaultParameterData"))
             {
                 throw new Exception("Invalid file format");
             }
-            if (xAttribute2 == null)
+            if (axisAttribute == null)
             {
                 Logger.WriteLog("DefaultPrarameter.ReadParameterFromXml", Path.Combine(filePath, fileName) + " doesn't have axis", 3u);
                 throw new Exception("Invalid file format");
             }
-            if (!int.TryParse(xAttribute2.Value, out axis))
+            if (!int.TryParse(axisAttribute.Value, out axis))
             {
-                throw new Exception("Invalid axis : " + xAttribute2.Value);
+                throw new Exception("Invalid axis : " + axisAttribute.Value);
             }
             // As with the plain XML reader, a different axis count is only logged.
             if (axis != Axis)
             {
-                Logger.WriteLog("Default parameter read xml", "Axis mismatch current/file " + xAttribute2.Value + "/" + Axis.ToString(), 2u);
+                Logger.WriteLog("Default parameter read xml", "Axis mismatch current/file " + axisAttribute.Value + "/" + Axis.ToString(), 2u);
             }
 
             foreach (XElement item in defaultParameterList.Descendants())
             {
-                XAttribute xAttribute3 = item.Attribute("no");
-                if (xAttribute3 != null && _parameterDictionary.ContainsKey(xAttribute3.Value))
+                XAttribute noAttribute = item.Attribute("no");
+                if (noAttribute != null && _parameterDictionary.ContainsKey(noAttribute.Value))
                 {
                     for (int i = 0; i < Axis; i++)
                     {
-                        XElement xElement = item.Element(xNamespace + "Axis" + i.ToString());
-                        if (xElement == null)
+                        XElement axisElement = item.Element(xNamespace + "Axis" + i.ToString());
+                        if (axisElement == null)
                         {
                             Logger.WriteLog("DefaultParameter read xml file", "Axis" + i.ToString() + " is missing", 2u);
                         }
-                        this[xAttribute3.Value, i] = xElement?.Value ?? string.Empty;
+                        this[noAttribute.Value, i] = axisElement?.Value ?? string.Empty;
                     }
                 }
             }
@@ -1066,7 +1066,7 @@ namespace MelveNor
         {
             List<KeyValuePair<int, DefaultAxisData>> list = _data.ToList();
             int result = 0;
-            int num = 0;
+            int errorCode = 0;
             if (device.Connection == McsComStatus.CONNECTED)
             {
                 for (int i = 0; i < list.Count; i++)
@@ -1074,23 +1074,23 @@ namespace MelveNor
                     if (list[i].Value.IsAxis)
                     {
                         // Axis parameters send a copy of the whole per-axis array, sized by Axis.
-                        int[] array = new int[Axis];
-                        list[i].Value.AxisData.CopyTo(array, 0);
-                        num = device.WriteParameters((uint)list[i].Key, array);
-                        if (num != 0)
+                        int[] values = new int[Axis];
+                        list[i].Value.AxisData.CopyTo(values, 0);
+                        errorCode = device.WriteParameters((uint)list[i].Key, values);
+                        if (errorCode != 0)
                         {
-                            result = num;
-                            Logger.WriteLog("Default parameter write to controller", $"write P{list[i].Key} to controller errocode {num}", 2u);
+                            result = errorCode;
+                            Logger.WriteLog("Default parameter write to controller", $"write P{list[i].Key} to controller errocode {errorCode}", 2u);
                         }
                         continue;
                     }
                     // A common parameter sends only the value at index 0, as a single write to
                     // index 0.
-                    num = device.WriteParameter((uint)list[i].Key, 0, list[i].Value.AxisData[0]);
-                    if (num != 0)
+                    errorCode = device.WriteParameter((uint)list[i].Key, 0, list[i].Value.AxisData[0]);
+                    if (errorCode != 0)
                     {
-                        result = num;
-                        Logger.WriteLog("Default parameter write to controller", $"write P{list[i].Key} to controller errocode {num}", 2u);
+                        result = errorCode;
+                        Logger.WriteLog("Default parameter write to controller", $"write P{list[i].Key} to controller errocode {errorCode}", 2u);
                     }
                 }
             }
@@ -1107,29 +1107,29 @@ namespace MelveNor
         {
             List<KeyValuePair<int, DefaultAxisData>> list = _data.ToList();
             int result = 0;
-            int num = 0;
+            int errorCode = 0;
             if (device.Connection == McsComStatus.CONNECTED)
             {
                 for (int i = 0; i < list.Count; i++)
                 {
-                    int[] array = new int[Axis];
-                    num = device.ReadParameters((uint)list[i].Key, out array[0]);
-                    if (num == 0)
+                    int[] values = new int[Axis];
+                    errorCode = device.ReadParameters((uint)list[i].Key, out values[0]);
+                    if (errorCode == 0)
                     {
                         if (list[i].Value.IsAxis)
                         {
-                            array.CopyTo(list[i].Value.AxisData, 0);
+                            values.CopyTo(list[i].Value.AxisData, 0);
                         }
                         else
                         {
                             // For a common parameter only the first returned value is stored.
-                            list[i].Value[0] = array[0];
+                            list[i].Value[0] = values[0];
                         }
                     }
                     else
                     {
-                        result = num;
-                        Logger.WriteLog("Default parameter read from controller", $"write P{list[i].Key} from controller errocode {num}", 2u);
+                        result = errorCode;
+                        Logger.WriteLog("Default parameter read from controller", $"write P{list[i].Key} from controller errocode {errorCode}", 2u);
                     }
                 }
             }
