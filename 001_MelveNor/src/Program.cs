@@ -52,9 +52,9 @@ namespace MelveNor
                 Logger.WriteLog("McsDevice get program info by directory number", ex.Message, 0);
                 // On an exception fileInfo is 0 and comment is null. On a failed request fileInfo
                 // keeps whatever the native call wrote.
-                fileInfo = (int)0;
+                fileInfo = 0;
                 comment = null;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -92,7 +92,7 @@ namespace MelveNor
                 Logger.WriteLog("McsDevice get program info by file number", ex.Message, 0);
                 fileInfo = 0;
                 comment = string.Empty;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -118,7 +118,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice change lock status of program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -158,7 +158,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice load program as BSTR", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
                 program = string.Empty;
             }
             return returnValue;
@@ -207,7 +207,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice load program as ANSI", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
                 program = string.Empty;
             }
             return returnValue;
@@ -249,7 +249,7 @@ namespace MelveNor
             {
                 program = string.Empty;
                 Logger.WriteLog("McsDevice load program as UNICODE", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -302,7 +302,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice save program(ANSI string)", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -330,7 +330,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice save program(UNICODE string)", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -394,7 +394,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice compile plc program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -419,7 +419,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice delete program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -447,7 +447,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice set program comment(ANSI string)", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -475,7 +475,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice set program comment(UNICODE string)", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -503,7 +503,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice copy program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -532,7 +532,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice initialize program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -560,7 +560,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice change program number", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -585,7 +585,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice set operation program number", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -613,7 +613,7 @@ namespace MelveNor
                 // data is 0 only on the exception path. A failed request leaves it as the native
                 // call wrote it.
                 data = 0;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -643,7 +643,7 @@ namespace MelveNor
             {
                 Logger.WriteLog("McsDevice Get operation program of channel", ex.Message, 0);
                 data = 0;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -670,7 +670,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice open emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -695,7 +695,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice close emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -739,7 +739,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice read emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -777,7 +777,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice write emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -803,7 +803,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice write emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -832,7 +832,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice write emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
                 data = 0;
             }
             return returnValue;
@@ -859,7 +859,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice write emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -891,7 +891,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice write emd program", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             // Read after the try/catch so both outs are assigned on every path. After an exception
             // they are 0 from the fresh array. After a failed request they hold whatever the
@@ -922,8 +922,8 @@ namespace MelveNor
             {
                 Logger.WriteLog("McsDevice get operation mode", ex.Message, 0);
                 // The exception path reports mode 7, not 0, alongside -1000.
-                mode = (int)7;
-                returnValue = (int)-1000;
+                mode = 7;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -953,7 +953,7 @@ namespace MelveNor
                     else { Logger.WriteLog("McsDevice get auto mode status", "Failed to get auto mode status" + "(Network ID : " + IpV4[3] + ") Error code : " + returnValue, 0); }
                     // status 0 is also what clear bits produce, so callers must check the return
                     // value to tell a failed read from status 0.
-                    status = (int)0;
+                    status = 0;
                 }
                 else
                 {
@@ -961,12 +961,12 @@ namespace MelveNor
                     // 1, and 0x60 gives 2. Any other pattern also gives 0 and logs "Unknown
                     // Status" at level 1. For example, 0x5A & 0x70 = 0x50 gives 1, and 0x3F & 0x70
                     // = 0x30 is unknown.
-                    if ((data[0] & (int)0x70) == (int)0)
-                    { status = (int)0; }
-                    else if ((data[0] & (int)0x70) == (int)0x50)
-                    { status = (int)1; }
-                    else if ((data[0] & (int)0x70) == (int)0x60)
-                    { status = (int)2; }
+                    if ((data[0] & 0x70) == 0)
+                    { status = 0; }
+                    else if ((data[0] & 0x70) == 0x50)
+                    { status = 1; }
+                    else if ((data[0] & 0x70) == 0x60)
+                    { status = 2; }
                     else
                     {
                         // Undefined status.
@@ -979,8 +979,8 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice get operation mode", ex.Message, 0);
-                status = (int)0;
-                returnValue = (int)-1000;
+                status = 0;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -1005,8 +1005,8 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice set operation mode", ex.Message, 0);
-                mode = (uint)7;
-                returnValue = (int)-1000;
+                mode = 7;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -1032,7 +1032,7 @@ namespace MelveNor
             {
                 Logger.WriteLog("McsDevice get operation mode", ex.Message, 0);
                 option = 0;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -1057,7 +1057,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice set operation mode", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -1084,7 +1084,7 @@ namespace MelveNor
                 Logger.WriteLog("McsDevice get etc data", ex.Message, 0);
                 // data is 0 only when an exception occurs.
                 data = 0;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -1110,7 +1110,7 @@ namespace MelveNor
             {
                 Logger.WriteLog("McsDevice set override", ex.Message, 0);
                 data = 0;
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
@@ -1138,7 +1138,7 @@ namespace MelveNor
             catch (Exception ex)
             {
                 Logger.WriteLog("McsDevice reset operation", ex.Message, 0);
-                returnValue = (int)-1000;
+                returnValue = -1000;
             }
             return returnValue;
         }
