@@ -1457,21 +1457,21 @@ namespace MelveNor
 
             // Both buffers are pre-sized to 512 characters so the native call has room to write
             // the two address strings.
-            StringBuilder sb = new StringBuilder(512);
-            StringBuilder sb2 = new StringBuilder(512);
+            StringBuilder internalAddrBuilder = new StringBuilder(512);
+            StringBuilder targetAddrBuilder = new StringBuilder(512);
 
             // Setting Length fills the builders with 512 '\0' characters; capacity alone would
             // leave them empty.
-            sb.Length = 512;
-            sb2.Length = 512;
+            internalAddrBuilder.Length = 512;
+            targetAddrBuilder.Length = 512;
 
             try
             {
                 lock (_comLock)
                 {
-                    // sb2 receives the target address and sb the internal register address,
-                    // matching the native argument order.
-                    ret = mcsGetPlcMasterTable2(tableNo, out read, out enable, out nodeAddr, out length, sb2, sb, comCh, multiCh, useEthernet, out protocol, out ip, out port, out ethernetType);
+                    // targetAddrBuilder receives the target address and internalAddrBuilder the
+                    // internal register address, matching the native argument order.
+                    ret = mcsGetPlcMasterTable2(tableNo, out read, out enable, out nodeAddr, out length, targetAddrBuilder, internalAddrBuilder, comCh, multiCh, useEthernet, out protocol, out ip, out port, out ethernetType);
                 }
 
                 if (ret != 0)
@@ -1490,8 +1490,8 @@ namespace MelveNor
                     // The ref strings are replaced only on success. On a nonzero return they keep
                     // whatever the caller passed in, and on an exception they are reset to
                     // string.Empty.
-                    targetAddr = sb2.ToString();
-                    internalAddr = sb.ToString();
+                    targetAddr = targetAddrBuilder.ToString();
+                    internalAddr = internalAddrBuilder.ToString();
                 }
 
                 Thread.Sleep(this.Interval);
@@ -1540,26 +1540,27 @@ namespace MelveNor
         {
             int ret = 0;
 
-            // Each builder is seeded with the caller's text: internalAddr goes into sb and
-            // targetAddr into sb2. The native call takes sb2 before sb, so the order of these two
-            // must stay paired with the argument order below.
-            StringBuilder sb = new StringBuilder(internalAddr);
-            StringBuilder sb2 = new StringBuilder(targetAddr);
+            // Each builder is seeded with the caller's text: internalAddr goes into
+            // internalAddrBuilder and targetAddr into targetAddrBuilder. The native call takes
+            // targetAddrBuilder before internalAddrBuilder, so the order of these two must stay
+            // paired with the argument order below.
+            StringBuilder internalAddrBuilder = new StringBuilder(internalAddr);
+            StringBuilder targetAddrBuilder = new StringBuilder(targetAddr);
 
             // Setting Length to 512 pads each caller string with '\0' or cuts it to its first 512
             // characters, so both addresses always reach the native call as 512-character buffers.
             // For example "D100" becomes those 4 characters followed by 508 '\0'. A null string
             // gives an empty builder, so it is sent as 512 '\0'.
-            sb.Length = 512;
-            sb2.Length = 512;
+            internalAddrBuilder.Length = 512;
+            targetAddrBuilder.Length = 512;
 
             try
             {
                 lock (_comLock)
                 {
-                    // sb2 carries targetAddr and sb carries internalAddr; swapping them would
-                    // write each address into the other field.
-                    ret = mcsSetPlcMasterTable2(tableNo, read, enable, nodeAddr, length, sb2, sb, comCh, multiCh, useEthernet, protocol, ip, port, ethernetType);
+                    // targetAddrBuilder carries targetAddr and internalAddrBuilder carries
+                    // internalAddr; swapping them would write each address into the other field.
+                    ret = mcsSetPlcMasterTable2(tableNo, read, enable, nodeAddr, length, targetAddrBuilder, internalAddrBuilder, comCh, multiCh, useEthernet, protocol, ip, port, ethernetType);
                 }
 
                 if (ret != 0)
