@@ -20,33 +20,32 @@ namespace MelveNor
 
 		public virtual string ConvertToString(int data)
 		{
-			var temp = data;
-			var convertedData = Format != null ? temp.ToString(Format) : temp.ToString();
+			var convertedData = Format != null ? data.ToString(Format) : data.ToString();
 			return convertedData;
 		}
 
 		/// <summary>
-		/// Text that does not parse leaves temp at 0, which is then clamped like any other value.
+		/// Text that does not parse gives 0, which is then clamped like any other value.
 		/// The value is clamped to Min..Max first and masked after. Example: Min 0, Max 100, Mask
 		/// 0xFF and "250" give 100 &amp; 0xFF = 100.
 		/// </summary>
 		public virtual int ConvertToInt(string data)
 		{
-			if (!int.TryParse(data, out var temp))
+			if (!int.TryParse(data, out var value))
 			{
 				Logger.WriteLog("DefaultParameter convert", $"{this.Name} invalid data {data}", 2);
 			}
 
-			if (temp < Min)
+			if (value < Min)
 			{
-				temp = Min;
+				value = Min;
 			}
-			else if (temp > Max)
+			else if (value > Max)
 			{
-				temp = Max;
+				value = Max;
 			}
 
-			return temp & Mask;
+			return value & Mask;
 		}
 	}
 

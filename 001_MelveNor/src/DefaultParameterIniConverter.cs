@@ -132,9 +132,9 @@ namespace MelveNor
 
             if(paramNo == 112)
             {
-                var res = Ini.GetPrivateProfileString("Reserved 3", "Axis" + axis.ToString(), "0", data, data.Capacity, filePathName);
+                var length = Ini.GetPrivateProfileString("Reserved 3", "Axis" + axis.ToString(), "0", data, data.Capacity, filePathName);
                 // A return of 0 is taken as no value, and 0 is returned.
-                if(res == 0)
+                if(length == 0)
                 {
                     Logger.WriteLog("DefaultParameterIniConverter", "Reserved 3 not exist", 3);
                     return value;

@@ -88,7 +88,7 @@ namespace MelveNor
             if (LogRefLevel < logLevel)
                 return;
 
-            string str;
+            string line;
             string dir = DirectoryPath;
             string path;
 
@@ -128,8 +128,8 @@ namespace MelveNor
                         CheckFileDelete(dir, (int)LogDay);
                         using (StreamWriter sw = new StreamWriter(path))
                         {
-                            str = string.Format("[{0}] [{1}] {2} : {3}", timeInfo, levelInfo, summary, content);
-                            sw.WriteLine(str);
+                            line = string.Format("[{0}] [{1}] {2} : {3}", timeInfo, levelInfo, summary, content);
+                            sw.WriteLine(line);
                             sw.Close();
 
                             // The check runs before Enqueue, so the queue never holds more than 21
@@ -149,8 +149,8 @@ namespace MelveNor
 
                     using (StreamWriter sw = System.IO.File.AppendText(path))
                     {
-                        str = string.Format("[{0}] [{1}] {2} : {3}", timeInfo, levelInfo, summary, content);
-                        sw.WriteLine(str);
+                        line = string.Format("[{0}] [{1}] {2} : {3}", timeInfo, levelInfo, summary, content);
+                        sw.WriteLine(line);
                         sw.Close();
 
                         if (_logHistory.Count > 20)

@@ -818,10 +818,10 @@ namespace MelveNor
         /// </summary>
         public void EncryptPrograms(byte[] key, byte[] iv)
         {
-            (int a, string b)[] temp = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
+            (int fileNo, string comment)[] plcFiles = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
             // Reloads the list from the plain ProgramListInfo.xml. If it is missing, the -101 is
             // not checked and ProgramList ends up empty. The plain list file itself is kept.
-            this.ReadProgramListInfo(false, temp, this.AxisCount);
+            this.ReadProgramListInfo(false, plcFiles, this.AxisCount);
 
             this.WriteProgramListToEncrXml(key, iv);
 
@@ -877,10 +877,10 @@ namespace MelveNor
         /// </summary>
         public void DecryptPrograms(byte[] key, byte[] iv)
         {
-            (int a, string b)[] temp = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
+            (int fileNo, string comment)[] plcFiles = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
             // Throws FileNotFoundException before any program file is touched if the encrypted
             // list is missing. The encrypted list file is kept.
-            this.ReadProgramListFromEncrXml(temp, this.AxisCount, key, iv);
+            this.ReadProgramListFromEncrXml(plcFiles, this.AxisCount, key, iv);
 
             this.WriteProgramListInfo();
 
