@@ -625,15 +625,15 @@ namespace MelveNor
                 file.CopyTo(Path.Combine(filePath, targetFileName), true);
             }
 
-            var enumerator = this.ProgramList.Where(x => x.ProgNo == targetProgNo);
-            if (enumerator.Count() == 0)
+            var targetPrograms = this.ProgramList.Where(x => x.ProgNo == targetProgNo);
+            if (targetPrograms.Count() == 0)
             {
                 this.AddProgram(targetProgNo, srcProg.Comment);
             }
             else
             {
                 // An existing target entry only takes the source comment.
-                enumerator.First().Comment = srcProg.Comment;
+                targetPrograms.First().Comment = srcProg.Comment;
             }
         }
 

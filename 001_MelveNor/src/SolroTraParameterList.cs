@@ -439,7 +439,7 @@ namespace MelveNor
         public void ReadParameterFromIni(string filePath, string fileName)
         {
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(Path.Combine(filePath, fileName));
-            string section = "0";
+            string defaultValue = "0";
             int value = 0;
             // The exclusive end address: 800+100 covers P800..P899.
             int lastParam = this.StartAddress + this.Count;
@@ -460,7 +460,7 @@ namespace MelveNor
 
                     // "0" is the default passed for a missing key, so a missing entry logs and
                     // then stores 0.
-                    if (Ini.GetPrivateProfileString(sectionName, entryName, section, stringBuilder, stringBuilder.Capacity, fileInfo.FullName) == 0)
+                    if (Ini.GetPrivateProfileString(sectionName, entryName, defaultValue, stringBuilder, stringBuilder.Capacity, fileInfo.FullName) == 0)
                     {
                         Logger.WriteLog("Extended parameter read ini file", "Can not find [" + sectionName + "] : " + entryName, (uint)Logger.LogLevel.ERROR);
 
