@@ -54,9 +54,9 @@ namespace MelveNor
                 // A null value throws here; stored comments are upper case and at most 20
                 // characters.
                 value = value.ToUpper();
-                if (value.Length > 20)
+                if (value.Length > MaxCommentLength)
                 {
-                    _comment = value.Substring(0, 20);
+                    _comment = value.Substring(0, MaxCommentLength);
                 }
                 else
                 {
