@@ -625,15 +625,15 @@ namespace MelveNor
                 file.CopyTo(Path.Combine(filePath, targetFileName), true);
             }
 
-            var enumerator = this.ProgramList.Where(x => x.ProgNo == targetProgNo);
-            if (enumerator.Count() == 0)
+            var targetPrograms = this.ProgramList.Where(x => x.ProgNo == targetProgNo);
+            if (targetPrograms.Count() == 0)
             {
                 this.AddProgram(targetProgNo, srcProg.Comment);
             }
             else
             {
                 // An existing target entry only takes the source comment.
-                enumerator.First().Comment = srcProg.Comment;
+                targetPrograms.First().Comment = srcProg.Comment;
             }
         }
 
@@ -818,10 +818,10 @@ namespace MelveNor
         /// </summary>
         public void EncryptPrograms(byte[] key, byte[] iv)
         {
-            (int a, string b)[] temp = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
+            (int fileNo, string comment)[] plcFiles = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
             // Reloads the list from the plain ProgramListInfo.xml. If it is missing, the -101 is
             // not checked and ProgramList ends up empty. The plain list file itself is kept.
-            this.ReadProgramListInfo(false, temp, this.AxisCount);
+            this.ReadProgramListInfo(false, plcFiles, this.AxisCount);
 
             this.WriteProgramListToEncrXml(key, iv);
 
@@ -877,10 +877,10 @@ namespace MelveNor
         /// </summary>
         public void DecryptPrograms(byte[] key, byte[] iv)
         {
-            (int a, string b)[] temp = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
+            (int fileNo, string comment)[] plcFiles = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
             // Throws FileNotFoundException before any program file is touched if the encrypted
             // list is missing. The encrypted list file is kept.
-            this.ReadProgramListFromEncrXml(temp, this.AxisCount, key, iv);
+            this.ReadProgramListFromEncrXml(plcFiles, this.AxisCount, key, iv);
 
             this.WriteProgramListInfo();
 
