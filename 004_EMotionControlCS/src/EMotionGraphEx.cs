@@ -885,12 +885,12 @@ namespace EMotionControlCS
                 // from (0, 0) unless SetDefaultData has set a start point.
                 if (clearTrackData)
                 {
-                    foreach (GRAPH_OBJECT obj in _listGraph)
+                    foreach (GRAPH_OBJECT graph in _listGraph)
                     {
-                        Array.Clear(obj.XIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                        Array.Clear(obj.XDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                        Array.Clear(obj.YIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                        Array.Clear(obj.YDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                        Array.Clear(graph.XIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                        Array.Clear(graph.XDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                        Array.Clear(graph.YIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                        Array.Clear(graph.YDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
                     }
                 }
 
@@ -924,9 +924,9 @@ namespace EMotionControlCS
         {
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
                     isExist = true;
                     break;
@@ -936,11 +936,11 @@ namespace EMotionControlCS
             // choice stay.
             if (!isExist)
             {
-                GRAPH_OBJECT gs = new GRAPH_OBJECT();
-                gs.No = graphNo;
-                gs.LineColor = lineColor;
-                gs.RightInterval = rightInterval;
-                _listGraph.Add(gs);
+                GRAPH_OBJECT graph = new GRAPH_OBJECT();
+                graph.No = graphNo;
+                graph.LineColor = lineColor;
+                graph.RightInterval = rightInterval;
+                _listGraph.Add(graph);
             }
             _mtxDisplay.ReleaseMutex();
         }
@@ -948,16 +948,16 @@ namespace EMotionControlCS
         public void RemoveGraph(int graphNo)
         {
             _mtxDisplay.WaitOne();
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
                     // Dispose nulls the object's arrays, so it leaves the list under the same
                     // lock, before any drawing can reach it.
-                    obj.Dispose();
+                    graph.Dispose();
                     // The break must follow Remove directly: enumerating an ArrayList after it has
                     // changed throws InvalidOperationException.
-                    _listGraph.Remove(obj);
+                    _listGraph.Remove(graph);
                     break;
                 }
             }
@@ -971,9 +971,9 @@ namespace EMotionControlCS
         public void RemoveAllGraph()
         {
             _mtxDisplay.WaitOne();
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                obj.Dispose();
+                graph.Dispose();
             }
             _listGraph.Clear();
             _mtxDisplay.ReleaseMutex();
@@ -994,21 +994,21 @@ namespace EMotionControlCS
 
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.XIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    Array.Clear(obj.YIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.XIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.YIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
                     // DataType records whether the Y values came in as int (0) or double (1).
                     // Drawing reads only Point.
-                    obj.DataType = 0;
+                    graph.DataType = 0;
                     for (int loop = 0; loop < dataCnt; loop++)
                     {
-                        obj.Point[loop] = GetDrawPoint(XVal[loop], YVal[loop], obj.RightInterval);
+                        graph.Point[loop] = GetDrawPoint(XVal[loop], YVal[loop], graph.RightInterval);
                     }
-                    obj.Count = dataCnt;
+                    graph.Count = dataCnt;
                     isExist = true;
                     break;
                 }
@@ -1018,9 +1018,9 @@ namespace EMotionControlCS
             // The log call and the error return both happen after the mutex is released.
             if (!isExist)
             {
-                string strErr = "GRAPH( " + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetGraph", strMsg);
+                string title = "GRAPH( " + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetGraph", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1040,21 +1040,21 @@ namespace EMotionControlCS
 
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.XIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    Array.Clear(obj.YDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 1;
+                    Array.Clear(graph.XIntData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.YDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 1;
                     for (int loop = 0; loop < dataCnt; loop++)
                     {
-                        obj.XIntData[loop] = XVal[loop];
-                        obj.YDoubleData[loop] = YVal[loop];
-                        obj.Point[loop] = GetDrawPoint(XVal[loop], YVal[loop], obj.RightInterval);
+                        graph.XIntData[loop] = XVal[loop];
+                        graph.YDoubleData[loop] = YVal[loop];
+                        graph.Point[loop] = GetDrawPoint(XVal[loop], YVal[loop], graph.RightInterval);
                     }
-                    obj.Count = dataCnt;
+                    graph.Count = dataCnt;
                     isExist = true;
                     break;
                 }
@@ -1063,9 +1063,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetGraph", strMsg);
+                string title = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetGraph", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1085,21 +1085,21 @@ namespace EMotionControlCS
 
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.XDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    Array.Clear(obj.YDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 1;
+                    Array.Clear(graph.XDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.YDoubleData, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 1;
                     for (int loop = 0; loop < dataCnt; loop++)
                     {
-                        obj.XDoubleData[loop] = XVal[loop];
-                        obj.YDoubleData[loop] = YVal[loop];
-                        obj.Point[loop] = GetDrawPoint(XVal[loop], YVal[loop], obj.RightInterval);
+                        graph.XDoubleData[loop] = XVal[loop];
+                        graph.YDoubleData[loop] = YVal[loop];
+                        graph.Point[loop] = GetDrawPoint(XVal[loop], YVal[loop], graph.RightInterval);
                     }
-                    obj.Count = dataCnt;
+                    graph.Count = dataCnt;
                     isExist = true;
                     break;
                 }
@@ -1108,9 +1108,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetGraph", strMsg);
+                string title = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetGraph", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1130,12 +1130,12 @@ namespace EMotionControlCS
 
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 0;
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 0;
                     // Keeps a two-point window, so each call draws one segment. Index 0 takes the
                     // previous newest sample from index 1, and index 1 takes the new one. Example:
                     // after SetDefaultData(n, 10, 5), SetTrace(n, 20, 7) draws (10, 5) to (20, 7).
@@ -1144,17 +1144,17 @@ namespace EMotionControlCS
                     {
                         if (loop == 0)
                         {
-                            obj.XIntData[loop] = obj.XIntData[1];
-                            obj.YIntData[loop] = obj.YIntData[1];
+                            graph.XIntData[loop] = graph.XIntData[1];
+                            graph.YIntData[loop] = graph.YIntData[1];
                         }
                         else
                         {
-                            obj.XIntData[loop] = XVal;
-                            obj.YIntData[loop] = YVal;
+                            graph.XIntData[loop] = XVal;
+                            graph.YIntData[loop] = YVal;
                         }
-                        obj.Point[loop] = GetDrawPoint(obj.XIntData[loop], obj.YIntData[loop], obj.RightInterval);
+                        graph.Point[loop] = GetDrawPoint(graph.XIntData[loop], graph.YIntData[loop], graph.RightInterval);
                     }
-                    obj.Count = 2;
+                    graph.Count = 2;
                     isExist = true;
                     break;
                 }
@@ -1163,9 +1163,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH( " + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetTrace", strMsg);
+                string title = "GRAPH( " + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetTrace", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1179,27 +1179,27 @@ namespace EMotionControlCS
         {
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 1;
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 1;
                     for (int loop = 0; loop < 2; loop++)
                     {
                         if (loop == 0)
                         {
-                            obj.XIntData[loop] = obj.XIntData[1];
-                            obj.YDoubleData[loop] = obj.YDoubleData[1];
+                            graph.XIntData[loop] = graph.XIntData[1];
+                            graph.YDoubleData[loop] = graph.YDoubleData[1];
                         }
                         else
                         {
-                            obj.XIntData[loop] = XVal;
-                            obj.YDoubleData[loop] = YVal;
+                            graph.XIntData[loop] = XVal;
+                            graph.YDoubleData[loop] = YVal;
                         }
-                        obj.Point[loop] = GetDrawPoint(obj.XIntData[loop], obj.YDoubleData[loop], obj.RightInterval);
+                        graph.Point[loop] = GetDrawPoint(graph.XIntData[loop], graph.YDoubleData[loop], graph.RightInterval);
                     }
-                    obj.Count = 2;
+                    graph.Count = 2;
                     isExist = true;
                     break;
                 }
@@ -1208,9 +1208,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetGraph", strMsg);
+                string title = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetGraph", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1224,27 +1224,27 @@ namespace EMotionControlCS
         {
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 1;
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 1;
                     for (int loop = 0; loop < 2; loop++)
                     {
                         if (loop == 0)
                         {
-                            obj.XDoubleData[loop] = obj.XDoubleData[1];
-                            obj.YDoubleData[loop] = obj.YDoubleData[1];
+                            graph.XDoubleData[loop] = graph.XDoubleData[1];
+                            graph.YDoubleData[loop] = graph.YDoubleData[1];
                         }
                         else
                         {
-                            obj.XDoubleData[loop] = XVal;
-                            obj.YDoubleData[loop] = YVal;
+                            graph.XDoubleData[loop] = XVal;
+                            graph.YDoubleData[loop] = YVal;
                         }
-                        obj.Point[loop] = GetDrawPoint(obj.XDoubleData[loop], obj.YDoubleData[loop], obj.RightInterval);
+                        graph.Point[loop] = GetDrawPoint(graph.XDoubleData[loop], graph.YDoubleData[loop], graph.RightInterval);
                     }
-                    obj.Count = 2;
+                    graph.Count = 2;
                     isExist = true;
                     break;
                 }
@@ -1253,9 +1253,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetTrace", strMsg);
+                string title = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetTrace", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1274,22 +1274,22 @@ namespace EMotionControlCS
 
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 0;
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 0;
                     // Both points get the same value, giving a zero-length segment. This seeds
                     // index 1 as the start of the next SetTrace segment. No redraw is requested
                     // here.
                     for (int loop = 0; loop < 2; loop++)
                     {
-                        obj.XIntData[loop] = XVal;
-                        obj.YIntData[loop] = YVal;
-                        obj.Point[loop] = GetDrawPoint(obj.XIntData[loop], obj.YIntData[loop], obj.RightInterval);
+                        graph.XIntData[loop] = XVal;
+                        graph.YIntData[loop] = YVal;
+                        graph.Point[loop] = GetDrawPoint(graph.XIntData[loop], graph.YIntData[loop], graph.RightInterval);
                     }
-                    obj.Count = 2;
+                    graph.Count = 2;
                     isExist = true;
                     break;
                 }
@@ -1298,9 +1298,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH( " + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetDefaultData", strMsg);
+                string title = "GRAPH( " + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetDefaultData", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1311,19 +1311,19 @@ namespace EMotionControlCS
         {
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 1;
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 1;
                     for (int loop = 0; loop < 2; loop++)
                     {
-                        obj.XIntData[loop] = XVal;
-                        obj.YDoubleData[loop] = YVal;
-                        obj.Point[loop] = GetDrawPoint(obj.XIntData[loop], obj.YDoubleData[loop], obj.RightInterval);
+                        graph.XIntData[loop] = XVal;
+                        graph.YDoubleData[loop] = YVal;
+                        graph.Point[loop] = GetDrawPoint(graph.XIntData[loop], graph.YDoubleData[loop], graph.RightInterval);
                     }
-                    obj.Count = 2;
+                    graph.Count = 2;
                     isExist = true;
                     break;
                 }
@@ -1332,9 +1332,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetDefaultData", strMsg);
+                string title = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetDefaultData", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1345,19 +1345,19 @@ namespace EMotionControlCS
         {
             _mtxDisplay.WaitOne();
             bool isExist = false;
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                if (graphNo == obj.No)
+                if (graphNo == graph.No)
                 {
-                    Array.Clear(obj.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
-                    obj.DataType = 1;
+                    Array.Clear(graph.Point, 0, EMOTION_GRAPH_DATA_CNT_MAX);
+                    graph.DataType = 1;
                     for (int loop = 0; loop < 2; loop++)
                     {
-                        obj.XDoubleData[loop] = XVal;
-                        obj.YDoubleData[loop] = YVal;
-                        obj.Point[loop] = GetDrawPoint(obj.XDoubleData[loop], obj.YDoubleData[loop], obj.RightInterval);
+                        graph.XDoubleData[loop] = XVal;
+                        graph.YDoubleData[loop] = YVal;
+                        graph.Point[loop] = GetDrawPoint(graph.XDoubleData[loop], graph.YDoubleData[loop], graph.RightInterval);
                     }
-                    obj.Count = 2;
+                    graph.Count = 2;
                     isExist = true;
                     break;
                 }
@@ -1366,9 +1366,9 @@ namespace EMotionControlCS
 
             if (!isExist)
             {
-                string strErr = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
-                string strMsg = "Not found the graph no." + graphNo.ToString();
-                Logger.WriteLog(strErr, "EMotionGraph.SetDefaultData", strMsg);
+                string title = "GRAPH(" + EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH.ToString() + ")";
+                string message = "Not found the graph no." + graphNo.ToString();
+                Logger.WriteLog(title, "EMotionGraph.SetDefaultData", message);
                 return EMOTION_GRAPH_ERROR_NOT_FOUND_GRAPH;
             }
 
@@ -1416,30 +1416,30 @@ namespace EMotionControlCS
                 // intervals gives 47 px steps, ending 5 px short of the right scale. An
                 // XIntervalCount of zero throws here.
                 int intervalWidth = gridWidth / XIntervalCount;
-                int tempWidth = _rectYTickText.Left + _rectYTickText.Width;
+                int lineX = _rectYTickText.Left + _rectYTickText.Width;
                 // Uses <= so both the left and right edges get a line, giving count + 1 lines.
                 for (int loop = 0; loop <= XIntervalCount; loop++)
                 {
-                    startPoint.X = endPoint.X = tempWidth;
+                    startPoint.X = endPoint.X = lineX;
                     startPoint.Y = _rectClient.Top;
                     endPoint.Y = gridHeight;
 
                     _gdiBuffer.DrawLine(gridPen, startPoint, endPoint, false);
-                    tempWidth += intervalWidth;
+                    lineX += intervalWidth;
                 }
 
                 int intervalHeight = gridHeight / YIntervalCount;
-                int tempHeight = _rectGraphArea.Top + 3;
+                int lineY = _rectGraphArea.Top + 3;
                 // Draws only YIntervalCount lines, starting 3 px below the top; the bottom edge
                 // gets no grid line.
                 for (int loop = 0; loop < YIntervalCount; loop++)
                 {
-                    startPoint.Y = endPoint.Y = tempHeight;
+                    startPoint.Y = endPoint.Y = lineY;
                     startPoint.X = _rectYTickText.Right;
                     endPoint.X = _rectY2TickText.Left;
 
                     _gdiBuffer.DrawLine(gridPen, startPoint, endPoint, false);
-                    tempHeight += intervalHeight;
+                    lineY += intervalHeight;
                 }
 
                 startPoint = endPoint = Point.Empty;
@@ -1643,46 +1643,46 @@ namespace EMotionControlCS
             // Pixel units tie the tick text size to the client size tiers above.
             using (Font tickFont = new Font("Tahoma", fontSize, FontStyle.Bold, GraphicsUnit.Pixel))
             using (SolidBrush tickBrush = new SolidBrush(TickColor))
-            using (StringFormat _sfHorizontal = new StringFormat())
-            using (StringFormat _sfVertical = new StringFormat())
+            using (StringFormat horizontalFormat = new StringFormat())
+            using (StringFormat verticalFormat = new StringFormat())
             {
-                _sfHorizontal.LineAlignment = StringAlignment.Center;
-                _sfVertical.Alignment = StringAlignment.Center;
+                horizontalFormat.LineAlignment = StringAlignment.Center;
+                verticalFormat.Alignment = StringAlignment.Center;
 
                 Rectangle rectXTickText = _rectXTickText;
                 Rectangle rectYTickText = _rectYTickText;
                 Rectangle rectY2TickText = _rectY2TickText;
 
                 int intervalWidth = (_rectClient.Width - _rectYTickText.Width - _rectY2TickText.Width) / XIntervalCount;
-                int tempWidth = _rectGraphArea.Left;
+                int left = _rectGraphArea.Left;
                 for (int loop = 0; loop <= XIntervalCount; loop++)
                 {
                     // The label rectangle's left edge moves to each grid line while its width
                     // shrinks by the same step. Its right edge stays fixed and each label starts
                     // at its line.
-                    rectXTickText.X = tempWidth + loop * intervalWidth;
+                    rectXTickText.X = left + loop * intervalWidth;
                     if (loop > 0)
                         rectXTickText.Width -= intervalWidth;
 
-                    _gdiBuffer.DrawString(((XMinValue + loop * _XIntervalValue) * _XTickTextRatio).ToString("0.##"), tickFont, tickBrush, rectXTickText, _sfHorizontal, false);
+                    _gdiBuffer.DrawString(((XMinValue + loop * _XIntervalValue) * _XTickTextRatio).ToString("0.##"), tickFont, tickBrush, rectXTickText, horizontalFormat, false);
                 }
 
                 // The step is the plot height divided by the interval count: 285 / 10 = 28 in the
                 // example above.
                 int intervalHeight = _rectXTickText.Y / YIntervalCount;
-                int tempHeight = _rectGraphArea.Top;
+                int top = _rectGraphArea.Top;
                 for (int loop = 0; loop <= YIntervalCount; loop++)
                 {
-                    rectY2TickText.Y = rectYTickText.Y = tempHeight + loop * intervalHeight;
+                    rectY2TickText.Y = rectYTickText.Y = top + loop * intervalHeight;
                     if (loop > 0)
                         rectY2TickText.Height = (rectYTickText.Height += intervalHeight);
                     // Labels count down from the top. Loop 0 shows YMinValue + count * interval,
                     // which is YMaxValue, and the last loop shows YMinValue. The ratio scales only
                     // the text, not the plotted values. "0.##" keeps up to two decimals, so 100 *
                     // 0.001 shows "0.1".
-                    _gdiBuffer.DrawString(((YMinValue + (YIntervalCount - loop) * _YIntervalValue) * _YTickTextRatio).ToString("0.##"), tickFont, tickBrush, rectYTickText, _sfVertical, false);
+                    _gdiBuffer.DrawString(((YMinValue + (YIntervalCount - loop) * _YIntervalValue) * _YTickTextRatio).ToString("0.##"), tickFont, tickBrush, rectYTickText, verticalFormat, false);
                     if (RightInterval)
-                        _gdiBuffer.DrawString(((Y2MinValue + (YIntervalCount - loop) * _Y2IntervalValue) * _Y2TickTextRatio).ToString("0.##"), tickFont, tickBrush, rectY2TickText, _sfVertical, false);
+                        _gdiBuffer.DrawString(((Y2MinValue + (YIntervalCount - loop) * _Y2IntervalValue) * _Y2TickTextRatio).ToString("0.##"), tickFont, tickBrush, rectY2TickText, verticalFormat, false);
                 }
             }
         }
@@ -1700,29 +1700,29 @@ namespace EMotionControlCS
                 _gdiBackupBuffer.TranslateTransForm(_rectGraphArea.Left, 0);
             _gdiBuffer.TranslateTransForm(_rectGraphArea.Left, 0);
 
-            foreach (GRAPH_OBJECT obj in _listGraph)
+            foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                SetScale(obj.RightInterval, TrackMode);
+                SetScale(graph.RightInterval, TrackMode);
 
                 // The width is divided by the X scale so that, once the buffer scales by XScale,
                 // the line is about 2 pixels wide whatever the X range. Example: xScale 0.47 gives
                 // a pen of about 4.26 data units.
-                using (Pen gridLinePen = new Pen(obj.LineColor, 2 / _xScale))
+                using (Pen linePen = new Pen(graph.LineColor, 2 / _xScale))
                 {
-                    gridLinePen.DashStyle = DashStyle.Solid;
+                    linePen.DashStyle = DashStyle.Solid;
 
                     // After the loop, _ptNew holds the last point, and the trace marker is placed
                     // there. With Count 0 or 1 no segment is drawn and the marker sits on
                     // Point[0].
-                    _ptOld = obj.Point[0];
+                    _ptOld = graph.Point[0];
                     _ptNew = _ptOld;
-                    for (int loop = 1; loop < obj.Count; loop++)
+                    for (int loop = 1; loop < graph.Count; loop++)
                     {
-                        _ptNew = obj.Point[loop];
+                        _ptNew = graph.Point[loop];
                         if (_trackMode)
-                            _gdiBackupBuffer.DrawLine(gridLinePen, _ptOld, _ptNew, true);
+                            _gdiBackupBuffer.DrawLine(linePen, _ptOld, _ptNew, true);
 
-                        _gdiBuffer.DrawLine(gridLinePen, _ptOld, _ptNew, true);
+                        _gdiBuffer.DrawLine(linePen, _ptOld, _ptNew, true);
 
                         _ptOld = _ptNew;
                     }
@@ -1730,7 +1730,7 @@ namespace EMotionControlCS
 
                 if (_trackMode)
                 {
-                    float sy = obj.RightInterval ? Y2Scale : YScale;
+                    float sy = graph.RightInterval ? Y2Scale : YScale;
                     if (_fillMarker)
                     {
                         using (Brush fillBrush = new SolidBrush(_traceMarkerColor))
