@@ -675,10 +675,10 @@ namespace EMotionControlCS
 
             string log;
             bool isFind = false;
-            int nTemp = 0;
-            int nCnt = 1;
-            double XTemp = 0;
-            double YTemp = 0;
+            int step = 0;
+            int keptCount = 1;
+            double xOffset = 0;
+            double yOffset = 0;
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
@@ -707,20 +707,20 @@ namespace EMotionControlCS
                                 // This maps a data X value to a pixel offset from the left of the
                                 // graph area. Example: width 500, range 0..1000, x = 250 gives 500
                                 // / 1000 × 250 = 125 px.
-                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
+                                xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                             }
                             else if ((XMaxValue < 0) && (XMinValue < 0))
                             {
                                 // When both X bounds are negative, the offset is the distance from
                                 // XMinValue. Example: range −100..−10 over 90 px with x = −40 gives
                                 // 90 / 90 × 60 = 60 px.
-                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
+                                xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                             }
                             else
                             {
-                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
+                                xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                             }
-                            graph.Point[i].X = (_rectGraphArea.Left + (int)(XTemp));
+                            graph.Point[i].X = (_rectGraphArea.Left + (int)(xOffset));
 
                             // Graphs added with rightInterval use the Y2 range for their vertical
                             // scale. All other graphs use the Y range.
@@ -728,107 +728,107 @@ namespace EMotionControlCS
                             {
                                 if ((YMaxValue > 0) && (YMinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
+                                    yOffset = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
                                 }
                                 else if ((YMaxValue < 0) && (YMinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
+                                    yOffset = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
                                 }
                                 else
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
+                                    yOffset = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[i] - YMinValue));
                                 }
                             }
                             else
                             {
                                 if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
+                                    yOffset = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
                                 }
                                 else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
+                                    yOffset = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
                                 }
                                 else
                                 {
-                                    YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
+                                    yOffset = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[i] - Y2MinValue));
                                 }
                             }
                             // Screen Y grows downward, so the offset is subtracted from Bottom.
                             // Example: height 300, range 0..100, y = 40 gives 120 px, so the point
                             // lands at Bottom − 120.
-                            graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
+                            graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(yOffset));
                         }
                         graph.Count = dataCnt;
                     }
                     else
                     {
-                        // Downsampling keeps every nTemp-th sample so that at most one point falls
+                        // Downsampling keeps every step-th sample so that at most one point falls
                         // on each pixel column. Example: 1200 samples over a 500 px width gives
-                        // nTemp = 1200 / 500 + 1 = 3. The kept indices are 0, 3, …, 1197, which is
+                        // step = 1200 / 500 + 1 = 3. The kept indices are 0, 3, …, 1197, which is
                         // 400 points.
-                        nCnt = 0;
-                        nTemp = dataCnt / _rectGraphArea.Width + 1;
+                        keptCount = 0;
+                        step = dataCnt / _rectGraphArea.Width + 1;
 
                         for (int i = 0; i < dataCnt; i++)
                         {
-                            if (nTemp != 0 && (i % nTemp) == 0)
+                            if (step != 0 && (i % step) == 0)
                             {
-                                graph.XIntData[nCnt] = XVal[i];
-                                graph.YIntData[nCnt] = YVal[i];
+                                graph.XIntData[keptCount] = XVal[i];
+                                graph.YIntData[keptCount] = YVal[i];
 
                                 if ((XMaxValue > 0) && (XMinValue < 0))
                                 {
-                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[nCnt] - XMinValue));
+                                    xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[keptCount] - XMinValue));
                                 }
                                 else if ((XMaxValue < 0) && (XMinValue < 0))
                                 {
-                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[nCnt] - XMinValue));
+                                    xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[keptCount] - XMinValue));
                                 }
                                 else
                                 {
-                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[nCnt] - XMinValue));
+                                    xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[keptCount] - XMinValue));
                                 }
-                                graph.Point[nCnt].X = (_rectGraphArea.Left + (int)(XTemp));
+                                graph.Point[keptCount].X = (_rectGraphArea.Left + (int)(xOffset));
 
                                 if (!graph.RightInterval)
                                 {
                                     if ((YMaxValue > 0) && (YMinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[nCnt] - YMinValue));
+                                        yOffset = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[keptCount] - YMinValue));
                                     }
                                     else if ((YMaxValue < 0) && (YMinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[nCnt] - YMinValue));
+                                        yOffset = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[keptCount] - YMinValue));
                                     }
                                     else
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[nCnt] - YMinValue));
+                                        yOffset = ((_rectGraphArea.Height / (double)(YMaxValue - YMinValue)) * (graph.YIntData[keptCount] - YMinValue));
                                     }
                                 }
                                 else
                                 {
                                     if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[nCnt] - Y2MinValue));
+                                        yOffset = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[keptCount] - Y2MinValue));
                                     }
                                     else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[nCnt] - Y2MinValue));
+                                        yOffset = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[keptCount] - Y2MinValue));
                                     }
                                     else
                                     {
-                                        YTemp = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[nCnt] - Y2MinValue));
+                                        yOffset = ((_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue)) * (graph.YIntData[keptCount] - Y2MinValue));
                                     }
 
                                 }
-                                graph.Point[nCnt].Y = (_rectGraphArea.Bottom - (int)(YTemp));
-                                nCnt++;
+                                graph.Point[keptCount].Y = (_rectGraphArea.Bottom - (int)(yOffset));
+                                keptCount++;
                             }
                         }
                         // Count is the number of kept points, not dataCnt. It is always at most
                         // the graph width, so it stays within the 2048-slot arrays.
-                        graph.Count = nCnt;
+                        graph.Count = keptCount;
                     }
                     isFind = true;
                     break;
@@ -877,8 +877,8 @@ namespace EMotionControlCS
 
             string log;
             bool isFind = false;
-            double XTemp = 0;
-            double YTemp = 0;
+            double xOffset = 0;
+            double yOffset = 0;
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
@@ -898,114 +898,114 @@ namespace EMotionControlCS
 
                             if ((XMaxValue > 0) && (XMinValue < 0))
                             {
-                                XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
+                                xOffset = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                             }
                             else if ((XMaxValue < 0) && (XMinValue < 0))
                             {
-                                XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
+                                xOffset = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                             }
                             else
                             {
-                                XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
+                                xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                             }
-                            graph.Point[i].X = (_rectGraphArea.Left  + (int)(XTemp));
+                            graph.Point[i].X = (_rectGraphArea.Left  + (int)(xOffset));
 
                             if (!graph.RightInterval)
                             {
                                 if ((YMaxValue > 0) && (YMinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                    yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                                 }
                                 else if ((YMaxValue < 0) && (YMinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                    yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                                 }
                                 else
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                    yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                                 }
                             }
                             else
                             {
                                 if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i]  - Y2MinValue));
+                                    yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i]  - Y2MinValue));
                                 }
                                 else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                    yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                                 }
                                 else
                                 {
-                                    YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                    yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                                 }
                             }
-                            graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
+                            graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(yOffset));
                         }
                         graph.Count = dataCnt;
                     }
                     else
                     {
-                        int nCnt = 0;
-                        int nTemp = dataCnt / _rectGraphArea.Width + 1;
+                        int keptCount = 0;
+                        int step = dataCnt / _rectGraphArea.Width + 1;
 
                         for (int i = 0; i < dataCnt; i++)
                         {
-                            if ((i % nTemp) == 0)
+                            if ((i % step) == 0)
                             {
-                                graph.XIntData[nCnt] = XVal[i];
-                                graph.YDoubleData[nCnt] = YVal[i];
+                                graph.XIntData[keptCount] = XVal[i];
+                                graph.YDoubleData[keptCount] = YVal[i];
 
                                 if ((XMaxValue > 0) && (XMinValue < 0))
                                 {
-                                    XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[nCnt] - XMinValue));
+                                    xOffset = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[keptCount] - XMinValue));
                                 }
                                 else if ((XMaxValue < 0) && (XMinValue < 0))
                                 {
-                                    XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[nCnt] - XMinValue));
+                                    xOffset = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[keptCount] - XMinValue));
                                 }
                                 else
                                 {
-                                    XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[nCnt] - XMinValue));
+                                    xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[keptCount] - XMinValue));
                                 }
-                                graph.Point[nCnt].X = (_rectGraphArea.Left  + (int)(XTemp));
+                                graph.Point[keptCount].X = (_rectGraphArea.Left  + (int)(xOffset));
 
                                 if (!graph.RightInterval)
                                 {
                                     if ((YMaxValue > 0) && (YMinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[nCnt] - YMinValue));
+                                        yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[keptCount] - YMinValue));
                                     }
                                     else if ((YMaxValue < 0) && (YMinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[nCnt] - YMinValue));
+                                        yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[keptCount] - YMinValue));
                                     }
                                     else
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[nCnt] - YMinValue));
+                                        yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[keptCount] - YMinValue));
                                     }
                                 }
                                 else
                                 {
                                     if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[nCnt] - Y2MinValue));
+                                        yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[keptCount] - Y2MinValue));
                                     }
                                     else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[nCnt] - Y2MinValue));
+                                        yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[keptCount] - Y2MinValue));
                                     }
                                     else
                                     {
-                                        YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[nCnt] - Y2MinValue));
+                                        yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[keptCount] - Y2MinValue));
                                     }
 
                                 }
-                                graph.Point[nCnt].Y = (_rectGraphArea.Bottom - (int)(YTemp));
-                                nCnt++;
+                                graph.Point[keptCount].Y = (_rectGraphArea.Bottom - (int)(yOffset));
+                                keptCount++;
                             }
                         }
-                        graph.Count = nCnt;
+                        graph.Count = keptCount;
                     }
                     isFind = true;
                     break;
@@ -1038,8 +1038,8 @@ namespace EMotionControlCS
 
             string log;
             bool isFind = false;
-            double XTemp = 0;
-            double YTemp = 0;
+            double xOffset = 0;
+            double yOffset = 0;
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
@@ -1069,49 +1069,49 @@ namespace EMotionControlCS
 
                         if ((XMaxValue > 0) && (XMinValue < 0))
                         {
-                            XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
+                            xOffset = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                         }
                         else if ((XMaxValue < 0) && (XMinValue < 0))
                         {
-                            XTemp = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
+                            xOffset = (_rectGraphArea.Width / (double)(XMaxValue - XMinValue) * (graph.XIntData[i] - XMinValue));
                         }
                         else
                         {
-                            XTemp = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
+                            xOffset = ((_rectGraphArea.Width / (double)(XMaxValue - XMinValue)) * (graph.XIntData[i] - XMinValue));
                         }
-                        graph.Point[i].X = (_rectGraphArea.Left  + (int)(XTemp));
+                        graph.Point[i].X = (_rectGraphArea.Left  + (int)(xOffset));
 
                         if (!graph.RightInterval)
                         {
                             if ((YMaxValue > 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                         }
-                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
+                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(yOffset));
                     }
                     graph.Count = 2;
                     isFind = true;
@@ -1145,7 +1145,7 @@ namespace EMotionControlCS
 
             string log;
             bool isFind = false;
-            double YTemp = 0;
+            double yOffset = 0;
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
@@ -1175,33 +1175,33 @@ namespace EMotionControlCS
                         {
                             if ((YMaxValue > 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));   
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));   
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                             }
                         }
-                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
+                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(yOffset));
                     }
                     graph.Count = 2;
                     isFind = true;
@@ -1237,7 +1237,7 @@ namespace EMotionControlCS
 
              string log;
             bool isFind = false;
-            double YTemp = 0;
+            double yOffset = 0;
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
@@ -1258,33 +1258,33 @@ namespace EMotionControlCS
                         {
                             if ((YMaxValue > 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YIntData[i] - YMinValue));
                             }
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YIntData[i] - Y2MinValue));
                             }
                         }
-                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
+                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(yOffset));
                     }
                     graph.Count = 2;
                     isFind = true;
@@ -1311,7 +1311,7 @@ namespace EMotionControlCS
 
             string log;
             bool isFind = false;
-            double YTemp = 0;
+            double yOffset = 0;
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
@@ -1331,33 +1331,33 @@ namespace EMotionControlCS
                         {
                             if ((YMaxValue > 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                             }
                             else if ((YMaxValue < 0) && (YMinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                             }
                             else
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (double)(graph.YDoubleData[i] - YMinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(YMaxValue - YMinValue) * (graph.YDoubleData[i] - YMinValue));
                             }   
                         }
                         else
                         {
                             if ((Y2MaxValue > 0) && (Y2MinValue < 0))
                             {
-                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                yOffset =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                             }
                             else if ((Y2MaxValue < 0) && (Y2MinValue < 0))
                             {
-                                YTemp = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                yOffset = (_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                             }
                             else
                             {
-                                YTemp =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (double)(graph.YDoubleData[i] - Y2MinValue));
+                                yOffset =(_rectGraphArea.Height / (double)(Y2MaxValue - Y2MinValue) * (graph.YDoubleData[i] - Y2MinValue));
                             }
                         }
-                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(YTemp));
+                        graph.Point[i].Y = (_rectGraphArea.Bottom - (int)(yOffset));
                     }
                     graph.Count = 2;
                     isFind = true;
@@ -1403,9 +1403,9 @@ namespace EMotionControlCS
         {
             if (!Grid) return;
 
-            using (Pen _gridPen = new Pen(GridColor, 1))
+            using (Pen gridPen = new Pen(GridColor, 1))
             {
-                _gridPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
+                gridPen.DashStyle = System.Drawing.Drawing2D.DashStyle.DashDot;
                 Point pt1 = new Point();
                 Point pt2 = new Point();
 
@@ -1420,7 +1420,7 @@ namespace EMotionControlCS
                     pt1.X = pt2.X = x;
                     pt1.Y = _rectGraphArea.Top;
                     pt2.Y = _rectGraphArea.Bottom;
-                    _gdiBuffer.DrawLine(_gridPen, pt1, pt2, false);
+                    _gdiBuffer.DrawLine(gridPen, pt1, pt2, false);
                     x += width;
                 }
 
@@ -1435,7 +1435,7 @@ namespace EMotionControlCS
                     pt1.Y = pt2.Y = y;
                     pt1.X = _rectGraphArea.Left;
                     pt2.X = _rectGraphArea.Right;
-                    _gdiBuffer.DrawLine(_gridPen, pt1, pt2, false);
+                    _gdiBuffer.DrawLine(gridPen, pt1, pt2, false);
                     y += height;
                 }
                 pt1 = pt2 = Point.Empty;
@@ -1444,9 +1444,9 @@ namespace EMotionControlCS
 
         protected void DisplayBaseLine()
         {
-            using (Pen _basePen = new Pen(BaselineColor, 1))
+            using (Pen basePen = new Pen(BaselineColor, 1))
             {
-                _basePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+                basePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                 Point pt1 = new Point();
                 Point pt2 = new Point();
 
@@ -1454,59 +1454,59 @@ namespace EMotionControlCS
                 pt2.Y = _rectGraphArea.Bottom;
 
                 pt1.X = pt2.X = _rectGraphArea.Left;
-                _gdiBuffer.DrawLine(_basePen, pt1, pt2, false);
+                _gdiBuffer.DrawLine(basePen, pt1, pt2, false);
 
                 pt1.X = pt2.X = _rectGraphArea.Left - 2;
-                _gdiBuffer.DrawLine(_basePen, pt1, pt2, false);
+                _gdiBuffer.DrawLine(basePen, pt1, pt2, false);
 
                 pt1.X = pt2.X = _rectGraphArea.Right;
-                _gdiBuffer.DrawLine(_basePen, pt1, pt2, false);
+                _gdiBuffer.DrawLine(basePen, pt1, pt2, false);
 
                 pt1.X = pt2.X = _rectGraphArea.Right + 2;
-                _gdiBuffer.DrawLine(_basePen, pt1, pt2, false);
+                _gdiBuffer.DrawLine(basePen, pt1, pt2, false);
                 pt1 = pt2 = Point.Empty;
             }
         }
 
         protected void DisplayTick()
         {
-            int TickFontSize = 0;
+            int tickFontSize = 0;
 
             // Set Font Size
             if (this.ClientRectangle.Height <= 600 || this.ClientRectangle.Width <= 800)
             {
-                TickFontSize = 8;
+                tickFontSize = 8;
             }
             else if ((this.ClientRectangle.Height > 600 && this.ClientRectangle.Height <= 768) ||
                 (this.ClientRectangle.Width > 800 && this.ClientRectangle.Width <= 1280))
             {
-                TickFontSize = 10;
+                tickFontSize = 10;
             }
             else if ((this.ClientRectangle.Height > 768 && this.ClientRectangle.Height <= 800) ||
                 (this.ClientRectangle.Width > 1280 && this.ClientRectangle.Width <= 1440))
             { 
-                TickFontSize = 11;
+                tickFontSize = 11;
             }
             else if ((this.ClientRectangle.Height > 800 && this.ClientRectangle.Height <= 900) ||
                 (this.ClientRectangle.Width > 1440 && this.ClientRectangle.Width <= 1680))
             { 
-                TickFontSize = 12;
+                tickFontSize = 12;
             }
             else
             {
-                TickFontSize = 13;
+                tickFontSize = 13;
             }
 
-            using (Font _tickFont = new Font("Tahoma", (float)TickFontSize, FontStyle.Bold, GraphicsUnit.Pixel))
+            using (Font tickFont = new Font("Tahoma", tickFontSize, FontStyle.Bold, GraphicsUnit.Pixel))
             {
-                using (SolidBrush _tickBrush = new SolidBrush(TickColor))
+                using (SolidBrush tickBrush = new SolidBrush(TickColor))
                 {
-                    using (StringFormat _XformatTick = new StringFormat())
+                    using (StringFormat xTickFormat = new StringFormat())
                     {
-                        using (StringFormat _YformatTick = new StringFormat())
+                        using (StringFormat yTickFormat = new StringFormat())
                         {
-                            _XformatTick.LineAlignment = StringAlignment.Center;
-                            _YformatTick.Alignment = StringAlignment.Center;
+                            xTickFormat.LineAlignment = StringAlignment.Center;
+                            yTickFormat.Alignment = StringAlignment.Center;
 
                             Rectangle rtXText = _rectXTickText;
                             Rectangle rtYText = _rectYTickText;
@@ -1528,10 +1528,10 @@ namespace EMotionControlCS
                                 }
                                 _gdiBuffer.DrawString(
                                     (XMinValue + (j * _XIntervalValue)).ToString(),
-                                    _tickFont,
-                                    _tickBrush,
+                                    tickFont,
+                                    tickBrush,
                                     rtXText,
-                                    _XformatTick,
+                                    xTickFormat,
                                     false);  // X Text
                             }
 
@@ -1550,18 +1550,18 @@ namespace EMotionControlCS
                                 }
                                 _gdiBuffer.DrawString(
                                     (YMinValue + ((YIntervalCount - i) * _YIntervalValue)).ToString(),
-                                    _tickFont,
-                                    _tickBrush,
+                                    tickFont,
+                                    tickBrush,
                                     rtYText,
-                                    _YformatTick,
+                                    yTickFormat,
                                     false);  // Y Text
                                 if (RightInterval)
                                     _gdiBuffer.DrawString(
                                         (Y2MinValue + ((YIntervalCount - i) * _Y2IntervalValue)).ToString(),
-                                        _tickFont,
-                                        _tickBrush,
+                                        tickFont,
+                                        tickBrush,
                                         rtY2Text,
-                                        _YformatTick,
+                                        yTickFormat,
                                         false);  // Y2 Text
                             }
                             return;
@@ -1586,9 +1586,9 @@ namespace EMotionControlCS
 
             foreach (GRAPH_OBJECT graph in _listGraph)
             {
-                using (Pen _ptPen = new Pen(graph.LineColor, 1))
+                using (Pen linePen = new Pen(graph.LineColor, 1))
                 {
-                    _ptPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
+                    linePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Solid;
                     // _ptOld and _ptNew are fields shared by all graphs. After the loop, _ptNew is
                     // the last point of the current graph, and the marker below is placed there.
                     // With Count of 0 or 1 the loop does not run and the marker sits on Point[0].
@@ -1601,17 +1601,17 @@ namespace EMotionControlCS
 
                         if (_trackMode)
                         {
-                            _gdiBackupBuffer.DrawLine(_ptPen, _ptOld, _ptNew, false);
+                            _gdiBackupBuffer.DrawLine(linePen, _ptOld, _ptNew, false);
                         }
-                        _gdiBuffer.DrawLine(_ptPen, _ptOld, _ptNew, false);
+                        _gdiBuffer.DrawLine(linePen, _ptOld, _ptNew, false);
                         _ptOld = _ptNew;
                     }
                 }
                 if (_trackMode)
                 {
-                    using (Pen _ptMarker = new Pen(_traceMarkerColor, 1))
+                    using (Pen markerPen = new Pen(_traceMarkerColor, 1))
                     {
-                        _gdiBuffer.DrawEllipse(_ptMarker, _ptNew.X - 3, _ptNew.Y - 3, 9, 9, false);
+                        _gdiBuffer.DrawEllipse(markerPen, _ptNew.X - 3, _ptNew.Y - 3, 9, 9, false);
                     }
                 }
             }
