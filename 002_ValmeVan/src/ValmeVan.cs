@@ -36,7 +36,7 @@ namespace ValmeVan
         public static eDeviceInterface GetDefaultDeviceInterface()
         {
             eDeviceInterface deviceInterface = new eDeviceInterface();
-            deviceInterface.interfaceType = 6;
+            deviceInterface.interfaceType = eInterFaceType.Gem;
             deviceInterface.serialBaudrate = 38400;
             deviceInterface.serialComPort = 1;
             deviceInterface.serialParityBit = 0;
@@ -271,8 +271,8 @@ namespace ValmeVan
             int result = (int)eProjApiErrorCode.NoError;
 
             result = CloseProject();
-            // Result 303 is treated like NoError, so IsOpen is cleared for it as well.
-            if (result == (int)eProjApiErrorCode.NoError || result == 303)
+            // FileNotOpen (303) is treated like NoError, so IsOpen is cleared for it as well.
+            if (result == (int)eProjApiErrorCode.NoError || result == (int)eProjApiErrorCode.FileNotOpen)
             {
                 IsOpen = false;
             }
