@@ -630,9 +630,9 @@ namespace ValmeVan
             int result = 0;
             //initialize object
             StringBuilder stringBuilder = new StringBuilder();
-            IntPtr[] iTempName = new IntPtr[arrSize];
-            IntPtr[] iTempInfo = new IntPtr[arrSize];
-            IntPtr[] iTempInterface = new IntPtr[arrSize];
+            IntPtr[] nameBlocks = new IntPtr[arrSize];
+            IntPtr[] infoBlocks = new IntPtr[arrSize];
+            IntPtr[] interfaceBlocks = new IntPtr[arrSize];
 
             stringBuilder.Append('\0', LMDB_MINIUM_DATA_SIZE);
 
@@ -645,18 +645,18 @@ namespace ValmeVan
                 // Every name slot is a native buffer of LMDB_MINIUM_DATA_SIZE (64) null characters
                 // plus a terminator that the native call writes into; Mono does not copy an
                 // [In, Out] string array back, so the names are read from these buffers.
-                iTempName[i] = Marshal.StringToHGlobalAnsi(stringBuilder.ToString());
+                nameBlocks[i] = Marshal.StringToHGlobalAnsi(stringBuilder.ToString());
                 // Marshal.SizeOf on a struct instance gives its unmanaged layout size: 208 bytes
                 // for eDeviceInfo and 332 for eDeviceInterface. Each slot is one block for one
                 // record. AllocHGlobal does not zero the memory.
-                iTempInfo[i] = Marshal.AllocHGlobal(Marshal.SizeOf(deviceInfo[i]));
-                iTempInterface[i] = Marshal.AllocHGlobal(Marshal.SizeOf(deviceInterface[i]));
+                infoBlocks[i] = Marshal.AllocHGlobal(Marshal.SizeOf(deviceInfo[i]));
+                interfaceBlocks[i] = Marshal.AllocHGlobal(Marshal.SizeOf(deviceInterface[i]));
             }
             try
             {
                 // count comes from the native side. Only the catch block below forces it to 0, so
                 // after a non-zero native code it holds whatever the native call wrote.
-                result = eProjGetDeviceList(out count, iTempName, iTempInfo, iTempInterface);
+                result = eProjGetDeviceList(out count, nameBlocks, infoBlocks, interfaceBlocks);
                 if (result != (int)eProjApiErrorCode.Success)
                 {
                     Logger.WriteLog("ProjectWizard.GetDeviceList", "Failed to get device list. error code : " + result, 1);
@@ -668,9 +668,9 @@ namespace ValmeVan
                     // which is why the blocks can be freed afterwards.
                     for (int i = 0; (i < deviceInfo.Length) && (i < arrSize); i++)
                     {
-                        deviceName[i] = Marshal.PtrToStringAnsi(iTempName[i]);
-                        deviceInfo[i] = (eDeviceInfo)Marshal.PtrToStructure(iTempInfo[i], typeof(eDeviceInfo));
-                        deviceInterface[i] = (eDeviceInterface)Marshal.PtrToStructure(iTempInterface[i], typeof(eDeviceInterface));
+                        deviceName[i] = Marshal.PtrToStringAnsi(nameBlocks[i]);
+                        deviceInfo[i] = (eDeviceInfo)Marshal.PtrToStructure(infoBlocks[i], typeof(eDeviceInfo));
+                        deviceInterface[i] = (eDeviceInterface)Marshal.PtrToStructure(interfaceBlocks[i], typeof(eDeviceInterface));
                     }
                 }
             }
@@ -687,9 +687,9 @@ namespace ValmeVan
             // success path, the native-failure path and the caught-exception path alike.
             for (int i = 0; i < arrSize; i++)
             {
-                Marshal.FreeHGlobal(iTempName[i]);
-                Marshal.FreeHGlobal(iTempInfo[i]);
-                Marshal.FreeHGlobal(iTempInterface[i]);
+                Marshal.FreeHGlobal(nameBlocks[i]);
+                Marshal.FreeHGlobal(infoBlocks[i]);
+                Marshal.FreeHGlobal(interfaceBlocks[i]);
             }
             return result;
         }
@@ -730,15 +730,15 @@ namespace ValmeVan
         public int GetWorkspacePath(string deviceName, out String workspacePath)
         {
             int result = 0;
-            StringBuilder strBuilder = new StringBuilder(PATH_MAX_LENGTH);
-            StringBuilder strName = new StringBuilder(deviceName);
-            strBuilder.Length = PATH_MAX_LENGTH;
+            StringBuilder pathBuffer = new StringBuilder(PATH_MAX_LENGTH);
+            StringBuilder device = new StringBuilder(deviceName);
+            pathBuffer.Length = PATH_MAX_LENGTH;
             // The name is padded through Length, so names over 64 characters pass through. The
             // output buffer is 228 characters.
-            if (strName.Length < LMDB_MINIUM_DATA_SIZE)
-                strName.Length = LMDB_MINIUM_DATA_SIZE;
+            if (device.Length < LMDB_MINIUM_DATA_SIZE)
+                device.Length = LMDB_MINIUM_DATA_SIZE;
 
-            result = eProjGetWorkspacePath(strName, strBuilder, strBuilder.Capacity);
+            result = eProjGetWorkspacePath(device, pathBuffer, pathBuffer.Capacity);
             if (result != (int)eProjApiErrorCode.Success)
             {
                 Logger.WriteLog("ProjectWizard.GetWorkspacePath", "Failed to get workspace path. error code : " + result, 1);
@@ -746,7 +746,7 @@ namespace ValmeVan
             }
             else
             {
-                workspacePath = strBuilder.ToString();
+                workspacePath = pathBuffer.ToString();
             }
             return result;
         }
@@ -760,13 +760,13 @@ namespace ValmeVan
         public int GetConfigPath(string deviceName, out String configPath)
         {
             int result = 0;
-            StringBuilder strBuilder = new StringBuilder(PATH_MAX_LENGTH);
-            StringBuilder strName = new StringBuilder(deviceName);
-            strBuilder.Length = PATH_MAX_LENGTH;
-            if (strName.Length < LMDB_MINIUM_DATA_SIZE)
-                strName.Length = LMDB_MINIUM_DATA_SIZE;
+            StringBuilder pathBuffer = new StringBuilder(PATH_MAX_LENGTH);
+            StringBuilder device = new StringBuilder(deviceName);
+            pathBuffer.Length = PATH_MAX_LENGTH;
+            if (device.Length < LMDB_MINIUM_DATA_SIZE)
+                device.Length = LMDB_MINIUM_DATA_SIZE;
 
-            result = eProjGetConfigPath(strName, strBuilder, strBuilder.Capacity);
+            result = eProjGetConfigPath(device, pathBuffer, pathBuffer.Capacity);
             if (result != (int)eProjApiErrorCode.Success)
             {
                 Logger.WriteLog("ProjectWizard.GetConfigPath", "Failed to get log path. error code : " + result, 1);
@@ -774,7 +774,7 @@ namespace ValmeVan
             }
             else
             {
-                configPath = strBuilder.ToString();
+                configPath = pathBuffer.ToString();
             }
             return result;
         }
@@ -788,13 +788,13 @@ namespace ValmeVan
         public int GetLogpath(String deviceName, out String logPath)
         {
             int result = 0;
-            StringBuilder strBuilder = new StringBuilder(PATH_MAX_LENGTH);
-            StringBuilder strName = new StringBuilder(deviceName);
-            strBuilder.Length = PATH_MAX_LENGTH;
-            if(strName.Length < LMDB_MINIUM_DATA_SIZE)
-                strName.Length = LMDB_MINIUM_DATA_SIZE;
+            StringBuilder pathBuffer = new StringBuilder(PATH_MAX_LENGTH);
+            StringBuilder device = new StringBuilder(deviceName);
+            pathBuffer.Length = PATH_MAX_LENGTH;
+            if(device.Length < LMDB_MINIUM_DATA_SIZE)
+                device.Length = LMDB_MINIUM_DATA_SIZE;
 
-            result = eProjGetLogPath(strName, strBuilder, strBuilder.Capacity);
+            result = eProjGetLogPath(device, pathBuffer, pathBuffer.Capacity);
             if (result != (int)eProjApiErrorCode.Success)
             {
                 Logger.WriteLog("ProjectWizard.GetLogpath", "Failed to get log path. error code : " + result, 1);
@@ -802,7 +802,7 @@ namespace ValmeVan
             }
             else
             {
-                logPath = strBuilder.ToString();
+                logPath = pathBuffer.ToString();
             }
             return result;
         }
@@ -839,12 +839,12 @@ namespace ValmeVan
         public int RemoveAccount(string accountName)
         {
             int result = 0;
-            StringBuilder strBuild = new StringBuilder(accountName);
+            StringBuilder account = new StringBuilder(accountName);
             // accountName may be at most 64 characters; a longer one makes Append throw
             // ArgumentOutOfRangeException.
-            strBuild.Append('\0', LMDB_MINIUM_DATA_SIZE - strBuild.Length);
+            account.Append('\0', LMDB_MINIUM_DATA_SIZE - account.Length);
 
-            result = eProjRemoveAccount(strBuild);
+            result = eProjRemoveAccount(account);
             if (result != (int)eProjApiErrorCode.Success)
             {
                 Logger.WriteLog("ProjectWizard.RemoveAccount", "Failed to remove account. error code : " + result, 1);
@@ -937,8 +937,8 @@ namespace ValmeVan
             int result = 0;
             //initialize object
             StringBuilder stringBuilder = new StringBuilder();
-            IntPtr[] iTempName = new IntPtr[arrSize];
-            IntPtr[] iTempInfo = new IntPtr[arrSize];
+            IntPtr[] nameBlocks = new IntPtr[arrSize];
+            IntPtr[] infoBlocks = new IntPtr[arrSize];
 
             stringBuilder.Append('\0', LMDB_MINIUM_DATA_SIZE);
 
@@ -947,14 +947,14 @@ namespace ValmeVan
             for (int i = 0; i < arrSize; i++)
             {
                 // Name buffers as in GetDeviceList.
-                iTempName[i] = Marshal.StringToHGlobalAnsi(stringBuilder.ToString());
-                iTempInfo[i] = Marshal.AllocHGlobal(Marshal.SizeOf(accountInfo[i]));
+                nameBlocks[i] = Marshal.StringToHGlobalAnsi(stringBuilder.ToString());
+                infoBlocks[i] = Marshal.AllocHGlobal(Marshal.SizeOf(accountInfo[i]));
             }
             try
             {
                 // As in GetDeviceList, count is forced to 0 only when marshalling throws.
                 // Otherwise it is what the native call wrote.
-                result = eProjGetAccountList(out count, iTempName, iTempInfo);
+                result = eProjGetAccountList(out count, nameBlocks, infoBlocks);
                 if (result != (int)eProjApiErrorCode.Success)
                 {
                     Logger.WriteLog("ProjectWizard.GetAccountList", "Failed to get account list. error code : " + result, 1);
@@ -965,8 +965,8 @@ namespace ValmeVan
                     // and only after Success.
                     for (int i = 0; i < accountInfo.Length && i < arrSize; i++)
                     {
-                        accountName[i] = Marshal.PtrToStringAnsi(iTempName[i]);
-                        accountInfo[i] = (eAccountInfo)Marshal.PtrToStructure(iTempInfo[i], typeof(eAccountInfo));
+                        accountName[i] = Marshal.PtrToStringAnsi(nameBlocks[i]);
+                        accountInfo[i] = (eAccountInfo)Marshal.PtrToStructure(infoBlocks[i], typeof(eAccountInfo));
                     }
                 }
             }
@@ -981,8 +981,8 @@ namespace ValmeVan
             // taken.
             for (int i = 0; i < arrSize; i++)
             {
-                Marshal.FreeHGlobal(iTempName[i]);
-                Marshal.FreeHGlobal(iTempInfo[i]);
+                Marshal.FreeHGlobal(nameBlocks[i]);
+                Marshal.FreeHGlobal(infoBlocks[i]);
             }
             return result;
         }
