@@ -62,21 +62,21 @@ namespace ValmeVan
                 return;
             }
 
-            string DirPath = DirectoryPath;
+            string dirPath = DirectoryPath;
             // One file per day, for example 20xxMMdd.log, or FileName_20xxMMdd.log when FileName
             // is set.
-            string FilePath = FileName.Equals("") ?
-                Path.Combine(DirPath, DateTime.Today.ToString("yyyyMMdd") + ".log") :                         //File path
-                Path.Combine(DirPath, FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log");         //File path
+            string filePath = FileName.Equals("") ?
+                Path.Combine(dirPath, DateTime.Today.ToString("yyyyMMdd") + ".log") :                         //File path
+                Path.Combine(dirPath, FileName + "_" + DateTime.Today.ToString("yyyyMMdd") + ".log");         //File path
 
-            DirectoryInfo resDirInfo = new DirectoryInfo(DirPath);   //Directory Info
-            FileInfo resFileInfo = new FileInfo(FilePath);           //File Info            
+            DirectoryInfo resDirInfo = new DirectoryInfo(dirPath);   //Directory Info
+            FileInfo resFileInfo = new FileInfo(filePath);           //File Info            
 
             try
             {
                 if (!resDirInfo.Exists)
                 {
-                    Directory.CreateDirectory(DirPath);
+                    Directory.CreateDirectory(dirPath);
                 }
 
                 string levelContent = "Log level: " + logLevel.ToString();
@@ -85,7 +85,7 @@ namespace ValmeVan
                 if (!resFileInfo.Exists)
                 {
                     // The first write of the day creates the file; later writes append.
-                    using (StreamWriter outFile = new StreamWriter(FilePath))
+                    using (StreamWriter outFile = new StreamWriter(filePath))
                     {
                         string buf = string.Format("[{0}] [{1}] {2} : {3}", nowTime, levelContent, summary, content);
                         outFile.WriteLine(buf);
@@ -108,7 +108,7 @@ namespace ValmeVan
                 }
                 else
                 {
-                    using (StreamWriter outFile = File.AppendText(FilePath))
+                    using (StreamWriter outFile = File.AppendText(filePath))
                     {
                         string buf = string.Format("[{0}] [{1}] {2} : {3}", nowTime, levelContent, summary, content);
                         outFile.WriteLine(buf);
@@ -173,9 +173,9 @@ namespace ValmeVan
                     Directory.CreateDirectory(DirectoryPath);
                 }
             }
-            catch (System.Exception createDirectory)
+            catch (System.Exception ex)
             {
-                Console.WriteLine(createDirectory.Message, "Create Log Directory");
+                Console.WriteLine(ex.Message, "Create Log Directory");
             }
         }
 
