@@ -251,27 +251,27 @@ namespace ValmeVan
         {
             // Structs handed out by the lookup methods share these list instances. Copies held by
             // callers therefore see their nested lists emptied as well.
-            foreach (var first in Products)
+            foreach (var mainType in Products)
             {
-                foreach (var second in first.MiddleTypes)
+                foreach (var middleType in mainType.MiddleTypes)
                 {
-                    foreach (var third in second.ProductList)
+                    foreach (var productInfo in middleType.ProductList)
                     {
-                        if (third.SwTypeList != null)
+                        if (productInfo.SwTypeList != null)
                         {
-                            third.SwTypeList.Clear();
+                            productInfo.SwTypeList.Clear();
                         }
                     }
 
-                    if (second.ProductList != null)
+                    if (middleType.ProductList != null)
                     {
-                        second.ProductList.Clear();
+                        middleType.ProductList.Clear();
                     }
                 }
 
-                if (first.MiddleTypes != null)
+                if (mainType.MiddleTypes != null)
                 {
-                    first.MiddleTypes.Clear();
+                    mainType.MiddleTypes.Clear();
                 }
             }
             Products.Clear();
@@ -480,15 +480,15 @@ namespace ValmeVan
                                                 // "SwType", or one with a non-numeric suffix, makes
                                                 // Convert.ToInt32 throw and ends the load.
                                                 swType.Number = System.Convert.ToInt32(productInfoLeafNode.Name.Substring("SwType".Length));
-                                                foreach (XmlNode temp in productInfoLeafNode.ChildNodes)
+                                                foreach (XmlNode swTypeChild in productInfoLeafNode.ChildNodes)
                                                 {
-                                                    if (temp.Name.Equals("Description"))
+                                                    if (swTypeChild.Name.Equals("Description"))
                                                     {
-                                                        swType.Desc = temp.InnerText;
+                                                        swType.Desc = swTypeChild.InnerText;
                                                     }
-                                                    else if (temp.Name.Equals("File"))
+                                                    else if (swTypeChild.Name.Equals("File"))
                                                     {
-                                                        swType.File = temp.InnerText;
+                                                        swType.File = swTypeChild.InnerText;
                                                     }
                                                 }
                                                 // Added after Description and File are set, since
@@ -554,11 +554,11 @@ namespace ValmeVan
 
             // Position-based scan. A negative or out-of-range index returns false and leaves the
             // ref argument unchanged.
-            foreach (var temp in Products)
+            foreach (var mainProduct in Products)
             {
                 if (currIndex == mainTypeIndex)
                 {
-                    mainType = temp;
+                    mainType = mainProduct;
                     bFind = true;
                     break;
                 }

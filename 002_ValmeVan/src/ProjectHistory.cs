@@ -97,9 +97,9 @@ namespace ValmeVan
         /// </summary>
         public void WriteHistory()
         {
-            var resFileInfo = new DirectoryInfo(_historyPath);
-            if (!resFileInfo.Exists)
-                resFileInfo.Create();
+            var historyDir = new DirectoryInfo(_historyPath);
+            if (!historyDir.Exists)
+                historyDir.Create();
 
             XDocument xDoc = new XDocument();
             XElement xParent = new XElement(xNamespace + "ProjectHistory");
