@@ -57,10 +57,10 @@ namespace LorneRel
 			if (McsCommunicator.Connection == McsComStatus.Connected)
 			{
 				// A nonzero result is only logged at level 3. The popup stays open.
-				int num = McsCommunicator.ResetAndUpdateStatus();
-				if (num != 0)
+				int result = McsCommunicator.ResetAndUpdateStatus();
+				if (result != 0)
 				{
-					Logger.WriteLog("FormAlarm.ResetClick", "Failed to reset controller error code : " + num, 3u);
+					Logger.WriteLog("FormAlarm.ResetClick", "Failed to reset controller error code : " + result, 3u);
 				}
 			}
 		}

@@ -267,12 +267,12 @@ namespace LorneRel
                 // id is used only to look up the connected controller's title for the warning.
                 pInfo.productId.subType = (byte)(McsCommunicator.OsVersionMinor & 0xff);
 
-                var oPinfo = McsProject.ProductInfo;
-                var dPinfo = EMotionProduct.GetDefaultProductInfo();
-                McsProject.ProjectWizard.EmotionProduct.GetProductInfo(pInfo.productId.value, ref dPinfo);
-                MessageBox.Show(string.Format(ExtraString.ControllerMismatch, oPinfo.Title, dPinfo.Title), ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                var projectProductInfo = McsProject.ProductInfo;
+                var controllerProductInfo = EMotionProduct.GetDefaultProductInfo();
+                McsProject.ProjectWizard.EmotionProduct.GetProductInfo(pInfo.productId.value, ref controllerProductInfo);
+                MessageBox.Show(string.Format(ExtraString.ControllerMismatch, projectProductInfo.Title, controllerProductInfo.Title), ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {oPinfo.Title}, Connect : {dPinfo.Title}", 3);
+                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {projectProductInfo.Title}, Connect : {controllerProductInfo.Title}", 3);
                 return;
             }
             // The controller's OS sub-version must equal the project's software type. Both values
@@ -280,23 +280,23 @@ namespace LorneRel
             // lookup finds nothing.
             if (McsCommunicator.OsVersionSub != McsProject.DeviceInfo.swType)
             {
-                ValmeVan.EMotionProduct.SwType swType;
-                ValmeVan.EMotionProduct.SwType dswType;
-                swType.Number = 0;
-                swType.Desc = string.Empty;
-                swType.File = string.Empty;
-                dswType.Number = 0;
-                dswType.Desc = string.Empty;
-                dswType.File = string.Empty;
+                ValmeVan.EMotionProduct.SwType projectSwType;
+                ValmeVan.EMotionProduct.SwType controllerSwType;
+                projectSwType.Number = 0;
+                projectSwType.Desc = string.Empty;
+                projectSwType.File = string.Empty;
+                controllerSwType.Number = 0;
+                controllerSwType.Desc = string.Empty;
+                controllerSwType.File = string.Empty;
 
-                McsProject.ProjectWizard.EmotionProduct.GetSwType(McsProject.DeviceInfo.productId.value, McsProject.DeviceInfo.swType, ref swType);
+                McsProject.ProjectWizard.EmotionProduct.GetSwType(McsProject.DeviceInfo.productId.value, McsProject.DeviceInfo.swType, ref projectSwType);
 
-                 McsProject.ProjectWizard.EmotionProduct.GetSwType(McsProject.DeviceInfo.productId.value, McsCommunicator.OsVersionSub, ref dswType);
+                 McsProject.ProjectWizard.EmotionProduct.GetSwType(McsProject.DeviceInfo.productId.value, McsCommunicator.OsVersionSub, ref controllerSwType);
 
                 
-                MessageBox.Show(string.Format(ExtraString.OsTypeMismatch, swType.Desc,dswType.Desc), ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(string.Format(ExtraString.OsTypeMismatch, projectSwType.Desc,controllerSwType.Desc), ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {swType.Desc}, Connect : {dswType.Desc}", 3);
+                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {projectSwType.Desc}, Connect : {controllerSwType.Desc}", 3);
                 return;
             }
 
@@ -681,8 +681,8 @@ namespace LorneRel
                 // built during the load works on the newly opened project.
                 FormManager.McsProject = McsProject;
                 FormManager.McsCommunicator = McsCommunicator;
-                string finallPath = Path.Combine(McsProject.WorkspacePath, "Windows", "DockStatus.xml");
-                dockPanelMain.LoadFromXml(finallPath,FormManager.DockContentDeserializer);
+                string layoutPath = Path.Combine(McsProject.WorkspacePath, "Windows", "DockStatus.xml");
+                dockPanelMain.LoadFromXml(layoutPath,FormManager.DockContentDeserializer);
             }
             catch (Exception e)
             {
@@ -2046,8 +2046,8 @@ namespace LorneRel
                     {
                         if (McsCommunicator.Connection== McsComStatus.Connected)
                         {
-                            var asw = MessageBox.Show(ExtraString.ReconnectQuestion, ExtraString.MessageTitleResult, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                            if (asw == DialogResult.Yes)
+                            var answer = MessageBox.Show(ExtraString.ReconnectQuestion, ExtraString.MessageTitleResult, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (answer == DialogResult.Yes)
                             {
                                 // The old link is fully closed before reconnecting so the new
                                 // interface settings are used by a fresh connection.
@@ -2065,8 +2065,8 @@ namespace LorneRel
                         }
                         else if(McsCommunicator.Connection==McsComStatus.Disconnected)
                         {
-                            var asw = MessageBox.Show(ExtraString.ConnectQuestion, ExtraString.MessageTitleResult, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                            if (asw == DialogResult.Yes)
+                            var answer = MessageBox.Show(ExtraString.ConnectQuestion, ExtraString.MessageTitleResult, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                            if (answer == DialogResult.Yes)
                             {
                                 await AsyncConnect();
                                 if (McsCommunicator.Connection == McsComStatus.Connected)
@@ -2480,9 +2480,9 @@ namespace LorneRel
                         MessageBox.Show("Can not find manual " + item.Name, "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                catch(Exception eex)
+                catch(Exception ex)
                 {
-                    MessageBox.Show("Failed to load manual " + eex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Failed to load manual " + ex.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
             }

@@ -154,9 +154,9 @@ namespace LorneRel
                     this.Icon = new Icon(logo.FullName);
                 }
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(ege.Message);
+                MessageBox.Show(ex.Message);
             }
             #endregion
         }
@@ -208,8 +208,7 @@ namespace LorneRel
             foreach (var point in points)
             {
                 // Values beyond ±16,777,216 lose low digits in this float conversion.
-                float f_point = (float)point;
-                this.chartProfile.Series[index].Points.AddY(f_point);
+                this.chartProfile.Series[index].Points.AddY((float)point);
             }
         }
 
@@ -309,9 +308,9 @@ namespace LorneRel
                 this.chartProfile.Annotations.Clear();
                 this.ProfilePresenter.StartProfile(this.AxisNo, this.SamplingTime, this.ProfileOutput);
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(ege.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -324,9 +323,9 @@ namespace LorneRel
                 this.ProfilePresenter.StopProfile();
                 this.ProfilePresenter.Dispose();
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                Logger.WriteLog("FormProfile.Closing", ege.Message, MessageLevel.Error);
+                Logger.WriteLog("FormProfile.Closing", ex.Message, MessageLevel.Error);
             }
         }
 
@@ -336,9 +335,9 @@ namespace LorneRel
             {
                 this.ProfilePresenter.StopProfile();
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(ege.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -352,10 +351,10 @@ namespace LorneRel
                 this.checkBoxCmdPos.Checked = !this.checkBoxCmdPos.Checked;
                 this.ProfilePresenter.DrawGraph();
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
                 this.checkBoxCmdPos.Checked = !this.checkBoxCmdPos.Checked;
-                MessageBox.Show(ege.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -366,10 +365,10 @@ namespace LorneRel
                 this.checkBoxActPos.Checked = !this.checkBoxActPos.Checked;
                 this.ProfilePresenter.DrawGraph();
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
                 this.checkBoxActPos.Checked = !this.checkBoxActPos.Checked;
-                MessageBox.Show(ege.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -416,9 +415,9 @@ namespace LorneRel
                         this.chartProfile.ResumeLayout();
                     }
                 }
-                catch (Exception ege)
+                catch (Exception ex)
                 {
-                    Logger.WriteLog("FormProfile.MouseDown", ege.Message, MessageLevel.Warning);
+                    Logger.WriteLog("FormProfile.MouseDown", ex.Message, MessageLevel.Warning);
                 }
             }
         }
@@ -449,9 +448,9 @@ namespace LorneRel
                     }
                 }
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(this, ege.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }
@@ -509,9 +508,9 @@ namespace LorneRel
 
                 this.chartProfile.ResumeLayout();
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                Logger.WriteLog("FormProfile.SelectCursor", ege.Message, MessageLevel.Debug);
+                Logger.WriteLog("FormProfile.SelectCursor", ex.Message, MessageLevel.Debug);
             }
         }
 
@@ -648,9 +647,9 @@ namespace LorneRel
                 // Passing true shows the print dialog before printing.
                 this.chartProfile.Printing.Print(true);
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(ege.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -695,9 +694,9 @@ namespace LorneRel
                     }
                 }
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(ege.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -716,9 +715,9 @@ namespace LorneRel
                     }
                 }
             }
-            catch (Exception ege)
+            catch (Exception ex)
             {
-                MessageBox.Show(ege.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion

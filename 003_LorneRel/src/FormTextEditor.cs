@@ -142,11 +142,11 @@ namespace LorneRel
         }
         public void ShowSearchWindow()
         {
-            using (var ss = new FormSearchText(McsProject))
+            using (var searchForm = new FormSearchText(McsProject))
             {
-                ss.Search_Next += Search_Next;
-                ss.Replace_Next += Replace_Next;
-                ss.Replace_All += Replace_All;
+                searchForm.Search_Next += Search_Next;
+                searchForm.Replace_Next += Replace_Next;
+                searchForm.Replace_All += Replace_All;
                 // Both ranges start at the current selection, so the first search begins after
                 // whatever is selected.
                 _searchOvered = false;
@@ -154,7 +154,7 @@ namespace LorneRel
                 _prevSelectedRange.start = textBoxProgram.SelectionStart;
                 _startSelectedRange.length = textBoxProgram.SelectionLength;
                 _startSelectedRange.start = textBoxProgram.SelectionStart;
-                ss.ShowDialog(this);
+                searchForm.ShowDialog(this);
                 _ignoreTextChange = true;
                 // Clears any selection highlight left by the search once the dialog is closed.
                 textBoxProgram.SelectionBackColor = textBoxProgram.BackColor;
