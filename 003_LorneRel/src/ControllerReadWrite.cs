@@ -806,7 +806,7 @@ namespace LorneRel
         public void ReadDefaultParameter()
         {
             int response = 0;
-            bool messageFlag = false;
+            bool anyDequeued = false;
             while (DefaultParameterQueue.Count > 0)
             {
                 if (IsStop)
@@ -816,7 +816,7 @@ namespace LorneRel
                 // Set once any item is dequeued, so the file is saved after the loop even if every
                 // read failed. A stop returns before the save, so values read earlier in this call
                 // are not written to the workspace file.
-                messageFlag = true;
+                anyDequeued = true;
                 ControllerRwItem item = DefaultParameterQueue.Dequeue();
                 CurrentStatus = $"Read Default Parameter {item.ParameterNumber}";
                 response = DefaultParameterList.ReadParameter(item.ParameterNumber,McsCommunicator);
@@ -830,7 +830,7 @@ namespace LorneRel
                 }
                 CurrentStep++;
             }
-            if (messageFlag)
+            if (anyDequeued)
             {
                 // Saved once after the loop rather than after each parameter.
                 DefaultParameterList.WriteParameters(McsProject.ParameterWorkspacePath, null, McsProject.ProductInfo.Id);
@@ -864,7 +864,7 @@ namespace LorneRel
         public void ReadExtendedParameter()
         {
             int response = 0;
-            bool messageFlag = false;
+            bool anyDequeued = false;
             while (ExtendedParamterQueue.Count > 0)
             {
                 if (IsStop)
@@ -873,7 +873,7 @@ namespace LorneRel
                 }
                 // Same rule as for default parameters: saved after the loop only if an item was
                 // taken and the loop was not stopped.
-                messageFlag = true;
+                anyDequeued = true;
                 ControllerRwItem item = ExtendedParamterQueue.Dequeue();
                 CurrentStatus = $"Read ExtendedParameter {item.ParameterNumber}";
                 response = ExtendedParameterList.ReadParameter(item.ParameterNumber, McsCommunicator);
@@ -887,7 +887,7 @@ namespace LorneRel
                 }
                 CurrentStep++;
             }
-            if (messageFlag)
+            if (anyDequeued)
             {
                 ExtendedParameterList.WriteParameters(McsProject.ParameterWorkspacePath, null);
             }
@@ -920,7 +920,7 @@ namespace LorneRel
         public void ReadStringParameter()
         {
             int response = 0;
-            bool messageFlag = false;
+            bool anyDequeued = false;
             while (StringParameterQueue.Count > 0)
             {
                 if (IsStop)
@@ -929,7 +929,7 @@ namespace LorneRel
                 }
                 // Same rule as for default parameters: saved after the loop only if an item was
                 // taken and the loop was not stopped.
-                messageFlag = true;
+                anyDequeued = true;
                 ControllerRwItem item = StringParameterQueue.Dequeue();
                 CurrentStatus = $"Read ExtendedParameter {item.ParameterNumber}";
                 response = StringParameterList.ReadParameter(item.ParameterNumber, McsCommunicator);
@@ -943,7 +943,7 @@ namespace LorneRel
                 }
                 CurrentStep++;
             }
-            if (messageFlag)
+            if (anyDequeued)
             {
                 StringParameterList.WriteParameters(McsProject.ParameterWorkspacePath, null);
             }

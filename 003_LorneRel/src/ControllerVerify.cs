@@ -946,10 +946,10 @@ namespace LorneRel
 				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
 					int protocol = 0;
-					int entype = 0;
+					int ethernetType = 0;
 					int ip = 0;
-					int enport = 0;
-					ret = this.McsCommunicator.GetPlcMasterTable2(tableNo, out isRead, out apply, out nodeAddr, out length, ref remotePoint, ref localPoint, portNo, isMulti, isEthernet, out protocol, out ip, out enport, out entype);
+					int port = 0;
+					ret = this.McsCommunicator.GetPlcMasterTable2(tableNo, out isRead, out apply, out nodeAddr, out length, ref remotePoint, ref localPoint, portNo, isMulti, isEthernet, out protocol, out ip, out port, out ethernetType);
 					if (ret == 0)
 					{
 						// Ethernet tables also compare IP address, port, type and protocol. Serial
@@ -962,7 +962,7 @@ namespace LorneRel
 							if (table.Apply != apply || table.IsRead != isRead
 								|| table.NodeAddr != nodeAddr || table.Length != length
 								|| table.RemotePoint.Equals(remotePoint) == false || table.LocalPoint.Equals(localPoint) == false
-								|| table.Ip != ip || table.Port != enport || table.Type != entype || table.Protocol != protocol)
+								|| table.Ip != ip || table.Port != port || table.Type != ethernetType || table.Protocol != protocol)
 							{
 								verifyResult.ResultText = string.Format(ExtraString.Mismatch);
 								return;

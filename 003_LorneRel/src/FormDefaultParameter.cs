@@ -127,7 +127,7 @@ namespace LorneRel
             // Parameter 1 on axis 0 is read as the number of axes in use, and 2 is added because
             // the axis columns start after the number and name columns. With a value of 4, the
             // headers of columns 2 to 5 turn blue and column 6 onward turns grey.
-            int foward = ParameterList[1, 0].Value + 2;
+            int firstUnusedColumn = ParameterList[1, 0].Value + 2;
 
             for (int rowItr = 0; rowItr < gridDefaultParameter.Rows.Count; rowItr++)
             {
@@ -164,7 +164,7 @@ namespace LorneRel
             for (int x = ColumnParameterName.Index+1; x < gridDefaultParameter.ColumnCount; x++)
             {
 
-                if (x >= foward)
+                if (x >= firstUnusedColumn)
                 {
                     gridDefaultParameter.Columns[x].HeaderCell.Style.BackColor = ColorNotUsed;
                 }
@@ -232,13 +232,13 @@ namespace LorneRel
                 {
                     DataGridViewRow row = new DataGridViewRow();
 
-                    var cell1 = new DataGridViewTextBoxCell();
-                    var cell2 = new DataGridViewTextBoxCell();
-                    cell1.Value = item.Number;
-                    row.Cells.Add(cell1);
+                    var numberCell = new DataGridViewTextBoxCell();
+                    var nameCell = new DataGridViewTextBoxCell();
+                    numberCell.Value = item.Number;
+                    row.Cells.Add(numberCell);
 
-                    cell2.Value = item.Name;
-                    row.Cells.Add(cell2);
+                    nameCell.Value = item.Name;
+                    row.Cells.Add(nameCell);
 
                     // The cell order must match the columns: number, name, then one cell per axis.
                     for (int i = 0; i < ParameterList.Axis; i++)

@@ -74,10 +74,10 @@ namespace LorneRel
         /// </summary>
         /// <param name="progNo">Program number</param>
         /// <param name="dataCount">Data count</param>
-        public FormEmdProgramEditor(McsProject mcsprojct,MelveNor.McsCommunicator mcsCommunicator, int progNo, int dataCount)
+        public FormEmdProgramEditor(McsProject mcsProject,MelveNor.McsCommunicator mcsCommunicator, int progNo, int dataCount)
         {
             this.InitializeComponent();
-            this.McsProject = mcsprojct;
+            this.McsProject = mcsProject;
             this.McsCommunicator = mcsCommunicator;
             EmdProgram = new MelveNor.EmdProgram(progNo, dataCount);
             EmdProgram.FilePath = this.McsProject.JobProgramWorkspacePath;
@@ -345,13 +345,13 @@ namespace LorneRel
             if (EmdProgram != null)
             {
                 // 프로젝트 계층 구조에 에딧프로그램과 같은 프로그램 번호의 프로그램 개체가 있는지 찾는다.
-                MelveNor.McsProgram serveProgram = null;
+                MelveNor.McsProgram projectProgram = null;
                 // The comment is taken from the project's program with the same number, so a
                 // rename there shows here on the next timer tick.
-                if (McsProject.ProgramList.GetProgram(this.ProgramNo, ref serveProgram))
+                if (McsProject.ProgramList.GetProgram(this.ProgramNo, ref projectProgram))
                 {
                     // 찾았다면, 에딧프로그램이 같은 주석을 갖도록 만든다.
-                    EmdProgram.Comment = serveProgram.Comment;
+                    EmdProgram.Comment = projectProgram.Comment;
                 }
                 // 제목을 바꾼다.
                 string text = "No." + ProgramNo.ToString() + " : " + EmdProgram.Comment;
@@ -876,7 +876,7 @@ namespace LorneRel
                 // The placeholder row (always the grid's last) is no program row: Mono's grid also
                 // removes it when it rebinds (on handle creation, before Load fills the grid), and
                 // removes every row when it is disposed.
-                for (int removedGring = 0; removedGring < e.RowCount && e.RowIndex < metroGridProgram.RowCount; removedGring++)
+                for (int removed = 0; removed < e.RowCount && e.RowIndex < metroGridProgram.RowCount; removed++)
                 {
                     // This runs only when the grid has shrunk to the program row count or below,
                     // as after a user delete or cut. The program then loses the same number of

@@ -521,7 +521,7 @@ namespace LorneRel
         /// dialog reports a selection. If loading fails, the error is logged and shown, and the
         /// initial OK is returned.
         /// </summary>
-        public DialogResult ShowSelectProductWindow(bool gridReadonly, bool comboReadony, ref EMotionMcsSubProduct subProduct)
+        public DialogResult ShowSelectProductWindow(bool gridReadonly, bool comboReadonly, ref EMotionMcsSubProduct subProduct)
         {
             string methodName = "ShowSelectProductWindow";
             DialogResult result = DialogResult.OK;
@@ -529,7 +529,7 @@ namespace LorneRel
             {
                 using (FormSelectProduct form = new FormSelectProduct(EMotionMcsProducts.Deserialize(_wizardConfigPath, _McsProductFileName).MainProducts.Where(x => x.Visible)))
                 {
-                    form.ProductComboBoxReadOnly = comboReadony;
+                    form.ProductComboBoxReadOnly = comboReadonly;
                     form.ProductGridReadOnly = gridReadonly;
                     form.ImagePath = _wizardImagePath;
 
@@ -553,7 +553,7 @@ namespace LorneRel
         /// Shows the dialog with subProduct preselected and returns nothing; the project property
         /// handler opens it with both controls read-only.
         /// </summary>
-        public void ShowSelectProductWindow(bool gridReadonly, bool comboReadony, EMotionMcsSubProduct subProduct)
+        public void ShowSelectProductWindow(bool gridReadonly, bool comboReadonly, EMotionMcsSubProduct subProduct)
         {
             string methodName = "ShowSelectProductWindow";
             try
@@ -561,7 +561,7 @@ namespace LorneRel
                 using (FormSelectProduct form = new FormSelectProduct(EMotionMcsProducts.Deserialize(_wizardConfigPath, _McsProductFileName).MainProducts.Where(x => x.Visible)))
                 {
                     form.ProductGridReadOnly = gridReadonly;
-                    form.ProductComboBoxReadOnly = comboReadony;
+                    form.ProductComboBoxReadOnly = comboReadonly;
                     form.ImagePath = _wizardImagePath;
                     form.SelectProduct(subProduct);
 

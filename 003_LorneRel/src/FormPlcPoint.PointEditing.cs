@@ -329,13 +329,13 @@ namespace LorneRel
         /// <summary>
         /// Writes one edited grid cell back into the model array. A bit cell sets or clears one bit
         /// of the stored word, and a value cell replaces the whole word. On a parse failure the
-        /// cell is restored from biginEditData.
+        /// cell is restored from beginEditData.
         /// </summary>
         protected void EditPoint(
             McsProtocol.VariableType variableType,
             int rowIndex, int columnIndex,
             ref MetroFramework.Controls.MetroGrid grid,
-            int biginEditData)
+            int beginEditData)
         {
             bool ret = false;
             int value = 0;
@@ -514,7 +514,7 @@ namespace LorneRel
                 );
 
                 // Puts back the value saved by BackupPoint when the edit began.
-                grid.Rows[rowIndex].Cells[columnIndex].Value = biginEditData;
+                grid.Rows[rowIndex].Cells[columnIndex].Value = beginEditData;
             }
         }
 

@@ -445,10 +445,10 @@ namespace LorneRel
                 // exist under the PLC parameter node, or indexing the empty result throws.
                 TreeNode intwatchDog = treeNode.Nodes.Find(this.NodeIntWatchdogName, true)[0];
                 TreeNode scanWatchDog = treeNode.Nodes.Find(this.NodeScanWatchdogName, true)[0];
-                TreeNode scom = treeNode.Nodes.Find(this.NodeSerialPortName, true)[0];
-                TreeNode econ = treeNode.Nodes.Find(this.NodeEthernetPortName, true)[0];
-                TreeNode scomMastertable = treeNode.Nodes.Find(this.NodeSerialMasterTableName, true)[0];
-                TreeNode econMastertable = treeNode.Nodes.Find(this.NodeEthernetMasterTableName, true)[0];
+                TreeNode serialPorts = treeNode.Nodes.Find(this.NodeSerialPortName, true)[0];
+                TreeNode ethernetPorts = treeNode.Nodes.Find(this.NodeEthernetPortName, true)[0];
+                TreeNode serialMasterTables = treeNode.Nodes.Find(this.NodeSerialMasterTableName, true)[0];
+                TreeNode ethernetMasterTables = treeNode.Nodes.Find(this.NodeEthernetMasterTableName, true)[0];
 
                 if (intwatchDog.Checked)
                 {
@@ -459,7 +459,7 @@ namespace LorneRel
                     this.ReadWrite.isScanWatchDog = true;
                 }
 
-                foreach (ParameterTreeNode node in scom.Nodes)
+                foreach (ParameterTreeNode node in serialPorts.Nodes)
                 {
                     if (node.Checked)
                     {
@@ -470,7 +470,7 @@ namespace LorneRel
                 }
 
 
-                foreach (ParameterTreeNode node in econ.Nodes)
+                foreach (ParameterTreeNode node in ethernetPorts.Nodes)
                 {
                     if (node.Checked)
                     {
@@ -480,7 +480,7 @@ namespace LorneRel
                     }
                 }
 
-                foreach (TreeNode portNode in scomMastertable.Nodes)
+                foreach (TreeNode portNode in serialMasterTables.Nodes)
                 {
                     foreach (MasterTableTreeNode node in portNode.Nodes)
                     {
@@ -496,7 +496,7 @@ namespace LorneRel
                     }
                 }
 
-                foreach (TreeNode portNode in econMastertable.Nodes)
+                foreach (TreeNode portNode in ethernetMasterTables.Nodes)
                 {
                     foreach (MasterTableTreeNode node in portNode.Nodes)
                     {
@@ -948,9 +948,9 @@ namespace LorneRel
 
             if (node.Nodes.Count > 0 && node.Checked == true)
             {
-                foreach (TreeNode nod in node.Nodes)
+                foreach (TreeNode child in node.Nodes)
                 {
-                    InsertVerifyItem(nod, verify, isProject);
+                    InsertVerifyItem(child, verify, isProject);
                 }
             }
             else

@@ -230,7 +230,7 @@ namespace LorneRel
 			this.TrackGraphView.SetGraph(this.PositionList.Count, xPosArray, yPosArray);
 		}
 
-		private int temp;
+		private int changedPointCount;
 
 		public void StartGraph()
 		{
@@ -323,7 +323,7 @@ namespace LorneRel
 						this.TrackGraphView.AddPoint(newPosition.x, newPosition.y);
 						this.InsertGraphPosition(newPosition.x, newPosition.y);
 
-						++this.temp;
+						++this.changedPointCount;
 					}
 				}
 				else
@@ -349,20 +349,20 @@ namespace LorneRel
             int[] positions;
             positions = this.GetPositionData();
 
-            double x, y, temp = 1000;
+            double x, y, divisor = 1000;
 
             // change decimal point position to display
             if (this.McsCommunicator.DispUnitPos == 5)
             {
-                temp = 100000;
+                divisor = 100000;
             }
             else if (this.McsCommunicator.DispUnitPos == 4)
             {
-                temp = 10000;
+                divisor = 10000;
             }
 
-            x = positions[this.Axis1] / temp;
-            y = positions[this.Axis2] / temp;
+            x = positions[this.Axis1] / divisor;
+            y = positions[this.Axis2] / divisor;
 
 			// update gui
 			if (this.McsCommunicator.DispUnitPos == 5)

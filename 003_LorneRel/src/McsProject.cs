@@ -256,9 +256,9 @@ namespace LorneRel
         
         public MelveNor.McsProgramList ProgramList;
 
-        public void SetProductInfo(EMotionProduct.ProductInfo prdouctInfo)
+        public void SetProductInfo(EMotionProduct.ProductInfo productInfo)
         {
-            ProductInfo = prdouctInfo;
+            ProductInfo = productInfo;
         }
 
         public void SetConfigPath(string configPath)
@@ -330,14 +330,14 @@ namespace LorneRel
 
                     foreach (var fileInfo in srcDirInfo.GetFiles())
                     {
-                        var temppath = Path.Combine(dstDir, fileInfo.Name);
-                        fileInfo.CopyTo(temppath, true);
+                        var targetPath = Path.Combine(dstDir, fileInfo.Name);
+                        fileInfo.CopyTo(targetPath, true);
                     }
 
                     foreach (var subDirInfo in subDirInfos)
                     {
-                        var temppath = Path.Combine(dstDir, subDirInfo.Name);
-                        ret = CopyDirectory(subDirInfo.FullName, temppath);
+                        var targetPath = Path.Combine(dstDir, subDirInfo.Name);
+                        ret = CopyDirectory(subDirInfo.FullName, targetPath);
                         if (ret != 0)
                         {
                             return ret;

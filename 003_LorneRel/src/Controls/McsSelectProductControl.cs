@@ -293,10 +293,10 @@ namespace LorneRel.Controls
             
             if (this.gridProducts.SelectedRows.Count > 0)
             {
-                if (this.gridProducts.SelectedRows[0]?.DataBoundItem is EMotionMcsSubProduct selcetProduct)
+                if (this.gridProducts.SelectedRows[0]?.DataBoundItem is EMotionMcsSubProduct selectedProduct)
                 {
-                    this.SelectedProduct = selcetProduct;
-                    pictureBoxProductImage.Image = await AsyncGetImageFromFile(ImagePath, selcetProduct.Img);
+                    this.SelectedProduct = selectedProduct;
+                    pictureBoxProductImage.Image = await AsyncGetImageFromFile(ImagePath, selectedProduct.Img);
                 }
             }
             else this.SelectedProduct = null;

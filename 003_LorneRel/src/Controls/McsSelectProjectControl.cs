@@ -385,40 +385,40 @@ namespace LorneRel.Controls
                     // A new item is built on every call, so tree nodes never share instances with
                     // earlier enumerations. Parent must be set here, because GetPath and IsLeaf
                     // rely on it later.
-                    ProjHistoryItem texItem = new ProjHistoryItem();
+                    ProjHistoryItem historyItem = new ProjHistoryItem();
 
                     // A date that doesn't match PROJ_DATE_FORMAT throws FormatException out of
                     // this enumeration, so one bad history entry stops the whole group from
                     // listing.
                     projDateTime = DateTime.ParseExact(item.date, ProjectHistory.PROJ_DATE_FORMAT, CultureInfo.InvariantCulture);
-                    texItem.Name = item.name;
-                    texItem.Path = item.path;
+                    historyItem.Name = item.name;
+                    historyItem.Path = item.path;
                     // The displayed date drops seconds even when the stored format keeps them.
-                    texItem.Date = projDateTime.ToString("yyyy.MM.dd HH:mm");
+                    historyItem.Date = projDateTime.ToString("yyyy.MM.dd HH:mm");
 
                     // Only calendar dates are compared, so times are ignored. An entry dated
                     // tomorrow or later falls through to Previous.
                     if (projDateTime.Date == DateTime.Today)
                     {
-                        texItem.Parent = _rootItems[(int)RootNodeIndex.Today];
+                        historyItem.Parent = _rootItems[(int)RootNodeIndex.Today];
 
                         if (treePath.FirstNode.Equals(_rootItems[(int)RootNodeIndex.Today]))
-                            yield return texItem;
+                            yield return historyItem;
                     }
 
                     else if (projDateTime.Date == DateTime.Today.AddDays(-1))
                     {
-                        texItem.Parent = _rootItems[(int)RootNodeIndex.Yesterday];
+                        historyItem.Parent = _rootItems[(int)RootNodeIndex.Yesterday];
 
                         if (treePath.FirstNode.Equals(_rootItems[(int)RootNodeIndex.Yesterday]))
-                            yield return texItem;
+                            yield return historyItem;
                     }
                     else
                     {
-                        texItem.Parent = _rootItems[(int)RootNodeIndex.Prev];
+                        historyItem.Parent = _rootItems[(int)RootNodeIndex.Prev];
 
                         if (treePath.FirstNode.Equals(_rootItems[(int)RootNodeIndex.Prev]))
-                            yield return texItem;
+                            yield return historyItem;
                     }
                 }
             }
