@@ -676,7 +676,7 @@ namespace LorneRel
                     Logger.WriteLog(
                         "ReadWrite.DeleteProgram",
                         "Failed to read program list from controller",
-                        3u);
+                        (uint)LogLevel.ERROR);
                 }
                 
             }

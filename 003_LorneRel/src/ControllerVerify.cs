@@ -82,7 +82,7 @@ namespace LorneRel
 					return _sortOrder[key];
 				// An unknown category is logged and ranked 0, so it sorts together with the
 				// operation program number instead of failing the sort.
-				Logger.WriteLog(nameof(ControllerVerify) + "." + nameof(GetSortOrder), key + " is not defined in order dictionary", 3u);
+				Logger.WriteLog(nameof(ControllerVerify) + "." + nameof(GetSortOrder), key + " is not defined in order dictionary", (uint)LogLevel.ERROR);
 				return 0;
 			}
 			/// <summary>
@@ -263,7 +263,7 @@ namespace LorneRel
 				{
 					if (project.ProgNo != controller.ProgNo)
 					{
-						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", 3u);
+						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.Mismatch;
 						return;
 					}
@@ -295,13 +295,13 @@ namespace LorneRel
 				{
 					if (project == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ControllerOnly;
 						return;
 					}
 					else if (controller == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ProjectOnly;
 						return;
 					}
@@ -319,7 +319,7 @@ namespace LorneRel
 				{
 					if (project.ProgNo != controller.ProgNo)
 					{
-						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", 3u);
+						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.Mismatch;
 						return;
 					}
@@ -341,13 +341,13 @@ namespace LorneRel
 				{
 					if (project == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ControllerOnly;
 						return;
 					}
 					else if (controller == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ProjectOnly;
 						return;
 					}
@@ -406,7 +406,7 @@ namespace LorneRel
 					else
 					{
 						verifyResult.ResultText = ExtraString.Mismatch;
-						Logger.WriteLog("Verify operation program number", "Invalid program number " + this.Project, 3u);
+						Logger.WriteLog("Verify operation program number", "Invalid program number " + this.Project, (uint)LogLevel.ERROR);
 					}
 				}
 				return verifyResult;

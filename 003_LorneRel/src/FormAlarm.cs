@@ -60,7 +60,7 @@ namespace LorneRel
 				int result = McsCommunicator.ResetAndUpdateStatus();
 				if (result != 0)
 				{
-					Logger.WriteLog("FormAlarm.ResetClick", "Failed to reset controller error code : " + result, 3u);
+					Logger.WriteLog("FormAlarm.ResetClick", "Failed to reset controller error code : " + result, (uint)LogLevel.ERROR);
 				}
 			}
 		}

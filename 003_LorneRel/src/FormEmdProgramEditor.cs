@@ -156,7 +156,7 @@ namespace LorneRel
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("Emd editor Go line", ex.Message + $"Line : {number}, Row count : {metroGridProgram.RowCount}", 3);
+                Logger.WriteLog("Emd editor Go line", ex.Message + $"Line : {number}, Row count : {metroGridProgram.RowCount}", (uint)LogLevel.ERROR);
             }
         }
         /// <summary>
@@ -679,7 +679,7 @@ namespace LorneRel
                     if(ret != 0)
                     {
                         MessageBox.Show(ExtraString.ProgramReadFail, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        Logger.WriteLog("EmdProgramEditor" + EmdProgram.ProgNo.ToString() + " read program", "Failed to read program Error code : " + ret.ToString(), 2);
+                        Logger.WriteLog("EmdProgramEditor" + EmdProgram.ProgNo.ToString() + " read program", "Failed to read program Error code : " + ret.ToString(), (uint)LogLevel.WARNING);
                     }
                     // The folder is remembered for the next open or save dialog.
                     DefaultFilePath = path;
@@ -917,7 +917,7 @@ namespace LorneRel
             if (err != 0)
             {
                 MessageBox.Show(ExtraString.ProgramSaveFail, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("Emd program write to project", "Failed to save program to project : Error code : " + err.ToString(), 3);
+                Logger.WriteLog("Emd program write to project", "Failed to save program to project : Error code : " + err.ToString(), (uint)LogLevel.ERROR);
             }
         }
 

@@ -192,7 +192,7 @@ namespace LorneRel
             catch (Exception e)
             {
                 MessageBox.Show("Failed to load manuals list", "error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("Mainform", "Failed to load manuals list : " + e.Message, 3);
+                Logger.WriteLog("Mainform", "Failed to load manuals list : " + e.Message, (uint)LogLevel.ERROR);
             }
             try
             {
@@ -204,7 +204,7 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog("Main form", e.Message, 3);
+                Logger.WriteLog("Main form", e.Message, (uint)LogLevel.ERROR);
             }
             try
             {
@@ -272,7 +272,7 @@ namespace LorneRel
                 McsProject.ProjectWizard.EmotionProduct.GetProductInfo(pInfo.productId.value, ref controllerProductInfo);
                 MessageBox.Show(string.Format(ExtraString.ControllerMismatch, projectProductInfo.Title, controllerProductInfo.Title), ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {projectProductInfo.Title}, Connect : {controllerProductInfo.Title}", 3);
+                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {projectProductInfo.Title}, Connect : {controllerProductInfo.Title}", (uint)LogLevel.ERROR);
                 return;
             }
             // The controller's OS sub-version must equal the project's software type. Both values
@@ -296,7 +296,7 @@ namespace LorneRel
                 
                 MessageBox.Show(string.Format(ExtraString.OsTypeMismatch, projectSwType.Desc,controllerSwType.Desc), ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {projectSwType.Desc}, Connect : {controllerSwType.Desc}", 3);
+                Logger.WriteLog("McsManager Check controller", $"Controller mismatch\n Project : {projectSwType.Desc}, Connect : {controllerSwType.Desc}", (uint)LogLevel.ERROR);
                 return;
             }
 
@@ -686,7 +686,7 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog("FormMain.OpenProjectWindows", e.Message, 1);
+                Logger.WriteLog("FormMain.OpenProjectWindows", e.Message, (uint)LogLevel.FATAL);
                 // Used when the saved layout cannot be loaded, for example when DockStatus.xml is
                 // missing. It builds a default layout with the program explorer and two channel
                 // windows, one on the panel and one in its first pane.
@@ -705,7 +705,7 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog("FormMain.OpenProjectWindows", e.Message, 1);
+                Logger.WriteLog("FormMain.OpenProjectWindows", e.Message, (uint)LogLevel.FATAL);
             }
         }
         /// <summary>
@@ -1409,13 +1409,13 @@ namespace LorneRel
                             if (tryOpenResult == 52)
                             {
                                 MessageBox.Show(ExtraString.x64ProjectOpenFail,  ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), 3);
+                                Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), (uint)LogLevel.ERROR);
 
                             }
                             else if (tryOpenResult == 51)
                             {
                                 MessageBox.Show(ExtraString.x86ProjectOpenFail, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), 3);
+                                Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), (uint)LogLevel.ERROR);
 
                             }
                             else if (tryOpenResult != 0)
@@ -1445,7 +1445,7 @@ namespace LorneRel
                                 }
                                 catch (Exception ex)
                                 {
-                                    Logger.WriteLog(ClassName + "." + methodName, "Failed to write device history " + ex.Message, 2);
+                                    Logger.WriteLog(ClassName + "." + methodName, "Failed to write device history " + ex.Message, (uint)LogLevel.WARNING);
                                 }
                                 ApplyProjectToUI();
                                 McsProject.StartLadderServer();
@@ -1566,7 +1566,7 @@ namespace LorneRel
                             }
                             catch (Exception ex)
                             {
-                                Logger.WriteLog(ClassName + "." + methodName, "Failed to write device history " + ex.Message, 2);
+                                Logger.WriteLog(ClassName + "." + methodName, "Failed to write device history " + ex.Message, (uint)LogLevel.WARNING);
                             }
                             McsProject.StartLadderServer();
                             ApplyProjectToUI();
@@ -1608,17 +1608,17 @@ namespace LorneRel
                     if(tryOpenResult == 52)
                     {
                         MessageBox.Show(ExtraString.x64ProjectOpenFail, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        Logger.WriteLog(ClassName+"."+methodName, "failed to open project error code : "+tryOpenResult.ToString(), 3);
+                        Logger.WriteLog(ClassName+"."+methodName, "failed to open project error code : "+tryOpenResult.ToString(), (uint)LogLevel.ERROR);
                     }
                     else if(tryOpenResult == 51)
                     {
                         MessageBox.Show(ExtraString.x86ProjectOpenFail, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), 3);
+                        Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), (uint)LogLevel.ERROR);
                     }
                     else if (tryOpenResult != 0)
                     {
 
-                        Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), 3);
+                        Logger.WriteLog(ClassName + "." + methodName, "failed to open project error code : " + tryOpenResult.ToString(), (uint)LogLevel.ERROR);
                         MessageBox.Show(ExtraString.ProjectOpenFail,ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
@@ -1833,7 +1833,7 @@ namespace LorneRel
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("Close project", ex.Message, 1);
+                Logger.WriteLog("Close project", ex.Message, (uint)LogLevel.FATAL);
             }
         }       
         private void controlPanelToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1973,7 +1973,7 @@ namespace LorneRel
             {
 
                 string text = string.Format(ExtraString.AutoRunFail, returnValue.ToString());
-                Logger.WriteLog("Main Window", "Failed to start auto mode. Error code " + returnValue.ToString(), 2);
+                Logger.WriteLog("Main Window", "Failed to start auto mode. Error code " + returnValue.ToString(), (uint)LogLevel.WARNING);
 
                 MessageBox.Show(text, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
@@ -1995,7 +1995,7 @@ namespace LorneRel
             if(returnValue!=0)
             {
                 string text = string.Format(ExtraString.AutoStopFail, returnValue.ToString());
-                Logger.WriteLog("Main Window", "Failed to stop operation", 2);
+                Logger.WriteLog("Main Window", "Failed to stop operation", (uint)LogLevel.WARNING);
                 MessageBox.Show(text, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             
@@ -2010,7 +2010,7 @@ namespace LorneRel
             if(returnValue!=0)
             {
                 string text = string.Format(ExtraString.AutoResetFail, returnValue.ToString());
-                Logger.WriteLog("Main Window", "Failed to stop operation", 2);
+                Logger.WriteLog("Main Window", "Failed to stop operation", (uint)LogLevel.WARNING);
                 MessageBox.Show(text, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
@@ -2040,7 +2040,7 @@ namespace LorneRel
                     // A failed interface change is only logged; no reconnect is offered.
                     if (tryResult != 0)
                     {
-                        Logger.WriteLog(ClassName + "." + methodName, "Failed to config connection error code: " + tryResult.ToString(), 1);
+                        Logger.WriteLog(ClassName + "." + methodName, "Failed to config connection error code: " + tryResult.ToString(), (uint)LogLevel.FATAL);
                     }
                     else
                     {
@@ -2091,7 +2091,7 @@ namespace LorneRel
             if(result!=0)
             {
                 MessageBox.Show(string.Format(ExtraString.AutoModeSettingFail, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager auto mode click", "Failed to set auto mode " + result.ToString(), 3);
+                Logger.WriteLog("McsManager auto mode click", "Failed to set auto mode " + result.ToString(), (uint)LogLevel.ERROR);
 
             }
         }
@@ -2102,7 +2102,7 @@ namespace LorneRel
             if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.JogModeSettingFail, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager jog mode click", "Failed to set jog mode " + result.ToString(), 3);
+                Logger.WriteLog("McsManager jog mode click", "Failed to set jog mode " + result.ToString(), (uint)LogLevel.ERROR);
 
             }
         }
@@ -2113,7 +2113,7 @@ namespace LorneRel
             if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.StepModeSettingFail, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager step mode click", "Failed to set step mode " + result.ToString(), 3);
+                Logger.WriteLog("McsManager step mode click", "Failed to set step mode " + result.ToString(), (uint)LogLevel.ERROR);
 
             }
         }
@@ -2123,7 +2123,7 @@ namespace LorneRel
             if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.MpgModeSettingFail, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager mpg mode click", "Failed to set mpg mode " + result.ToString(), 3);
+                Logger.WriteLog("McsManager mpg mode click", "Failed to set mpg mode " + result.ToString(), (uint)LogLevel.ERROR);
 
             }
         }
@@ -2134,7 +2134,7 @@ namespace LorneRel
             if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.OrgModeSettingFail, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager org mode click", "Failed to set mpg mode " + result.ToString(), 3);
+                Logger.WriteLog("McsManager org mode click", "Failed to set mpg mode " + result.ToString(), (uint)LogLevel.ERROR);
             }
         }
 
@@ -2211,7 +2211,7 @@ namespace LorneRel
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager click option korean", ex.Message, 3);
+                Logger.WriteLog("McsManager click option korean", ex.Message, (uint)LogLevel.ERROR);
             }
         }
 
@@ -2226,7 +2226,7 @@ namespace LorneRel
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager click option English", ex.Message, 3);
+                Logger.WriteLog("McsManager click option English", ex.Message, (uint)LogLevel.ERROR);
             }
         }
 
@@ -2315,7 +2315,7 @@ namespace LorneRel
                 }
                 catch (Exception ex)
                 {
-                    Logger.WriteLog(ClassName + "." + methodName, "Failed to read history " + ex.Message, 3);
+                    Logger.WriteLog(ClassName + "." + methodName, "Failed to read history " + ex.Message, (uint)LogLevel.ERROR);
                 }
 
                 using (FormSelectProjectPath f = new FormSelectProjectPath(folderPath))
@@ -2324,7 +2324,7 @@ namespace LorneRel
                     {
                         if (McsProject.SaveAsProject(f.ProjectPath, f.ProjectName) != 0)
                         {
-                            Logger.WriteLog(ClassName + "." + methodName, "Failed to save as project " + Path.Combine(f.ProjectPath, f.ProjectName), 3);
+                            Logger.WriteLog(ClassName + "." + methodName, "Failed to save as project " + Path.Combine(f.ProjectPath, f.ProjectName), (uint)LogLevel.ERROR);
                         }
                         else
                         {
@@ -2339,7 +2339,7 @@ namespace LorneRel
                             McsProject.LadderServer.StopCommunication();
                             if (McsProject.StartLadderServer() != 0)
                             {
-                                Logger.WriteLog(ClassName + "." + methodName, "Failed to start ladder sever", 3);
+                                Logger.WriteLog(ClassName + "." + methodName, "Failed to start ladder sever", (uint)LogLevel.ERROR);
                             }
                             FormManager.UpdatePlcEditors();
                             MessageBox.Show(this, ExtraString.OperationSuccess, ExtraString.WarningTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -2404,7 +2404,7 @@ namespace LorneRel
             if (result != 0)
             {
                 MessageBox.Show(string.Format(ExtraString.OrgModeSettingFail, result.ToString()), ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("McsManager dnc mode click", "Failed to set mpg mode " + result.ToString(), 3);
+                Logger.WriteLog("McsManager dnc mode click", "Failed to set mpg mode " + result.ToString(), (uint)LogLevel.ERROR);
             }
         }
 

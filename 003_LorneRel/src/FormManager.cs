@@ -542,7 +542,7 @@ namespace LorneRel
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("FormManager." + methodName, ex.Message, 2);
+                Logger.WriteLog("FormManager." + methodName, ex.Message, (uint)LogLevel.WARNING);
                 MessageBox.Show("Failed to load load product info. " + ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -570,7 +570,7 @@ namespace LorneRel
             }
             catch (Exception ex)
             {
-                Logger.WriteLog("FormManager." + methodName, ex.Message, 2);
+                Logger.WriteLog("FormManager." + methodName, ex.Message, (uint)LogLevel.WARNING);
                 MessageBox.Show("Failed to load load product info. " + ex.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -714,7 +714,7 @@ public partial class FormPlcPoint : DockContent
             // On failure the error is shown and logged, and the method returns before
             // ClearSelection and BringToFront.
             MessageBox.Show(e.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            Logger.WriteLog("FromPlcPoint.InitGridPoint", e.Message, 2u);
+            Logger.WriteLog("FromPlcPoint.InitGridPoint", e.Message, (uint)LogLevel.WARNING);
             return;
         }
 
@@ -824,7 +824,7 @@ public partial class FormPlcPoint : DockContent
         catch (Exception e)
         {
             MessageBox.Show(e.Message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            Logger.WriteLog("FromPlcPoint.InitGridVariable", e.Message, 2u);
+            Logger.WriteLog("FromPlcPoint.InitGridVariable", e.Message, (uint)LogLevel.WARNING);
             return;
         }
 

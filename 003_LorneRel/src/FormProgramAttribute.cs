@@ -61,7 +61,7 @@ namespace LorneRel
                     Cursor = Cursors.Default;
                     MessageBox.Show(this, ExtraString.ProgramLockFail + " : " + McsPrograms[i].ProgNo.ToString() + "\n" + string.Format(ExtraString.ErrorCode, result),
                         ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    Logger.WriteLog("Program lock", "Failed to change lock status of program " + McsPrograms[i].ProgNo.ToString() + " Error code " + result.ToString(), 3u);
+                    Logger.WriteLog("Program lock", "Failed to change lock status of program " + McsPrograms[i].ProgNo.ToString() + " Error code " + result.ToString(), (uint)LogLevel.ERROR);
                     break;
                 }
                 gridProgram[columnSelect.Index, i].Value = false;

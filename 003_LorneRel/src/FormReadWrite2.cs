@@ -1359,7 +1359,7 @@ namespace LorneRel
                             this.InitProgramNode(this.treeviewWriteController, this.McsProject.ProgramList, McsProject.ProgramList);
                             if (errorCode != 0)
                             {
-                                Logger.WriteLog("Controller R/W", "Failed to get program list from project Error code " + errorCode.ToString(), 3);
+                                Logger.WriteLog("Controller R/W", "Failed to get program list from project Error code " + errorCode.ToString(), (uint)LogLevel.ERROR);
                             }
                             else
                             {
@@ -1371,7 +1371,7 @@ namespace LorneRel
 
                             if (errorCode != 0)
                             {
-                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), 3);
+                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), (uint)LogLevel.ERROR);
                             }
                             else
                             {
@@ -1383,7 +1383,7 @@ namespace LorneRel
 
                             if (errorCode != 0)
                             {
-                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), 3);
+                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), (uint)LogLevel.ERROR);
                             }
                             else
                             {
@@ -1580,7 +1580,7 @@ namespace LorneRel
             errorcode = cPassword.GetPasswordFromController(this.McsCommunicator);
             if (errorcode != 0)
             {
-                Logger.WriteLog("Read/Write Window unlock password", "Failed to get mcs password info", 3);
+                Logger.WriteLog("Read/Write Window unlock password", "Failed to get mcs password info", (uint)LogLevel.ERROR);
                 throw new Exception(string.Format(ExtraString.OperationStop, errorcode.ToString()));
             }
 

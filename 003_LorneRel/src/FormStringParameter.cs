@@ -48,7 +48,7 @@ namespace LorneRel
             {
                 var message = String.Format(ExtraString.ParameterOpenFail, exception.Message);
                 MessageBox.Show(message, ExtraString.ErrorTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                Logger.WriteLog("String parameter window", message, 3);
+                Logger.WriteLog("String parameter window", message, (uint)LogLevel.ERROR);
             }
 
             try

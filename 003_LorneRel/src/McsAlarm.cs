@@ -118,7 +118,7 @@ namespace LorneRel
                     if (AlarmDictionary.ContainsKey(alarmNo) == true)
                     {
                         // The first definition of a number wins.
-                        Logger.WriteLog("Read Alarm file", "Alarm " + alarmNo.ToString() + " is duplicated", 3);
+                        Logger.WriteLog("Read Alarm file", "Alarm " + alarmNo.ToString() + " is duplicated", (uint)LogLevel.ERROR);
                         continue;
                     }
 
@@ -138,14 +138,14 @@ namespace LorneRel
 
                     if(dataElement == null)
                     {
-                        Logger.WriteLog("Read Alarm file", alarmElement.Name.LocalName + " does not have Data node", 3);
+                        Logger.WriteLog("Read Alarm file", alarmElement.Name.LocalName + " does not have Data node", (uint)LogLevel.ERROR);
                         continue;
                     }
 
                     // 노드가 유효한지 체크
                     if (typeAttribute == null)
                     {
-                        Logger.WriteLog("Read Alarm file", alarmElement.Name.LocalName + " does not have type node", 3);
+                        Logger.WriteLog("Read Alarm file", alarmElement.Name.LocalName + " does not have type node", (uint)LogLevel.ERROR);
                         continue;
                     }
 
@@ -180,7 +180,7 @@ namespace LorneRel
                     {
                         // The alarm is still added with Type left at Info, the enum default. Type
                         // names are matched case-sensitively.
-                        Logger.WriteLog("Read alarm info", string.Format("Alarm {0} type is {1}", alarmData.AlarmNo.ToString(), alarmData.Type), 3);
+                        Logger.WriteLog("Read alarm info", string.Format("Alarm {0} type is {1}", alarmData.AlarmNo.ToString(), alarmData.Type), (uint)LogLevel.ERROR);
                     }
 
                     // Dictionary 추가
@@ -249,7 +249,7 @@ namespace LorneRel
                     // built.
                     if (McsCommunicator.GetErrorOccuredProgramCode(ref errorText) != 0)
                     {
-                        Logger.WriteLog("McsAlarm.CreateAlarmMessage", "Failed to get error text", 3);
+                        Logger.WriteLog("McsAlarm.CreateAlarmMessage", "Failed to get error text", (uint)LogLevel.ERROR);
                     }
 
                     if (((alarmData >> 31) & (0x01)) == 0x01) // Multi file

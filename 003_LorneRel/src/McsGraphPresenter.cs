@@ -125,7 +125,7 @@ namespace LorneRel
             if(infoCount < 0)
             {
                 infoCount = 0;
-                Logger.WriteLog("McsAnalogInputGraphPresenter.SetGrah", $"Failed to find {graphName}in graph list", 3);
+                Logger.WriteLog("McsAnalogInputGraphPresenter.SetGrah", $"Failed to find {graphName}in graph list", (uint)LogLevel.ERROR);
             }
 
             this.GraphView.UpdateGraphName(graphName);

@@ -33,7 +33,7 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog("McsParameterVersion.ReadParameterVersion", e.Message, 2);
+                Logger.WriteLog("McsParameterVersion.ReadParameterVersion", e.Message, (uint)LogLevel.WARNING);
             }
         }
     }

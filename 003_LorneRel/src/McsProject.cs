@@ -348,7 +348,7 @@ namespace LorneRel
             catch (Exception e)
             {
                 ret = 10000;
-                Logger.WriteLog($"{ClassName}.{tag}", e.Message, 2);
+                Logger.WriteLog($"{ClassName}.{tag}", e.Message, (uint)LogLevel.WARNING);
             }
 
             return ret;
@@ -368,13 +368,13 @@ namespace LorneRel
                 else
                 {
                     ret = 50;
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Invalid product id : {productId:X8}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Invalid product id : {productId:X8}", (uint)LogLevel.ERROR);
                 }
             }
             else
             {
                 ret = 50;
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get product info : id {productId:X8}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get product info : id {productId:X8}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -387,7 +387,7 @@ namespace LorneRel
             ret = ProjectWizard.OpenProjectAndDeviceList(projName, projPath);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project and device list Error code : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project and device list Error code : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -395,7 +395,7 @@ namespace LorneRel
             ret = ProjectWizard.UpdateAccountCount();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to update account count : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to update account count : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -403,7 +403,7 @@ namespace LorneRel
             ret = SelectDevice(deviceName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to select device : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to select device : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -411,7 +411,7 @@ namespace LorneRel
             ret = CheckProductId(DeviceInfo.productId.value);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Not supported device : {DeviceInfo.productId.value}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Not supported device : {DeviceInfo.productId.value}", (uint)LogLevel.ERROR);
                 ret = 50;
                 CloseProject();
                 return ret;
@@ -420,7 +420,7 @@ namespace LorneRel
             ret = GetSubProductid();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get sub product id file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get sub product id file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -428,7 +428,7 @@ namespace LorneRel
             ret = CheckAccount();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project not login : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project not login : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -443,7 +443,7 @@ namespace LorneRel
             ret = CopyConfig();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy config file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy config file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -451,7 +451,7 @@ namespace LorneRel
             ret = CopyInitData(overwrite:false);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy init data file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy init data file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -460,7 +460,7 @@ namespace LorneRel
             ret = ReadInfoFiles();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read info files : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read info files : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -468,7 +468,7 @@ namespace LorneRel
             ret = UpdateOldParameterFile();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to update old parameter files : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to update old parameter files : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -487,7 +487,7 @@ namespace LorneRel
             ret = ProjectWizard.CreateProject(projPath, projName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to create project and device list Error code : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to create project and device list Error code : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -496,7 +496,7 @@ namespace LorneRel
             ret = ProjectWizard.OpenProject(workspacePath, projName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project Error code : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project Error code : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -504,7 +504,7 @@ namespace LorneRel
             ret = ProjectWizard.AddDevice(deviceName, ref deviceInfo, ref deviceInterface);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to add device Error code : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to add device Error code : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -512,7 +512,7 @@ namespace LorneRel
             ret = ProjectWizard.ReadAllDevicesFromProject();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read all devices: {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read all devices: {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -524,13 +524,13 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog("McsProjectWizard.CreateProjectFromWizard", e.Message, 2);
+                Logger.WriteLog("McsProjectWizard.CreateProjectFromWizard", e.Message, (uint)LogLevel.WARNING);
             }
 
             ret = ProjectWizard.UpdateAccountCount();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to update account count : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to update account count : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -538,7 +538,7 @@ namespace LorneRel
             ret = SelectDevice(deviceName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to select device : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to select device : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -546,7 +546,7 @@ namespace LorneRel
             ret = CheckProductId(DeviceInfo.productId.value);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Not supported device : {DeviceInfo.productId.value}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Not supported device : {DeviceInfo.productId.value}", (uint)LogLevel.ERROR);
                 ret = 50;
                 CloseProject();
                 return ret;
@@ -555,7 +555,7 @@ namespace LorneRel
             ret = GetSubProductid();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get sub product id file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get sub product id file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -563,7 +563,7 @@ namespace LorneRel
             ret = CheckAccount();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project not login : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open project not login : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -578,7 +578,7 @@ namespace LorneRel
             ret = CopyConfig();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy config file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy config file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -586,7 +586,7 @@ namespace LorneRel
             ret = CopyInitData(overwrite:false);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy init data file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy init data file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -594,7 +594,7 @@ namespace LorneRel
             ret = ProgramList.WriteProgramListInfo();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to write program list info file : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to write program list info file : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -602,7 +602,7 @@ namespace LorneRel
             ret = ReadInfoFiles();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read info files : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read info files : {ret}", (uint)LogLevel.ERROR);
                 CloseProject();
                 return ret;
             }
@@ -614,7 +614,7 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to write history : {e.Message}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to write history : {e.Message}", (uint)LogLevel.ERROR);
             }
 
             ProjectName = projName;
@@ -638,14 +638,14 @@ namespace LorneRel
                 if (!IsOpen)
                 {
                     ret = 1;
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Project is not opened : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Project is not opened : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
                 ret = ProjectWizard.GetAccounts(accounts);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get accounts information : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to get accounts information : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
@@ -658,21 +658,21 @@ namespace LorneRel
                 ret = ProjectWizard.CloseProject();
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to close current project error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to close current project error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
                 ret = ProjectWizard.CreateProject(projPath, projName);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to create current project error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to create current project error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
                 ret = ProjectWizard.OpenProject(Path.Combine(projPath, projName), projName);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to create current project error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to create current project error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
@@ -683,14 +683,14 @@ namespace LorneRel
                 ret = ProjectWizard.AddDevice(DeviceName, ref tempDeviceInfo, ref tempDeviceInterface);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to add device to prjoect {projPath}\\{projName} error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to add device to prjoect {projPath}\\{projName} error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
                 ret = ProjectWizard.ReadAllDevicesFromProject();
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read device list error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read device list error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
@@ -699,7 +699,7 @@ namespace LorneRel
                     ret = ProjectWizard.AddAccount(account.Id, ref account.AccountInfo);
                     if (ret != 0)
                     {
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to add account to prjoect {account.Id} error code : {ret}", 2);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to add account to prjoect {account.Id} error code : {ret}", (uint)LogLevel.WARNING);
                         break;
                     }
                 }
@@ -712,21 +712,21 @@ namespace LorneRel
                 ret = SelectDevice(DeviceName);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to select device. error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to select device. error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
                 ret = CopyDirectory(prevConfigPath, ConfigPath);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy config files. error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy config files. error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
                 ret = CopyDirectory(prevWorkspacePath, WorkspacePath);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy workspace files. error code : {ret}", 2);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy workspace files. error code : {ret}", (uint)LogLevel.WARNING);
                     break;
                 }
 
@@ -750,7 +750,7 @@ namespace LorneRel
                     ret = OpenProject(prevProjectFilePath, prevProjName, DeviceName);
                     if (ret != 0)
                     {
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open previous project. error code : {ret}", 2);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to open previous project. error code : {ret}", (uint)LogLevel.WARNING);
                     }
                 }
             }
@@ -850,7 +850,7 @@ namespace LorneRel
             }
             else
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to login id[{id}] Error code : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to login id[{id}] Error code : {ret}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -920,7 +920,7 @@ namespace LorneRel
             }
             catch (Exception e)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to encrypt project : {e.Message}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to encrypt project : {e.Message}", (uint)LogLevel.ERROR);
             }
 
             if (Account != null)
@@ -931,14 +931,14 @@ namespace LorneRel
             ret = LadderServer?.StopCommunication() ?? 0;
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to close ladder server : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to close ladder server : {ret}", (uint)LogLevel.ERROR);
                 ret = 10000;
             }
 
             ret = ProjectWizard.CloseCurrentProject();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to close current project : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to close current project : {ret}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -949,7 +949,7 @@ namespace LorneRel
             int ret = ProjectWizard.SetDeviceInterface(DeviceName, ref deviceInterface);
             if (ret != 0)
             {
-                Logger.WriteLog("ProjectWizard", "Show connection setting dialog, Failed to set device interface", 2);
+                Logger.WriteLog("ProjectWizard", "Show connection setting dialog, Failed to set device interface", (uint)LogLevel.WARNING);
                 return ret;
             }
 
@@ -957,7 +957,7 @@ namespace LorneRel
             if (ret != 0)
             {
                 Logger.WriteLog("ProjectWizard",
-                    "Show connection setting dialog, Failed to read all devices from project", 2);
+                    "Show connection setting dialog, Failed to read all devices from project", (uint)LogLevel.WARNING);
                 return ret;
             }
 
@@ -1004,13 +1004,13 @@ namespace LorneRel
                 if (ret != 0)
                 {
                     ret = 304;
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list from project {ret}", 1);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list from project {ret}", (uint)LogLevel.FATAL);
                 }
             }
             catch (Exception e)
             {
                 ret = 10000;
-                Logger.WriteLog($"{ClassName}.{tag}", e.Message, 1);
+                Logger.WriteLog($"{ClassName}.{tag}", e.Message, (uint)LogLevel.FATAL);
             }
 
             return ret;
@@ -1027,7 +1027,7 @@ namespace LorneRel
             catch (Exception e)
             {
                 ret = 10000;
-                Logger.WriteLog($"{ClassName}.{tag}", e.Message, 1);
+                Logger.WriteLog($"{ClassName}.{tag}", e.Message, (uint)LogLevel.FATAL);
             }
 
             return ret;
@@ -1043,7 +1043,7 @@ namespace LorneRel
                 ret = DefaultParameterList.ReadParameterInfo(ParameterConfigPath, DefaultParameterConfigFileName);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read default parameter info file : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read default parameter info file : {ret}", (uint)LogLevel.ERROR);
                     ret = 304;
                     return ret;
                 }
@@ -1054,7 +1054,7 @@ namespace LorneRel
                 }
                 catch (Exception e)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read default parameter info file : {e.Message}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read default parameter info file : {e.Message}", (uint)LogLevel.ERROR);
                     ret = 10000;
                 }
 
@@ -1067,7 +1067,7 @@ namespace LorneRel
                 ret = ExtendedParameterList.ReadParameterInfo(ParameterConfigPath, ExtendedParameterConfigFileName);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read extended parameter info file : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read extended parameter info file : {ret}", (uint)LogLevel.ERROR);
                     ret = 304;
                     return ret;
                 }
@@ -1075,14 +1075,14 @@ namespace LorneRel
                 ret = StringParameterList.ReadParameterInfo(ParameterConfigPath, StringParameterConfigFileName);
                 if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read string parameter info file : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read string parameter info file : {ret}", (uint)LogLevel.ERROR);
                     ret = 304;
                     return ret;
                 }
 
                 if (!PlcParameterList.ReadParameterInfo(ParameterConfigPath, PlcParameterConfigFileName))
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read plc parameter info file : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read plc parameter info file : {ret}", (uint)LogLevel.ERROR);
                     ret = 304;
                     return ret;
                 }
@@ -1090,19 +1090,19 @@ namespace LorneRel
                 ret = ProgramList.ReadProgramListInfo(false, SubProduct.PlcFiles.Select(x=>(x.No, x.Name)).ToArray(), axisCount: DeviceInfo.axisCount);
                 if (ret == -101)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list info file : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list info file : {ret}", (uint)LogLevel.ERROR);
                     ProgramList.ReadProgramListFromDirectory();
                     ret = ProgramList.WriteProgramListInfo();
                     if (ret != 0)
                     {
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to write program list info file : {ret}", 3);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to write program list info file : {ret}", (uint)LogLevel.ERROR);
                         ret = 304;
                         return ret;
                     }
                 }
                 else if (ret != 0)
                 {
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list info file : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read program list info file : {ret}", (uint)LogLevel.ERROR);
                     ret = 304;
                     return ret;
                 }
@@ -1113,7 +1113,7 @@ namespace LorneRel
                     if (ret != 0)
                     {
                         Logger.WriteLog($"{ClassName}.{tag}",
-                            $"Failed to read program info file (.rtx) : {ret}", 3);
+                            $"Failed to read program info file (.rtx) : {ret}", (uint)LogLevel.ERROR);
                         ret = 304;
                         return ret;
                     }
@@ -1122,7 +1122,7 @@ namespace LorneRel
             catch (Exception e)
             {
                 ret = 10000;
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read info files : {e.Message}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to read info files : {e.Message}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -1383,7 +1383,7 @@ namespace LorneRel
                     catch (Exception e)
                     {
                         ret = 10000;
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to make sub product file : {e.Message}", 3);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to make sub product file : {e.Message}", (uint)LogLevel.ERROR);
                     }
                 }
                 else
@@ -1400,7 +1400,7 @@ namespace LorneRel
                 catch (Exception e)
                 {
                     ret = 10000;
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to deserialize sub product file : {e.Message}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Failed to deserialize sub product file : {e.Message}", (uint)LogLevel.ERROR);
                 }
             }
 
@@ -1471,7 +1471,7 @@ namespace LorneRel
             catch (Exception e)
             {
                 ret = 10000;
-                Logger.WriteLog($"{ClassName}.{tag}", e.Message, 2);
+                Logger.WriteLog($"{ClassName}.{tag}", e.Message, (uint)LogLevel.WARNING);
             }
 
             return ret;
@@ -1484,14 +1484,14 @@ namespace LorneRel
             ret = CopyProgramConfig();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy program info file", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy program info file", (uint)LogLevel.ERROR);
                 return ret;
             }
 
             ret = CopyParameterConfig();
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy parameter info file", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy parameter info file", (uint)LogLevel.ERROR);
                 return ret;
             }
 
@@ -1525,14 +1525,14 @@ namespace LorneRel
                     ret = CopyFile(overwrite, OriginProgramConfigFileFullName, ProgramConfigFileFullName);
                     if (ret != 0)
                     {
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy file. error code : {ret}", 3);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy file. error code : {ret}", (uint)LogLevel.ERROR);
                         return ret;
                     }
 
                     ret = CopyFile(overwrite, OriginProgramVersionFileFullName, ProgramVersionFileFullName);
                     if (ret != 0)
                     {
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy file. error code : {ret}", 3);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy file. error code : {ret}", (uint)LogLevel.ERROR);
                         return ret;
                     }
 
@@ -1541,13 +1541,13 @@ namespace LorneRel
                 else
                 {
                     ret = 10;
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Program version is null : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Program version is null : {ret}", (uint)LogLevel.ERROR);
                 }
             }
             else
             {
                 ret = 302;
-                Logger.WriteLog($"{ClassName}.{tag}", $"Program version file is not found : {OriginProgramVersionFileFullName}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Program version file is not found : {OriginProgramVersionFileFullName}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -1576,7 +1576,7 @@ namespace LorneRel
                     if (ret != 0)
                     {
                         Logger.WriteLog($"{ClassName}.{tag}",
-                            $"Failed to copy default parameter config file error code : {ret}", 3);
+                            $"Failed to copy default parameter config file error code : {ret}", (uint)LogLevel.ERROR);
                     }
 
                     ret = CopyFile(overwrite, OriginDefaultParameterExtConfigFileFullName,
@@ -1584,7 +1584,7 @@ namespace LorneRel
                     if (ret != 0)
                     {
                         Logger.WriteLog($"{ClassName}.{tag}",
-                            $"Failed to copy default parameter ext config file error code : {ret}", 3);
+                            $"Failed to copy default parameter ext config file error code : {ret}", (uint)LogLevel.ERROR);
                     }
 
                     ret = CopyFile(overwrite, OriginExtendedParameterConfigFileFullName,
@@ -1592,7 +1592,7 @@ namespace LorneRel
                     if (ret != 0)
                     {
                         Logger.WriteLog($"{ClassName}.{tag}",
-                            $"Failed to copy extended parameter config file error code : {ret}", 3);
+                            $"Failed to copy extended parameter config file error code : {ret}", (uint)LogLevel.ERROR);
                     }
 
                     ret = CopyFile(overwrite, OriginStringParameterConfigFileFullName,
@@ -1600,20 +1600,20 @@ namespace LorneRel
                     if (ret != 0)
                     {
                         Logger.WriteLog($"{ClassName}.{tag}",
-                            $"Failed to copy string parameter config file error code : {ret}", 3);
+                            $"Failed to copy string parameter config file error code : {ret}", (uint)LogLevel.ERROR);
                     }
 
                     ret = CopyFile(overwrite, OriginPlcParameterConfigFileFullName, PlcParameterConfigFileFullName);
                     if (ret != 0)
                     {
                         Logger.WriteLog($"{ClassName}.{tag}",
-                            $"Failed to copy plc parameter config file error code : {ret}", 3);
+                            $"Failed to copy plc parameter config file error code : {ret}", (uint)LogLevel.ERROR);
                     }
 
                     ret = CopyFile(overwrite, OriginParameterVersionFileFullName, ParameterVersionFileFullName);
                     if (ret != 0)
                     {
-                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy parameter file error code : {ret}", 3);
+                        Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy parameter file error code : {ret}", (uint)LogLevel.ERROR);
                     }
 
                     McsParameterVersion.ReadParameterVersion(ParameterConfigPath, ParameterVersionFileName);
@@ -1621,13 +1621,13 @@ namespace LorneRel
                 else
                 {
                     ret = 10;
-                    Logger.WriteLog($"{ClassName}.{tag}", $"Program version is null : {ret}", 3);
+                    Logger.WriteLog($"{ClassName}.{tag}", $"Program version is null : {ret}", (uint)LogLevel.ERROR);
                 }
             }
             else
             {
                 ret = 302;
-                Logger.WriteLog($"{ClassName}.{tag}", $"Parameter version file not found : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Parameter version file not found : {ret}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -1640,25 +1640,25 @@ namespace LorneRel
             ret = CopyFile(overwrite, DefaultParameterInitDataFileFullName, DefaultParameterDataFileFullName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy default parameter data : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy default parameter data : {ret}", (uint)LogLevel.ERROR);
             }
 
             ret = CopyFile(overwrite, ExtendedParameterInitDataFileFullName, ExtendedParameterDataFileFullName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy extended parameter data : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy extended parameter data : {ret}", (uint)LogLevel.ERROR);
             }
 
             ret = CopyFile(overwrite, StringParameterInitDataFileFullName, StringParameterDataFileFullName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy string parameter data : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy string parameter data : {ret}", (uint)LogLevel.ERROR);
             }
 
             ret = CopyFile(overwrite, PlcParameterInitDataFileFullName, PlcParameterDataFileFullName);
             if (ret != 0)
             {
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy plc parameter data : {ret}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy plc parameter data : {ret}", (uint)LogLevel.ERROR);
             }
 
             return ret;
@@ -1692,7 +1692,7 @@ namespace LorneRel
             catch (Exception e)
             {
                 ret = 10000;
-                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy {srcFile} to {dstFile}: {e.Message}", 3);
+                Logger.WriteLog($"{ClassName}.{tag}", $"Failed to copy {srcFile} to {dstFile}: {e.Message}", (uint)LogLevel.ERROR);
             }
 
             return ret;
