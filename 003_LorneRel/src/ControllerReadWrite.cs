@@ -159,7 +159,7 @@ namespace LorneRel
             try
             {
                 ProgramList.ReadProgramListInfo(false, 
-                    McsProject.SubProduct.PlcFiles.Select(x => ((int)x.No, x.Name)).ToArray(), 
+                    McsProject.SubProduct.PlcFiles.Select(x => (x.No, x.Name)).ToArray(), 
                     AxisCount);
             }
             catch (FileNotFoundException ex)
@@ -668,7 +668,7 @@ namespace LorneRel
                 // Re-reads the controller's list, passing the sub-product's PLC file numbers and
                 // names and the communicator's axis count.
                 response = McsCommunicator.ProgramList.ReadProgramListInfo(
-                    true, McsProject.SubProduct.PlcFiles.Select(x => ((int)x.No, x.Name)).ToArray(),
+                    true, McsProject.SubProduct.PlcFiles.Select(x => (x.No, x.Name)).ToArray(),
                     McsCommunicator.MaxAxisCount);
                 if (response != (int)McReturn.McSucceed)
                 {

@@ -251,8 +251,7 @@ namespace LorneRel
                             
                             foreach (var dataItem in info.Items)
                             {
-                                string comboData = dataItem.Item1;
-                                comboCell.Items.Add(comboData);
+                                comboCell.Items.Add(dataItem.Item1);
                             }
                             row.Cells.Add(comboCell);
                         }

@@ -304,8 +304,7 @@ namespace LorneRel
         {
             int index = 0;
             string name;
-            int sw = e.ColumnIndex;
-            switch (sw)
+            switch (e.ColumnIndex)
             {
                 case 0:
                     index = e.RowIndex + ParameterList.StartAddress;

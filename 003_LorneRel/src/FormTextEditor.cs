@@ -15,7 +15,7 @@ namespace LorneRel
         protected FormSearchText searchTextdialog = null;
         private (int start, int length) _prevSelectedRange;
         private (int start, int length) _startSelectedRange;
-        private bool _searchOvered = false;
+        private bool _searchWrapped = false;
         protected bool _ignoreTextChange = false;
         protected bool _zoomFactorEditing = false;
         protected Stopwatch _stopWatch = new Stopwatch();
@@ -149,7 +149,7 @@ namespace LorneRel
                 searchForm.Replace_All += Replace_All;
                 // Both ranges start at the current selection, so the first search begins after
                 // whatever is selected.
-                _searchOvered = false;
+                _searchWrapped = false;
                 _prevSelectedRange.length = textBoxProgram.SelectionLength;
                 _prevSelectedRange.start = textBoxProgram.SelectionStart;
                 _startSelectedRange.length = textBoxProgram.SelectionLength;
@@ -266,7 +266,7 @@ namespace LorneRel
         }
         /// <summary>
         /// Searches from the end of the last match, e.g. start 10 and length 3 searches from 13.
-        /// With no hit it wraps to the start of the text once and sets _searchOvered.
+        /// With no hit it wraps to the start of the text once and sets _searchWrapped.
         /// </summary>
         private void Search_Next(object sender, FormSearchText.TextSelectedEventArgs e)
         {
@@ -275,7 +275,7 @@ namespace LorneRel
             if (resultIndex < 0)
             {
                 resultIndex = textBoxProgram.Find(e.Text, 0, RichTextBoxFinds.None);
-                _searchOvered = true;
+                _searchWrapped = true;
             }
             if (resultIndex < 0)
             {
@@ -302,7 +302,7 @@ namespace LorneRel
             if (resultIndex < 0 && _prevSelectedRange.length > 0)
             {
                 resultIndex = textBoxProgram.Find(replaceTarget, 0, RichTextBoxFinds.None);
-                _searchOvered = true;
+                _searchWrapped = true;
             }
             if (resultIndex < 0)
             {
