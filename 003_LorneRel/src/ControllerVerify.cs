@@ -359,9 +359,9 @@ namespace LorneRel
 				if (ProgramNo < 0)
 					return string.Empty;
 				// Program numbers 252 and 254 are labelled by name rather than by number.
-				if (ProgramNo == 252)
+				if (ProgramNo == (int)PlcProgNo.Int)
 					itemText = string.Format(ExtraString.VerifyingProgram, "Int Plc");
-				else if (ProgramNo == 254)
+				else if (ProgramNo == (int)PlcProgNo.Scan)
 					itemText = string.Format(ExtraString.VerifyingProgram, "Scan Plc");
 
 				return itemText;

@@ -60,7 +60,7 @@ namespace LorneRel
 
             nodeTextBoxComment.ChangesApplied += ChangeCommentApplied;
             nodeIntegerTextBoxNumber.ChangesApplied += EditProgNumberApplied;
-            nodeIntegerTextBoxNumber.ChangesApplying += EditorProgNumberAppling;
+            nodeIntegerTextBoxNumber.ChangesApplying += EditorProgNumberApplying;
 
             nodeIntegerTextBoxNumber.IsEditEnabledValueNeeded += Node_EditableNeeded;
             nodeTextBoxComment.IsEditEnabledValueNeeded += Node_EditableNeeded;
@@ -238,7 +238,7 @@ namespace LorneRel
         /// throws, the error is shown and the list file and open forms are left unchanged. An
         /// unchanged number does nothing.
         /// </summary>
-        private void EditorProgNumberAppling(object sender, NodeIntegerTextBox.ValueChangingEventArgs e)
+        private void EditorProgNumberApplying(object sender, NodeIntegerTextBox.ValueChangingEventArgs e)
         {
             try
             {

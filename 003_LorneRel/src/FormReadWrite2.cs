@@ -1305,7 +1305,7 @@ namespace LorneRel
                 // Runs after the confirmation and before anything is queued. It throws when the
                 // password state cannot be read or the unlock dialog is cancelled, so nothing is
                 // queued in those cases.
-                UnlockPasword();
+                UnlockPassword();
 
                 // The verify tab sets no treeView, so it takes its own path through
                 // InsertVerifyItem.
@@ -1570,7 +1570,7 @@ namespace LorneRel
         /// the write lock. Compile and any other tab return without a check. A read error or a
         /// cancelled dialog is reported by throwing.
         /// </summary>
-        private void UnlockPasword()
+        private void UnlockPassword()
         {
             McsPassword cPassword = new McsPassword();
             int errorcode;

@@ -73,8 +73,8 @@ namespace LorneRel
             ReadProgramFromProject(Program);
             // 252 and 254 are the PLC slots; timerUpdateStatus uses the same two numbers for the
             // title.
-            if (Program.ProgNo == 254) Text = "Scan PLC";
-            else if (Program.ProgNo == 252) Text = "Int PLC";
+            if (Program.ProgNo == (int)PlcProgNo.Scan) Text = "Scan PLC";
+            else if (Program.ProgNo == (int)PlcProgNo.Int) Text = "Int PLC";
             // The text is loaded before the status and data timers start, so the first tick sees
             // the file text.
             Program.ClearQueue();
@@ -228,10 +228,10 @@ namespace LorneRel
             iLength = ProgramNo;
             switch (iLength)
             {
-                case 252:
+                case (int)PlcProgNo.Int:
                     title = "Int Plc";
                     break;
-                case 254:
+                case (int)PlcProgNo.Scan:
                     title = "Scan Plc";
                     break;
                 default:
@@ -448,7 +448,7 @@ namespace LorneRel
         /// </summary>
         public void WriteProgram()
         {
-            if (Program.ProgNo == 252 || Program.ProgNo == 254)
+            if (Program.ProgNo == (int)PlcProgNo.Int || Program.ProgNo == (int)PlcProgNo.Scan)
             {
                 Program.WriteProgram(McsProject.PlcProgramWorkspacePath, Program.FileName, false);
             }
