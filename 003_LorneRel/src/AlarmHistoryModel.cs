@@ -32,19 +32,19 @@ namespace LorneRel
         {
             int iRet = (int)MelveNor.ErrorCode.None;
 
-            int[] dummy = new int[2];
+            int[] historyBuffer = new int[2];
 
             // Physical Address
             for (int nHistory = 0; nHistory < this.Data.Length; nHistory++)
             {
                 if (this.McsCommunicator.Connection == McsComStatus.Connected)
                 {
-                    int tmpRet = this.McsCommunicator.GetAlarmHistory(nHistory, out dummy[0]);
+                    int tmpRet = this.McsCommunicator.GetAlarmHistory(nHistory, out historyBuffer[0]);
 
                     if (tmpRet != (int)MelveNor.ErrorCode.None)
                         iRet = tmpRet;
 
-                    this.Data[nHistory] = dummy[1];
+                    this.Data[nHistory] = historyBuffer[1];
                 }
                 else return (int)MelveNor.ErrorCode.ControllerNotConnected;
             }
