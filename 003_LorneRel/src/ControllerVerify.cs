@@ -82,7 +82,7 @@ namespace LorneRel
 					return _sortOrder[key];
 				// An unknown category is logged and ranked 0, so it sorts together with the
 				// operation program number instead of failing the sort.
-				Logger.WriteLog(nameof(ControllerVerify) + "." + nameof(GetSortOrder), key + " is not defined in order dictionary", 3u);
+				Logger.WriteLog(nameof(ControllerVerify) + "." + nameof(GetSortOrder), key + " is not defined in order dictionary", (uint)LogLevel.ERROR);
 				return 0;
 			}
 			/// <summary>
@@ -263,7 +263,7 @@ namespace LorneRel
 				{
 					if (project.ProgNo != controller.ProgNo)
 					{
-						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", 3u);
+						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.Mismatch;
 						return;
 					}
@@ -295,13 +295,13 @@ namespace LorneRel
 				{
 					if (project == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ControllerOnly;
 						return;
 					}
 					else if (controller == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ProjectOnly;
 						return;
 					}
@@ -319,7 +319,7 @@ namespace LorneRel
 				{
 					if (project.ProgNo != controller.ProgNo)
 					{
-						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", 3u);
+						Logger.WriteLog("Verify program", $"Program mismatch (Project : {project.ProgNo}, Controller {controller.ProgNo})", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.Mismatch;
 						return;
 					}
@@ -341,13 +341,13 @@ namespace LorneRel
 				{
 					if (project == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {controller?.ProgNo.ToString() ?? "null"} is null in project", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ControllerOnly;
 						return;
 					}
 					else if (controller == null)
 					{
-						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", 3u);
+						Logger.WriteLog("Verify program", $"Failed to verify program {project?.ProgNo.ToString() ?? "null"} is null in controller", (uint)LogLevel.ERROR);
 						result.ResultText = ExtraString.ProjectOnly;
 						return;
 					}
@@ -359,9 +359,9 @@ namespace LorneRel
 				if (ProgramNo < 0)
 					return string.Empty;
 				// Program numbers 252 and 254 are labelled by name rather than by number.
-				if (ProgramNo == 252)
+				if (ProgramNo == (int)PlcProgNo.Int)
 					itemText = string.Format(ExtraString.VerifyingProgram, "Int Plc");
-				else if (ProgramNo == 254)
+				else if (ProgramNo == (int)PlcProgNo.Scan)
 					itemText = string.Format(ExtraString.VerifyingProgram, "Scan Plc");
 
 				return itemText;
@@ -406,7 +406,7 @@ namespace LorneRel
 					else
 					{
 						verifyResult.ResultText = ExtraString.Mismatch;
-						Logger.WriteLog("Verify operation program number", "Invalid program number " + this.Project, 3u);
+						Logger.WriteLog("Verify operation program number", "Invalid program number " + this.Project, (uint)LogLevel.ERROR);
 					}
 				}
 				return verifyResult;
@@ -946,10 +946,10 @@ namespace LorneRel
 				if (this.McsCommunicator.Connection == McsComStatus.CONNECTED)
 				{
 					int protocol = 0;
-					int entype = 0;
+					int ethernetType = 0;
 					int ip = 0;
-					int enport = 0;
-					ret = this.McsCommunicator.GetPlcMasterTable2(tableNo, out isRead, out apply, out nodeAddr, out length, ref remotePoint, ref localPoint, portNo, isMulti, isEthernet, out protocol, out ip, out enport, out entype);
+					int port = 0;
+					ret = this.McsCommunicator.GetPlcMasterTable2(tableNo, out isRead, out apply, out nodeAddr, out length, ref remotePoint, ref localPoint, portNo, isMulti, isEthernet, out protocol, out ip, out port, out ethernetType);
 					if (ret == 0)
 					{
 						// Ethernet tables also compare IP address, port, type and protocol. Serial
@@ -962,7 +962,7 @@ namespace LorneRel
 							if (table.Apply != apply || table.IsRead != isRead
 								|| table.NodeAddr != nodeAddr || table.Length != length
 								|| table.RemotePoint.Equals(remotePoint) == false || table.LocalPoint.Equals(localPoint) == false
-								|| table.Ip != ip || table.Port != enport || table.Type != entype || table.Protocol != protocol)
+								|| table.Ip != ip || table.Port != port || table.Type != ethernetType || table.Protocol != protocol)
 							{
 								verifyResult.ResultText = string.Format(ExtraString.Mismatch);
 								return;

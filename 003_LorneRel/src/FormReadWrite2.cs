@@ -445,10 +445,10 @@ namespace LorneRel
                 // exist under the PLC parameter node, or indexing the empty result throws.
                 TreeNode intwatchDog = treeNode.Nodes.Find(this.NodeIntWatchdogName, true)[0];
                 TreeNode scanWatchDog = treeNode.Nodes.Find(this.NodeScanWatchdogName, true)[0];
-                TreeNode scom = treeNode.Nodes.Find(this.NodeSerialPortName, true)[0];
-                TreeNode econ = treeNode.Nodes.Find(this.NodeEthernetPortName, true)[0];
-                TreeNode scomMastertable = treeNode.Nodes.Find(this.NodeSerialMasterTableName, true)[0];
-                TreeNode econMastertable = treeNode.Nodes.Find(this.NodeEthernetMasterTableName, true)[0];
+                TreeNode serialPorts = treeNode.Nodes.Find(this.NodeSerialPortName, true)[0];
+                TreeNode ethernetPorts = treeNode.Nodes.Find(this.NodeEthernetPortName, true)[0];
+                TreeNode serialMasterTables = treeNode.Nodes.Find(this.NodeSerialMasterTableName, true)[0];
+                TreeNode ethernetMasterTables = treeNode.Nodes.Find(this.NodeEthernetMasterTableName, true)[0];
 
                 if (intwatchDog.Checked)
                 {
@@ -459,7 +459,7 @@ namespace LorneRel
                     this.ReadWrite.isScanWatchDog = true;
                 }
 
-                foreach (ParameterTreeNode node in scom.Nodes)
+                foreach (ParameterTreeNode node in serialPorts.Nodes)
                 {
                     if (node.Checked)
                     {
@@ -470,7 +470,7 @@ namespace LorneRel
                 }
 
 
-                foreach (ParameterTreeNode node in econ.Nodes)
+                foreach (ParameterTreeNode node in ethernetPorts.Nodes)
                 {
                     if (node.Checked)
                     {
@@ -480,7 +480,7 @@ namespace LorneRel
                     }
                 }
 
-                foreach (TreeNode portNode in scomMastertable.Nodes)
+                foreach (TreeNode portNode in serialMasterTables.Nodes)
                 {
                     foreach (MasterTableTreeNode node in portNode.Nodes)
                     {
@@ -496,7 +496,7 @@ namespace LorneRel
                     }
                 }
 
-                foreach (TreeNode portNode in econMastertable.Nodes)
+                foreach (TreeNode portNode in ethernetMasterTables.Nodes)
                 {
                     foreach (MasterTableTreeNode node in portNode.Nodes)
                     {
@@ -948,9 +948,9 @@ namespace LorneRel
 
             if (node.Nodes.Count > 0 && node.Checked == true)
             {
-                foreach (TreeNode nod in node.Nodes)
+                foreach (TreeNode child in node.Nodes)
                 {
-                    InsertVerifyItem(nod, verify, isProject);
+                    InsertVerifyItem(child, verify, isProject);
                 }
             }
             else
@@ -1305,7 +1305,7 @@ namespace LorneRel
                 // Runs after the confirmation and before anything is queued. It throws when the
                 // password state cannot be read or the unlock dialog is cancelled, so nothing is
                 // queued in those cases.
-                UnlockPasword();
+                UnlockPassword();
 
                 // The verify tab sets no treeView, so it takes its own path through
                 // InsertVerifyItem.
@@ -1359,7 +1359,7 @@ namespace LorneRel
                             this.InitProgramNode(this.treeviewWriteController, this.McsProject.ProgramList, McsProject.ProgramList);
                             if (errorCode != 0)
                             {
-                                Logger.WriteLog("Controller R/W", "Failed to get program list from project Error code " + errorCode.ToString(), 3);
+                                Logger.WriteLog("Controller R/W", "Failed to get program list from project Error code " + errorCode.ToString(), (uint)LogLevel.ERROR);
                             }
                             else
                             {
@@ -1371,7 +1371,7 @@ namespace LorneRel
 
                             if (errorCode != 0)
                             {
-                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), 3);
+                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), (uint)LogLevel.ERROR);
                             }
                             else
                             {
@@ -1383,7 +1383,7 @@ namespace LorneRel
 
                             if (errorCode != 0)
                             {
-                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), 3);
+                                Logger.WriteLog("Controller R/W", "Failed to get program list from controller Error code " + errorCode.ToString(), (uint)LogLevel.ERROR);
                             }
                             else
                             {
@@ -1570,7 +1570,7 @@ namespace LorneRel
         /// the write lock. Compile and any other tab return without a check. A read error or a
         /// cancelled dialog is reported by throwing.
         /// </summary>
-        private void UnlockPasword()
+        private void UnlockPassword()
         {
             McsPassword cPassword = new McsPassword();
             int errorcode;
@@ -1580,7 +1580,7 @@ namespace LorneRel
             errorcode = cPassword.GetPasswordFromController(this.McsCommunicator);
             if (errorcode != 0)
             {
-                Logger.WriteLog("Read/Write Window unlock password", "Failed to get mcs password info", 3);
+                Logger.WriteLog("Read/Write Window unlock password", "Failed to get mcs password info", (uint)LogLevel.ERROR);
                 throw new Exception(string.Format(ExtraString.OperationStop, errorcode.ToString()));
             }
 

@@ -15,7 +15,7 @@ namespace LorneRel
         protected FormSearchText searchTextdialog = null;
         private (int start, int length) _prevSelectedRange;
         private (int start, int length) _startSelectedRange;
-        private bool _searchOvered = false;
+        private bool _searchWrapped = false;
         protected bool _ignoreTextChange = false;
         protected bool _zoomFactorEditing = false;
         protected Stopwatch _stopWatch = new Stopwatch();
@@ -73,8 +73,8 @@ namespace LorneRel
             ReadProgramFromProject(Program);
             // 252 and 254 are the PLC slots; timerUpdateStatus uses the same two numbers for the
             // title.
-            if (Program.ProgNo == 254) Text = "Scan PLC";
-            else if (Program.ProgNo == 252) Text = "Int PLC";
+            if (Program.ProgNo == (int)PlcProgNo.Scan) Text = "Scan PLC";
+            else if (Program.ProgNo == (int)PlcProgNo.Int) Text = "Int PLC";
             // The text is loaded before the status and data timers start, so the first tick sees
             // the file text.
             Program.ClearQueue();
@@ -142,19 +142,19 @@ namespace LorneRel
         }
         public void ShowSearchWindow()
         {
-            using (var ss = new FormSearchText(McsProject))
+            using (var searchForm = new FormSearchText(McsProject))
             {
-                ss.Search_Next += Search_Next;
-                ss.Replace_Next += Replace_Next;
-                ss.Replace_All += Replace_All;
+                searchForm.Search_Next += Search_Next;
+                searchForm.Replace_Next += Replace_Next;
+                searchForm.Replace_All += Replace_All;
                 // Both ranges start at the current selection, so the first search begins after
                 // whatever is selected.
-                _searchOvered = false;
+                _searchWrapped = false;
                 _prevSelectedRange.length = textBoxProgram.SelectionLength;
                 _prevSelectedRange.start = textBoxProgram.SelectionStart;
                 _startSelectedRange.length = textBoxProgram.SelectionLength;
                 _startSelectedRange.start = textBoxProgram.SelectionStart;
-                ss.ShowDialog(this);
+                searchForm.ShowDialog(this);
                 _ignoreTextChange = true;
                 // Clears any selection highlight left by the search once the dialog is closed.
                 textBoxProgram.SelectionBackColor = textBoxProgram.BackColor;
@@ -228,10 +228,10 @@ namespace LorneRel
             iLength = ProgramNo;
             switch (iLength)
             {
-                case 252:
+                case (int)PlcProgNo.Int:
                     title = "Int Plc";
                     break;
-                case 254:
+                case (int)PlcProgNo.Scan:
                     title = "Scan Plc";
                     break;
                 default:
@@ -266,7 +266,7 @@ namespace LorneRel
         }
         /// <summary>
         /// Searches from the end of the last match, e.g. start 10 and length 3 searches from 13.
-        /// With no hit it wraps to the start of the text once and sets _searchOvered.
+        /// With no hit it wraps to the start of the text once and sets _searchWrapped.
         /// </summary>
         private void Search_Next(object sender, FormSearchText.TextSelectedEventArgs e)
         {
@@ -275,7 +275,7 @@ namespace LorneRel
             if (resultIndex < 0)
             {
                 resultIndex = textBoxProgram.Find(e.Text, 0, RichTextBoxFinds.None);
-                _searchOvered = true;
+                _searchWrapped = true;
             }
             if (resultIndex < 0)
             {
@@ -302,7 +302,7 @@ namespace LorneRel
             if (resultIndex < 0 && _prevSelectedRange.length > 0)
             {
                 resultIndex = textBoxProgram.Find(replaceTarget, 0, RichTextBoxFinds.None);
-                _searchOvered = true;
+                _searchWrapped = true;
             }
             if (resultIndex < 0)
             {
@@ -448,7 +448,7 @@ namespace LorneRel
         /// </summary>
         public void WriteProgram()
         {
-            if (Program.ProgNo == 252 || Program.ProgNo == 254)
+            if (Program.ProgNo == (int)PlcProgNo.Int || Program.ProgNo == (int)PlcProgNo.Scan)
             {
                 Program.WriteProgram(McsProject.PlcProgramWorkspacePath, Program.FileName, false);
             }
