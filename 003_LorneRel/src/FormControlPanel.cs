@@ -492,8 +492,6 @@ namespace LorneRel
       foreach (int channelNumber in channelNumbers)
         this.toolStripComboBoxChannelNumber.Items.Add(channelNumber);
       // The index taken before the refill is restored, so an existing choice survives the refill.
-      if (this.toolStripComboBoxChannelNumber.SelectedIndex >= 0)
-        return;
       this.toolStripComboBoxChannelNumber.SelectedIndex = selectedIndex >= 0 && selectedIndex < this.toolStripComboBoxChannelNumber.Items.Count ? selectedIndex : 0;
     }
 
