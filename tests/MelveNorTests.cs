@@ -123,6 +123,12 @@ namespace Tests
 			Assert.Equal(5, back.SerialMasterTables[0][1].Length);
 			Assert.Equal("D100", back.SerialMasterTables[0][1].RemotePoint);
 
+			// A master-table entry without its port number is skipped and leaves no empty list.
+			var skipped = new PlcParameterList();
+			skipped.ReadParameterInfo(dir, Write("Skipped.xml", head + PlcComs + @"<MasterTable><Serial><Com0 tableCount=""1""/><Com1 no=""0"" tableCount=""2""/></Serial><Ethernet/></MasterTable></PlcParameter>"));
+			Assert.False(skipped.IsEdited);
+			Assert.Equal(2, skipped.SerialMasterTables.Single().Count);
+
 			Write("NoComs.xml", head + "</PlcParameter>");
 			Assert.Equal("PLc Parameter info file does not have Coms Node", Assert.Throws<Exception>(() => back.ReadParameterInfo(dir, "NoComs.xml")).Message);
 		}
@@ -151,6 +157,20 @@ namespace Tests
 			// RemoveFromController drops the entry through List.Remove: program 7, not the first one.
 			back.ProgramList.Remove(back[7]);
 			Assert.Equal(3, back.ProgramList.Single().ProgNo);
+
+			// Reloading the folder (the explorer's Refresh) lists a number once, whatever its files.
+			File.WriteAllText(Path.Combine(back.McWorkspacePath, "7.xml"), "");
+			back.ReadProgramListFromDirectory();
+			back.ReadProgramListFromDirectory();
+			Assert.Equal(new[] { 3, 7 }, back.ProgramList.Select(p => p.ProgNo));
+
+			// Encrypting with no plain list left (as after the project's own encryption) keeps the encrypted one.
+			byte[] key = new byte[16], iv = new byte[16];
+			back.EncryptPrograms(key, iv);
+			File.Delete(Path.Combine(dir, "ProgramListInfo.xml"));
+			back.EncryptPrograms(key, iv);
+			back.DecryptPrograms(key, iv);
+			Assert.Equal(new[] { 3, 7 }, back.ProgramList.Select(p => p.ProgNo));
 		}
 
 		const string Rtx = @"/* test commands */
@@ -189,6 +209,23 @@ P 0xF0000000 0x10000000
 			Assert.Equal(7, format.ReadRtxFile(Write("Bad.rtx", Rtx.Replace("2 \"WAIT\"", "x \"WAIT\"")), dir));
 			Assert.Equal(new[] { "MOVE" }, format.StringToFormat.Keys);
 			Assert.Equal(6, format.ReadRtxFile("Missing.rtx", dir));
+
+			// A combo closed by its brace is read without it; a $ key not defined rejects only its line.
+			string combo = "3 \"VALVE\" 1 {Off|On} {0|1}\n4 \"BAD\" 1 $5 $1\n5 \"WORSE\" 1 $1 $5\n\n[Go Point]";
+			Assert.Equal(7, format.ReadRtxFile(Write("Combo.rtx", Rtx.Replace("\n[Go Point]", combo)), dir));
+			Assert.Equal(new[] { "MOVE", "WAIT", "VALVE" }, format.StringToFormat.Keys);
+			var valve = (EmdComboArgument)format.StringToFormat["VALVE"].Arguments[0];
+			Assert.Equal(new[] { "Off", "On" }, valve.ItemTexts);
+			Assert.Equal(new[] { 0, 1 }, valve.ItemValues);
+		}
+
+		[Fact]
+		public void CommunicationLog_ContinuationLineJoinsItsEntry()
+		{
+			Write("20261217.log", string.Join(Environment.NewLine, "10:20:00.073 [60] Link : sent", "0A0B0C", ""));
+			var item = new McsLogReader().ReadCommunicationLog(dir, "20261217.log").Single();
+			Assert.Equal(new DateTime(2026, 12, 17, 10, 20, 0, 73), item.Date);
+			Assert.EndsWith("sent0A0B0C", item.Contents);
 		}
 
 		[Fact]

@@ -526,7 +526,7 @@ namespace MelveNor
                         {
                             tempEmdArgument = new EmdArgument();
                             // The key must have been defined in [Define Variable].
-                            List<EmdArgumentFormatInfo> FormatInfo = DefaultFormatPairs[tokens[i]];
+                            DefaultFormatPairs.TryGetValue(tokens[i], out List<EmdArgumentFormatInfo> FormatInfo);
 
                             if (FormatInfo == null)
                             {
@@ -537,7 +537,7 @@ namespace MelveNor
                         else if (tokens[i][0] == '{')
                         {
                             tempEmdComboArgument = new EmdComboArgument();
-                            string[] ComboItem = tokens[i].Substring(1).Split('|');
+                            string[] ComboItem = tokens[i].Substring(1).TrimEnd('}').Split('|');
                             if (ComboItem.Length > 0)
                             {
                                 if (step == CommandParseStep.UiFormat)
@@ -572,7 +572,7 @@ namespace MelveNor
                                 return null;
                             }
 
-                            List<EmdArgumentFormatInfo> tempFormatInfo = DefaultFormatPairs[tokens[i]];
+                            DefaultFormatPairs.TryGetValue(tokens[i], out List<EmdArgumentFormatInfo> tempFormatInfo);
                             if (tempFormatInfo == null)
                             {
                                 return null;
@@ -592,7 +592,7 @@ namespace MelveNor
                             {
                                 return null;
                             }
-                            string[] ComboItem = tokens[i].Substring(1).Split('|');
+                            string[] ComboItem = tokens[i].Substring(1).TrimEnd('}').Split('|');
                             if (ComboItem.Length > 0)
                             {
                                 tempEmdComboArgument.ItemValues = new int[ComboItem.Length];

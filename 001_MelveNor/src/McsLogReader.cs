@@ -118,12 +118,13 @@ namespace MelveNor
                 {
                     //10:20:00.073 [60] : temp
                     int msTimeEndPos = line.IndexOf(' ');
-                    int errCodeEndPos = line.IndexOf(' ', msTimeEndPos);
+                    int errCodeEndPos = line.IndexOf(' ', Math.Max(msTimeEndPos, 0));
                     int objEndPos = line.IndexOf(' ', errCodeEndPos + 1);
                     int logTimePos = objEndPos;
-                    int contentsBeginPos = line.IndexOf(" : ", logTimePos);
+                    int contentsBeginPos = line.IndexOf(" : ", Math.Max(logTimePos, 0));
 
-                    if (DateTime.TryParse(line.Substring(0, msTimeEndPos), out DateTime logTime))
+                    // A line with no space (a continuation line) is no new entry.
+                    if (msTimeEndPos > 0 && DateTime.TryParse(line.Substring(0, msTimeEndPos), out DateTime logTime))
                     {
                         DateTime logDate = logDay + logTime.TimeOfDay;
                         string errCode = line.Substring(errCodeEndPos, objEndPos - errCodeEndPos);

@@ -95,8 +95,7 @@ namespace MelveNor
             // missing. The controller branch returns the controller's code.
             int retVal = 0;
             string comment;
-            // Only ProgramList is cleared here; PlcPrograms is cleared just in the directory
-            // branch.
+            // PlcPrograms is cleared by the branch that fills it.
             this.ProgramList.Clear();
             // load from controller
             if (fromController == true)
@@ -176,6 +175,7 @@ namespace MelveNor
             int[] argu = new int[5];
 
             this.ProgramList.Clear();
+            this.PlcPrograms.Clear();
             // load from controller
             if (this.McsCommunicator != null && this.McsCommunicator.Connection != McsComStatus.DISCONNECTED)
             {
@@ -291,8 +291,8 @@ namespace MelveNor
                     string? comment = string.Empty;
                     int progNo;
                     // Any extension is accepted if the name parses to 0..99. "07.txt" counts as 7,
-                    // and "7.txt" plus "7.xml" add two entries.
-                    if (int.TryParse(Path.GetFileNameWithoutExtension(file.Name), out progNo) && ((progNo >= 0) && (progNo <= 99)))
+                    // and "7.txt" plus "7.xml" add one entry.
+                    if (int.TryParse(Path.GetFileNameWithoutExtension(file.Name), out progNo) && ((progNo >= 0) && (progNo <= 99)) && !ProgramList.Any(x => x.ProgNo == progNo))
                     {
                         if (progComments.ContainsKey(progNo))
                         {
@@ -819,9 +819,12 @@ namespace MelveNor
         public void EncryptPrograms(byte[] key, byte[] iv)
         {
             (int fileNo, string comment)[] plcFiles = this.PlcFileNames.Select(x => (x.Key, x.Value)).ToArray();
-            // Reloads the list from the plain ProgramListInfo.xml. If it is missing, the -101 is
-            // not checked and ProgramList ends up empty. The plain list file itself is kept.
-            this.ReadProgramListInfo(false, plcFiles, this.AxisCount);
+            // Reloads the list from the plain ProgramListInfo.xml. If it is missing (-101, e.g.
+            // the list is encrypted already), nothing is written. The plain list file is kept.
+            if (this.ReadProgramListInfo(false, plcFiles, this.AxisCount) != 0)
+            {
+                return;
+            }
 
             this.WriteProgramListToEncrXml(key, iv);
 

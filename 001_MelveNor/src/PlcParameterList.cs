@@ -405,8 +405,8 @@ namespace MelveNor
             // serial master table
             IEnumerable<XElement> portNodes = tableNode.Element(xNamespace + "Serial").Elements();
 
-            // The array is sized by the child count. Children skipped for bad attributes leave
-            // null slots at the end, which the file writers skip.
+            // The array is sized by the child count and cut to the lists read, so children
+            // skipped for bad attributes leave no null slots.
             SerialMasterTables = new MasterTableList[portNodes.Count()];
 
             int prtIdx = 0;
@@ -448,6 +448,7 @@ namespace MelveNor
                 }
                 prtIdx++;
             }
+            SerialMasterTables = SerialMasterTables.Take(prtIdx).ToArray();
 
 
             // ethernet master table
@@ -543,6 +544,7 @@ namespace MelveNor
 
                 prtIdx++;
             }
+            EthernetMasterTables = EthernetMasterTables.Take(prtIdx).ToArray();
 
             return isReadSuccess;
         }
