@@ -160,6 +160,9 @@ namespace Tests
 			Assert.Equal("1,1000,0,0,0;7,2,0,0,0;6,3000,0,0,0", string.Join(";", job.Rows.Select(x => string.Join(",", x.ToArray()))));
 
 			Assert.Equal("LD X0\nOUT Y0\nEND", File.ReadAllText(Path.Combine(second.PlcProgramWorkspacePath, "INT.txt")));
+			// Each read of the controller's list lists its PLC program once.
+			_communicator.ProgramList.ReadProgramListInfoFromController();
+			Assert.Equal(252, _communicator.ProgramList.PlcPrograms.Single().ProgNo);
 
 			// The PLC program is compared with the project's file in the PLC folder.
 			var results = Verify(second, 1, 2, 252);
@@ -190,6 +193,8 @@ namespace Tests
 			Assert.Equal(0, second.ReadProgramListInfo());
 			Assert.Equal("SQUARE", second.ProgramList[5].Comment);
 			Assert.Equal("G0 X10 Y0\nX10 Y10\nX0 Y0\n", File.ReadAllText(Path.Combine(second.McProgramWorkspacePath, "5.txt")));
+			// A program that neither the project nor the controller holds is reported as not read.
+			Assert.Equal("Read Program 9", Load(second, false, 9).StartRead().Result.Single().Contents);
 		}
 
 		[Fact]
@@ -227,6 +232,32 @@ namespace Tests
 
 			Assert.Empty(Load(project, false, 1).StartDelete().Result);
 			Assert.False(_communicator.ProgramList.GetProgram(1, ref program));
+		}
+
+		/// <summary>
+		/// The PLC watchdog nodes (Int, Scan) after a stopped run: each goes to its own slot of the
+		/// controller (Int first), and the project keeps its values.
+		/// </summary>
+		[Fact]
+		public void WatchDogsAreWrittenToTheirOwnSlotsAfterAStop()
+		{
+			var write = Load(NewProject("Demo"), false);
+			write.StopReadWrite();
+			write.PlcParameterList.IntWatchDog = 40;
+			write.PlcParameterList.ScanWatchDog = 25;
+			write.isIntWatchDog = write.isScanWatchDog = true;
+			Assert.Empty(write.StartWrite().Result);
+			int[] values = new int[2];
+			Assert.Equal(0, _communicator.GetPlcWatchDog(out values[0]));
+			Assert.Equal(new[] { 40, 25 }, values);
+			Assert.Equal(new[] { 40, 25 }, new[] { write.PlcParameterList.IntWatchDog, write.PlcParameterList.ScanWatchDog });
+
+			write.PlcParameterList.IntWatchDog = 41;
+			write.PlcParameterList.ScanWatchDog = 26;
+			write.isIntWatchDog = true;
+			Assert.Empty(write.StartWrite().Result);
+			Assert.Equal(0, _communicator.GetPlcWatchDog(out values[0]));
+			Assert.Equal(new[] { 41, 25 }, values);
 		}
 
 		/// <summary>

@@ -448,10 +448,18 @@ namespace LorneRel
                 else
                 {
                     // A program the workspace does not know is added under the controller's
-                    // comment, then read and saved.
+                    // comment, then read and, when the read succeeds, saved.
                     ProgramList.AddProgram(item.ProgramNumber, comment);
-                    ProgramList[item.ProgramNumber].ReadProgram(McsCommunicator);
-                    if (McsProject.ProgramList.ProgramType == McsProgramType.Emd)
+                    response = ProgramList[item.ProgramNumber].ReadProgram(McsCommunicator);
+                    if (response != (int)McReturn.McSucceed)
+                    {
+                        FailedRwItem failedItem;
+                        failedItem.Contents = $"Read Program {item.ProgramNumber}";
+                        failedItem.ErrorCode = response;
+                        failedItem.ItemNo = CurrentStep;
+                        FailedQueue.Enqueue(failedItem);
+                    }
+                    else if (McsProject.ProgramList.ProgramType == McsProgramType.Emd)
                     {
                         ProgramList[item.ProgramNumber].WriteProgram(McsProject.JobProgramWorkspacePath, ProgramList[item.ProgramNumber].FileName);
                     }
@@ -1185,11 +1193,11 @@ namespace LorneRel
                 response = McsCommunicator.GetPlcWatchDog(out watchDog[0]);
                 if (response == (int)McReturn.McSucceed)
                 {
-                    if (isScanWatchDog)
+                    if (isIntWatchDog)
                     {
                         PlcParameterList.IntWatchDog = watchDog[0];
                     }
-                    if (isIntWatchDog)
+                    if (isScanWatchDog)
                     {
                         PlcParameterList.ScanWatchDog = watchDog[1];
                     }
@@ -1236,11 +1244,11 @@ namespace LorneRel
                 response = McsCommunicator.GetPlcWatchDog(out watchDog[0]);
                 if (response == (int)McReturn.McSucceed)
                 {
-                    if (isScanWatchDog)
+                    if (isIntWatchDog)
                     {
                         watchDog[0] = PlcParameterList.IntWatchDog;
                     }
-                    if (isIntWatchDog)
+                    if (isScanWatchDog)
                     {
                         watchDog[1] = PlcParameterList.ScanWatchDog;
                     }
@@ -1250,11 +1258,11 @@ namespace LorneRel
                     {
                         if (isScanWatchDog)
                         {
-                            PlcParameterList.ScanWatchDog = watchDog[0];
+                            PlcParameterList.ScanWatchDog = watchDog[1];
                         }
                         if (isIntWatchDog)
                         {
-                            PlcParameterList.IntWatchDog = watchDog[1];
+                            PlcParameterList.IntWatchDog = watchDog[0];
                         }
                     }
                     else
@@ -1335,6 +1343,7 @@ namespace LorneRel
 
         public Task<Queue<FailedRwItem>> StartWrite()
         {
+            IsStop = false;
             if (RunStatus == OperationStatus.Idle
                 || RunStatus == OperationStatus.Complete || RunStatus == OperationStatus.Abort)
             {
