@@ -90,6 +90,7 @@ namespace Tests
 				editor.EmdProgram.SetCellText(1, 1, "12.5");
 				editor.WriteProgram();
 				Assert.False(editor.IsEdited);
+				editor.SaveProgramAs(_root, "1.xml");
 			}
 			// Opened again (as after a restart), the shown editor keeps the saved rows unedited.
 			using (var editor = new FormEmdProgramEditor(_project, _communicator, 1, _project.ProgramList.AxisCount))
@@ -100,10 +101,14 @@ namespace Tests
 				Assert.False(editor.IsEdited);
 			}
 
-			var read = new EmdProgram(1, _project.ProgramList.AxisCount);
-			read.ReadProgram(_project.JobProgramWorkspacePath, "1.xml");
-			Assert.Equal(new[] { "LineEndPoint", "DispenseDot" }, read.Rows.Select(x => x.CommandCell.Text));
-			Assert.Equal("12.500", read.Rows[1].Cells[0].Text);
+			// Save as writes the same rows to the file chosen.
+			foreach (string folder in new[] { _project.JobProgramWorkspacePath, _root })
+			{
+				var read = new EmdProgram(1, _project.ProgramList.AxisCount);
+				read.ReadProgram(folder, "1.xml");
+				Assert.Equal(new[] { "LineEndPoint", "DispenseDot" }, read.Rows.Select(x => x.CommandCell.Text));
+				Assert.Equal("12.500", read.Rows[1].Cells[0].Text);
+			}
 		}
 
 		/// <summary>

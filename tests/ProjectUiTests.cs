@@ -194,6 +194,21 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The start wizard's product page, made with the shipped products, selects a given sub product.
+		/// </summary>
+		[Fact]
+		public void WizardProductPageSelectsTheGivenSubProduct()
+		{
+			var products = Products();
+			var product = products.MainProducts.First(x => x.Visible).SubProducts.Cast<EMotionMcsSubProduct>().Last();
+			using (var control = new McsSelectProductControl(products))
+			{
+				Assert.True(control.SelectProduct(product));
+				Assert.Equal(product.Id, control.SelectedProduct.Value.Id);
+			}
+		}
+
 		[Fact]
 		public void WizardDeleteRemovesTheProjectFromTheRecentList()
 		{

@@ -218,6 +218,7 @@ namespace LorneRel
             // 임시 프로그램 개체를 만든다.
             MelveNor.McsProgram saveProgram = new MelveNor.EmdProgram(EmdProgram.ProgNo, EmdProgram.AxisCount);
             saveProgram.Comment = EmdProgram.Comment;
+            ((MelveNor.EmdProgram)saveProgram).Rows.AddRange(EmdProgram.Rows);
             int result = 0;
             saveProgram.WriteProgram(filePath, fileName, false);
 
@@ -766,10 +767,11 @@ namespace LorneRel
         {
             DataGridViewSelectedRowCollection selectedRows = metroGridProgram.SelectedRows;
             // The loop walks backwards because each removal shrinks SelectedRows. Program rows
-            // follow through the RowsRemoved handler.
+            // follow through the RowsRemoved handler; the placeholder row is skipped, as in cut.
             for (int r = selectedRows.Count - 1; r >= 0; --r)
             {
-                metroGridProgram.Rows.Remove(selectedRows[r]);
+                if (selectedRows[r].Index != metroGridProgram.RowCount - 1)
+                    metroGridProgram.Rows.Remove(selectedRows[r]);
             }
         }
 

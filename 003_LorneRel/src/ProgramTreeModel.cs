@@ -347,15 +347,15 @@ namespace LorneRel
 				_plcPrograms[i] = new ProgramTreePlcProgramItem();
 				_plcPrograms[i].PlcProgNumber = project.SubProduct.PlcFiles[i].No;
 				// ProgramList is indexed by program number and can hold null. In that case the
-				// comment is empty and Parent is left unset.
+				// comment is empty; the item still goes under the PLC folder.
 				McsProgram program = project.ProgramList[_plcPrograms[i].PlcProgNumber];
 				_plcPrograms[i].Comment = program?.Comment ?? string.Empty;
+				_plcPrograms[i].Parent = _headerItems[(int)TreeIndex.PlcProgramFolder];
 
 				if (program != null)
 				{
 					_plcPrograms[i].Size = program.FileSize.ToString();
 					_plcPrograms[i].Date = program.Date ?? string.Empty;
-					_plcPrograms[i].Parent = _headerItems[(int)TreeIndex.PlcProgramFolder];
 				}
 			}
 

@@ -63,8 +63,7 @@ namespace LorneRel.Controls
             // Only the designer columns are shown. They bind through DataPropertyName.
             gridProducts.AutoGenerateColumns = false;
             // Only main products with Visible set are offered.
-            comboMcsType.DataSource = mcsProducts.MainProducts.Where(x => x.Visible).ToList();
-            comboMcsType.DisplayMember = nameof(EMotionMcsMainProduct.Name);
+            MainProducts = mcsProducts.MainProducts.Where(x => x.Visible);
         }
 
         public McsSelectProductControl()
@@ -245,8 +244,7 @@ namespace LorneRel.Controls
         public bool SelectProduct(EMotionMcsSubProduct subProduct)
         {
             bool ret = false;
-            // Returns false when MainProducts has not been assigned. The constructor taking
-            // EMotionMcsProducts fills the drop-down without assigning it.
+            // Returns false when MainProducts has not been assigned.
             if (this.MainProducts == null) return ret;
 
             // There is no break, so the last main product matching SubType and SwType is the one
