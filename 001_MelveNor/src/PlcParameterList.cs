@@ -624,7 +624,7 @@ namespace MelveNor
             {
                 MasterTableList bufTableList = SerialMasterTables[prtCnt];
 
-                // Lists left null by skipped definition entries are not written.
+                // A null list is not written (the info reader leaves none).
                 if (bufTableList != null)
                 {
                     XElement bufPortNode = new XElement(xNamespace + "Com" + (bufTableList.PortNo + 1).ToString());
